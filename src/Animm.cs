@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour.
+/// </summary>
+public class Animm : MonoBehaviour {
+
+	void Start () {
+		
+	}
+}

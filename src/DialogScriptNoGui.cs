@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class DialogScriptNoGui : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    public void Open()
+    {
+    }
+
+    void OnMouseUpAsButton()
+    {
+    }
+}
