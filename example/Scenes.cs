@@ -1,0 +1,89 @@
+// The host's part: builds the objects of each scene that the engine would load from its scene
+// files, with the scripts on the objects, names and tags that the code finds. Everything else
+// comes from the stand-in's placeholders.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Scenes {
+	public static void Register () {
+		Host.Register (0, "Loader", Loader);
+		Host.Register (1, "Main", MainScene);
+	}
+
+	/// <summary>A new object with the given components, under parent when one is given.</summary>
+	public static GameObject Obj (string name, GameObject parent = null, params Type[] components) {
+		GameObject go = new GameObject (name);
+		if (parent != null) go.transform.SetParent (parent.transform, false);
+		foreach (Type t in components) go.AddComponent (t);
+		return go;
+	}
+
+	static void Loader () {
+		Obj ("Ads", null, typeof(adsUnity), typeof(Purchaser));
+		Obj ("_LNG", null, typeof(TextManager));
+		Obj ("Loading", null, typeof(Loading));
+	}
+
+	static void MainScene () {
+		GameObject camera = Obj ("Main Camera", null, typeof(Camera));
+		camera.tag = "MainCamera";
+
+		Obj ("Play", null, typeof(Play));
+		GameObject managers = Obj ("GameManagers", null, typeof(Managers), typeof(PlayManager), typeof(EatManager),
+			typeof(WCManager), typeof(SleepManager), typeof(Ui));
+		// The meters' speeds, set in the inspector: seconds a point.
+		managers.GetComponent<PlayManager> ().decSpeed = 60f;
+		managers.GetComponent<EatManager> ().decSpeed = 60f;
+		managers.GetComponent<EatManager> ().incSpeed = 0.05f;
+		managers.GetComponent<WCManager> ().decSpeed = 90f;
+		managers.GetComponent<SleepManager> ().decSpeed = 120f;
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		room.playPercentage = Percentage ("playPercentage");
+		room.eatPercentage = Percentage ("eatPercentage");
+		room.wcPercentage = Percentage ("wcPercentage");
+		room.sleepPercentage = Percentage ("sleepPercentage");
+
+		SpecialClothes special = Obj ("SpecialClothes", null, typeof(SpecialClothes)).GetComponent<SpecialClothes> ();
+		for (int i = 0; i < 3; i++)
+			special.SpecialList.Add (new ClothesSwap { Name = "Special " + i, CoinNumber = 100 * (i + 1), treciModel = i == 2,
+				Hats = Prefab ("SpecialHat" + i), SecondModel = Prefab ("SpecialModel" + i), Clothes = new Texture { name = "SpecialClothes" + i } });
+
+		InventoryManager inventory = managers.GetComponent<InventoryManager> ();
+		inventory.PrvaSlika = Obj ("PrvaSlika", null, typeof(MeshRenderer));
+		inventory.DrugaSlika = Obj ("DrugaSlika", null, typeof(MeshRenderer));
+		inventory.TrecaSlika = Obj ("TrecaSlika", null, typeof(MeshRenderer));
+	}
+
+	/// <summary>One line of the game's state: the room shown, the needs, the balances and the level.</summary>
+	public static string State () {
+		RoomManager r = Managers.Room;
+		string room = "none";
+		foreach (GameObject g in new[] { r.livingRoom, r.Kitchen, r.WC, r.BedRoom, r.Supermarket, r.SettingsSoba, r.MiniGamesSoba, r.Halloween, r.easterRoom })
+			if (g != null && g.activeSelf) { room = g.name; break; }
+		PlayerManager p = Managers.Player;
+		return string.Format ("room {0}; play {1}, eat {2}, wc {3}, sleep {4}; coins {5}, diamonds {6}; level {7}, xp {8}",
+			room, p.play.value, p.eat.value, p.wc.value, p.sleep.value, Managers.Coin.value, Managers.Diamants.value,
+			Managers.Level.level, Managers.Level.xpSlid.value);
+	}
+
+	static GameObject prefabs;
+
+	/// <summary>An object that the code copies with Instantiate, as a prefab: active itself, under
+	/// an inactive holder, so that it neither runs nor is found in the scene.</summary>
+	public static GameObject Prefab (string name, params Type[] components) {
+		if (prefabs == null) {
+			prefabs = new GameObject ("Prefabs");
+			prefabs.SetActive (false);
+		}
+		return Obj (name, prefabs, components);
+	}
+
+	/// <summary>A need's percentage bubble: the code reads the Text of its first child.</summary>
+	static GameObject Percentage (string name) {
+		GameObject bubble = Obj (name);
+		Obj ("Text", bubble, typeof(Text));
+		bubble.SetActive (false);
+		return bubble;
+	}
+}

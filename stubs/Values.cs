@@ -1,0 +1,121 @@
+// Stand-in for the engine's value types and small static services: Mathf, Color, Rect, Random,
+// Bounds, Ray, RaycastHit, Physics (no simulation), AnimationCurve, ScreenOrientation,
+// SleepTimeout, RenderSettings and ScreenCapture (records file names instead of capturing).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Mathf
+    {
+        public static float Abs(float f) => Math.Abs(f);
+        public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0f, 1f);
+        public static float Repeat(float t, float length) => Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
+    }
+
+    public struct Color
+    {
+        public float r, g, b, a;
+        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public static Color red => new Color(1f, 0f, 0f, 1f);
+        public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
+    }
+
+    public struct Rect
+    {
+        public float x, y, width, height;
+        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+    }
+
+    public static class Random
+    {
+        static readonly System.Random rng = new System.Random();
+
+        // Both ends included.
+        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
+
+        // The maximum is excluded; an empty range gives min.
+        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+    }
+
+    public struct Bounds
+    {
+        public Vector3 size;
+    }
+
+    public struct Ray
+    {
+        internal Vector3 origin, direction;
+        internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+    }
+
+    public struct RaycastHit
+    {
+        public Transform transform { get; internal set; }
+    }
+
+    // No physics is simulated, so a ray never hits anything.
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+        {
+            hitInfo = default;
+            return false;
+        }
+    }
+
+    // Linear between keys; before the first key the first value, after the last the last value.
+    [Serializable]
+    public class AnimationCurve
+    {
+        readonly List<(float time, float value)> keys = new List<(float, float)>();
+
+        // Test hook: scenes and tests build a curve key by key.
+        public void AddKey(float time, float value)
+        {
+            keys.Add((time, value));
+            keys.Sort((p, q) => p.time.CompareTo(q.time));
+        }
+
+        public float Evaluate(float time)
+        {
+            if (keys.Count == 0) return 0f;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Count; i++)
+            {
+                if (time <= keys[i].time)
+                {
+                    var (t0, v0) = keys[i - 1];
+                    var (t1, v1) = keys[i];
+                    return t1 == t0 ? v1 : v0 + (v1 - v0) * (time - t0) / (t1 - t0);
+                }
+            }
+            return keys[keys.Count - 1].value;
+        }
+    }
+
+    public enum ScreenOrientation { Portrait }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
+    public static class RenderSettings
+    {
+        public static float ambientIntensity { get; set; } = 1f;
+    }
+
+    public static class ScreenCapture
+    {
+        // Every file name asked for, in order (nothing is written).
+        public static readonly List<string> Captured = new List<string>();
+
+        public static void CaptureScreenshot(string filename)
+        {
+            Captured.Add(filename);
+            Debug.Log("ScreenCapture.CaptureScreenshot " + filename);
+        }
+    }
+}
