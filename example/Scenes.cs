@@ -9,6 +9,14 @@ public static class Scenes {
 	public static void Register () {
 		Host.Register (0, "Loader", Loader);
 		Host.Register (1, "Main", MainScene);
+		MiniGameScenes ();
+		BirdAndJumpScenes ();
+	}
+
+	static void MiniGameScenes () {
+	}
+
+	static void BirdAndJumpScenes () {
 	}
 
 	/// <summary>A new object with the given components, under parent when one is given.</summary>
@@ -53,6 +61,39 @@ public static class Scenes {
 		inventory.PrvaSlika = Obj ("PrvaSlika", null, typeof(MeshRenderer));
 		inventory.DrugaSlika = Obj ("DrugaSlika", null, typeof(MeshRenderer));
 		inventory.TrecaSlika = Obj ("TrecaSlika", null, typeof(MeshRenderer));
+
+		Rooms (managers);
+		Food (managers);
+		WashAndSleep (managers);
+		Furniture (managers);
+		Levels (managers);
+		AdsAndShop (managers);
+		Sound (managers);
+		Props (managers);
+	}
+
+	static void Rooms (GameObject managers) {
+	}
+
+	static void Food (GameObject managers) {
+	}
+
+	static void WashAndSleep (GameObject managers) {
+	}
+
+	static void Furniture (GameObject managers) {
+	}
+
+	static void Levels (GameObject managers) {
+	}
+
+	static void AdsAndShop (GameObject managers) {
+	}
+
+	static void Sound (GameObject managers) {
+	}
+
+	static void Props (GameObject managers) {
 	}
 
 	/// <summary>One line of the game's state: the room shown, the needs, the balances and the level.</summary>

@@ -17,6 +17,7 @@ using UnityEngine;
 [RequireComponent (typeof(FoodShelfManager))]
 [RequireComponent (typeof(ArrangementManager))]
 [RequireComponent (typeof(WardrobeMenager))]
+[RequireComponent (typeof(NotificationManager))]
 public class Managers : MonoBehaviour {
 
   public static                      DatabaseManager Database { get; private set; }
@@ -30,6 +31,7 @@ public class Managers : MonoBehaviour {
   public static FoodShelfManager FoodShelf { get; private set; }
   public static ArrangementManager    Arrangement{ get; private set; }
   public static WardrobeMenager Wardrobe{ get; private set; }
+  public static NotificationManager Notification { get; private set; }
   void Awake(){
     Screen.orientation =  ScreenOrientation.Portrait;
     Database = GetComponent < DatabaseManager > ();
@@ -43,6 +45,7 @@ public class Managers : MonoBehaviour {
     FoodShelf = GetComponent<FoodShelfManager>();
     Arrangement = GetComponent < ArrangementManager > ();
     Wardrobe = GetComponent<WardrobeMenager>();
+    Notification = GetComponent<NotificationManager>();
 
     // Startup order matters. Level and Notification read Managers.Database, and Level also calls
     // Coin, so those managers come earlier.
@@ -50,6 +53,7 @@ public class Managers : MonoBehaviour {
     _startSequence.Add (Prefs);
     _startSequence.Add (Player);
     _startSequence.Add(Database);
+    _startSequence.Add(Notification);
     _startSequence.Add(Coin);
 
      _startSequence.Add (Level);
@@ -85,11 +89,7 @@ public class Managers : MonoBehaviour {
           numReady++;
         }
       }
-      // When no new manager reaches Started, the loop goes round again without yielding. A manager
-      // that never reaches Started would then hang the frame.
-      if (numReady > lastReady){
-        yield return null;
-      }
+      yield return null;
     }
   }
 

@@ -8,7 +8,7 @@ public class BootTests {
 		Game.Boot ();
 		Host.Run (1f);
 		foreach (IGameManager manager in new IGameManager[] { Managers.Prefs, Managers.Player, Managers.Database, Managers.Coin,
-			Managers.Level, Managers.Diamants, Managers.Inventory, Managers.Room, Managers.FoodShelf, Managers.Arrangement, Managers.Wardrobe })
+			Managers.Level, Managers.Diamants, Managers.Inventory, Managers.Room, Managers.FoodShelf, Managers.Arrangement, Managers.Wardrobe, Managers.Notification })
 			Assert.Equal (ManagerStatus.Started, manager.status);
 		Assert.Equal (50, Managers.Coin.value);
 		Assert.Equal (20, Managers.Diamants.value);
