@@ -91,6 +91,12 @@ public static class Scenes {
 	}
 
 	static void Sound (GameObject managers) {
+		// The talk-back records into and plays back through its own AudioSource; AudioVisualizer
+		// listens between takes. The settings room's sound toggle and link buttons.
+		GameObject mik = Obj ("MikControl", null, typeof(MikControl));
+		mik.GetComponent<MikControl> ().aud = mik.GetComponent<AudioSource> ();
+		Obj ("AudioVisualizer", null, typeof(AudioVisualizer));
+		Obj ("SettingsButtons", null, typeof(MicControlC), typeof(Settings));
 	}
 
 	static void Props (GameObject managers) {

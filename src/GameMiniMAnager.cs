@@ -15,12 +15,12 @@ public class GameMiniMAnager : MonoBehaviour
     public AudioMixer mixer;
 
     /// <summary>
-    /// IsSound true mutes the mixer at -80 dB, the mixer floor, and false restores -3.9 dB. The
-    /// mixer asset must expose a parameter named exactly "MasterVolume".
+    /// Sound saved off (2) mutes the mixer at -80 dB, the mixer floor, and otherwise restores
+    /// -3.9 dB. The mixer asset must expose a parameter named exactly "MasterVolume".
     /// </summary>
     public void Zvuk()
     {
-        if (MicControlC.IsSound)
+        if (MicControlC.SoundSave == 2)
         {
             mixer.SetFloat("MasterVolume", -80f);
         }

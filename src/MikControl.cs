@@ -151,8 +151,6 @@ public class MikControl : MonoBehaviour
     public void Recodring()
     {
 
-        // && binds tighter than ||. The second group starts a take without isAwake or IsRecording,
-        // but it still requires state "Normalan3 0".
         if (MicControlIcon == true && udarac == false)
         {
             if (Managers.Player.isAwake &&
@@ -163,7 +161,7 @@ public class MikControl : MonoBehaviour
             !Managers.Room.WC.activeInHierarchy &&
             !Managers.Wardrobe.isActiveWarderobe &&
             Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Normalan3 0")
-            ||
+            &&
 
             !Managers.Room.WC.activeInHierarchy &&
             !Managers.Wardrobe.isActiveWarderobe &&

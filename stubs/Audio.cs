@@ -87,6 +87,8 @@ namespace UnityEngine
             return loopRecording ? pos % n : System.Math.Min(pos, n);
         }
 
+        public static bool IsRecording(string deviceName) => recording != null;
+
         public static void End(string deviceName) { recording = null; }
     }
 }

@@ -1,0 +1,172 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Audio;
+using Xunit;
+
+public class SoundTests {
+	static MikControl Mik => GameObject.Find ("MikControl").GetComponent<MikControl> ();
+	static MicControlC SoundToggle => GameObject.Find ("SettingsButtons").GetComponent<MicControlC> ();
+
+	// Boots, waits out the boot's room-change lockout and puts the pet in the resting state the
+	// animator controller would be in (nothing in the scripts plays it).
+	static void Boot () {
+		MikControl.isSpeaking = false;
+		MikControl.settingsOpen = false;
+		Game.Boot ();
+		Host.Run (5f);
+		Managers.Player.anim.Play ("Normalan3 0");
+	}
+
+	// What the microphone hears from now on: the samples of the clip AudioVisualizer listens to.
+	static void Voice (float level) {
+		Host.Step ();
+		float[] s = GameObject.Find ("AudioVisualizer").GetComponent<AudioSource> ().clip.samples;
+		for (int i = 0; i < s.Length; i++) s[i] = level;
+	}
+
+	static bool State (string name) => Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName (name);
+
+	[Fact]
+	public void LoudVoiceStartsTakeThatPlaysBackThenLocksOut () {
+		Boot ();
+		Assert.True (Managers.Player.isAwake);
+		Voice (0.3f);
+		Host.Run (1f);
+		Assert.True (MikControl.isSpeaking);
+		Assert.True (State ("SLUSA"));
+		Host.Run (6.2f);
+		Assert.True (State ("Prica"));
+		Assert.Equal ("Microphone", Mik.aud.Played.Single ().name);
+		Assert.True (Mik.aud.isPlaying);
+
+		// Take over: a 4 s lockout during which a voice starts nothing, then a voice starts the next take.
+		Host.Run (9.8f);
+		Assert.False (MikControl.isSpeaking);
+		Managers.Player.anim.Play ("Normalan3 0");
+		Voice (0.3f);
+		Host.Run (2f);
+		Assert.True (MikControl.udarac);
+		Assert.False (MikControl.isSpeaking);
+		Host.Run (2.5f);
+		Voice (0.3f);
+		Host.Run (1f);
+		Assert.True (MikControl.isSpeaking);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("quiet")]
+	[InlineData ("short")]
+	[InlineData ("room change")]
+	[InlineData ("pause")]
+	[InlineData ("mic off")]
+	[InlineData ("WC")]
+	public void NoTakeWithoutVoiceOrWhenBlocked (string block) {
+		Boot ();
+		if (block == "room change") Managers.Room.goToKitchen ();
+		if (block == "pause") { Host.KeyDown (KeyCode.Escape); Host.Step (); }
+		if (block == "mic off") { Mik.Mikrofon.isOn = true; Mik.ToogleSound (); }
+		if (block == "WC") Managers.Room.WC.SetActive (true);
+		Managers.Player.anim.Play ("Normalan3 0");
+		Voice (block == "quiet" ? 0.001f : 0.3f);
+		Host.Run (block == "short" ? 0.2f : 2f);
+		if (block == "short") { Voice (0f); Host.Run (2f); }
+		Assert.False (MikControl.isSpeaking);
+		Assert.Empty (Mik.aud.Played);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void SoundToggleSavedAppliedAndRestored () {
+		Game.Boot ();
+		MicControlC c = SoundToggle;
+		c.isSoundOn.isOn = true;
+		c.ToogleSound ();
+		Assert.Equal (2f, PlayerPrefs.GetFloat ("Sound1"));
+		Assert.True (c.mixer.GetFloat ("MasterVolume", out float v) && v == -80f);
+
+		// A mini-game opened now keeps the sound off.
+		GameMiniMAnager mini = new GameObject ("Mini").AddComponent<GameMiniMAnager> ();
+		mini.mixer = new AudioMixer ();
+		mini.Zvuk ();
+		Assert.True (mini.mixer.GetFloat ("MasterVolume", out v) && v == -80f);
+
+		Host.LoadScene (1);
+		Host.Step ();
+		Assert.True (SoundToggle.isSoundOn.isOn);
+		SoundToggle.isSoundOn.isOn = false;
+		SoundToggle.ToogleSound ();
+		Assert.Equal (1f, PlayerPrefs.GetFloat ("Sound1"));
+		Assert.True (SoundToggle.mixer.GetFloat ("MasterVolume", out v) && v == -3.9f);
+		mini.Zvuk ();
+		Assert.True (mini.mixer.GetFloat ("MasterVolume", out v) && v == -3.9f);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void SettingsOpenAndClose () {
+		Boot ();
+		Settings s = GameObject.Find ("SettingsButtons").GetComponent<Settings> ();
+		s.OpenSet ();
+		Assert.True (Managers.Room.SettingsSoba.activeSelf);
+		s.QuitSettings ();
+		Assert.False (Managers.Room.SettingsSoba.activeSelf);
+		Assert.True (Managers.Room.livingRoom.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void NotificationTogglesSaved () {
+		Game.Boot ();
+		Host.Run (0.3f);
+		RoomManager r = Managers.Room;
+		r._PushNotif.isOn = true;
+		r.TogglePushNotif ();
+		r._FloatNotif.isOn = true;
+		r.ToggleFloatNotif ();
+		Assert.Equal ("false", PlayerPrefs.GetString ("PushNotif"));
+		Assert.Equal ("false", PlayerPrefs.GetString ("FloatNotif"));
+		Assert.DoesNotContain (AndroidJavaObject.Calls, c => c.Name == "floatPermission");
+		r._PushNotif.isOn = false;
+		r.TogglePushNotif ();
+		Assert.Equal ("true", PlayerPrefs.GetString ("PushNotif"));
+		Assert.Contains (AndroidJavaObject.Calls, c => c.Name == "floatPermission");
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void QueuedNotificationSentAsDelayMessage () {
+		Game.Boot ();
+		NotificationManager n = Managers.Notification;
+		n.QueueNotification (10, "play");
+		n.QueueNotification (7200, "wc");
+		n.QueueNotification (3600, "eat");
+		n.QueueNotification (3600, "sleep");
+		n.SendQueuedNotification ();
+		var sent = AndroidJavaObject.Calls.Where (c => c.Name == "SandNotification").Select (c => (string)c.Args[0]).ToList ();
+		Assert.Contains (sent.Single (), new[] { "3600-I am hungry, come and feed me!", "3600-My tummy is rumbling." });
+		n.SendQueuedNotification ();
+		Assert.Single (AndroidJavaObject.Calls, c => c.Name == "SandNotification");
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("MoreGames", "https://play.google.com/store/apps/dev?id=DEVELOPER_ID")]
+	[InlineData ("Privacy", "https://privacy.example/policy")]
+	[InlineData ("OpenEducation", "market://details?id=com.example.education")]
+	[InlineData ("BobOpenSettings", "market://details?id=com.example.talking.seven")]
+	public void LinkOpened (string handler, string url) {
+		Game.Boot ();
+		GameObject.Find ("SettingsButtons").SendMessage (handler);
+		Assert.Equal (url, Host.OpenedUrls.Single ());
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void MoreGamesButtonOpensDeveloperPage () {
+		Game.Boot ();
+		Host.Tap (Scenes.Obj ("btnMoreGames", null, typeof(btnMoreGames)));
+		Assert.Equal ("https://play.google.com/store/apps/developer?id=DorviBex", Host.OpenedUrls.Single ());
+		Game.NoErrors ();
+	}
+}
