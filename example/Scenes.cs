@@ -85,6 +85,14 @@ public static class Scenes {
 	}
 
 	static void Levels (GameObject managers) {
+		// The level-up splash lists one tile a unlocked item, copied from UIItem: a "Text" and an "Image" child.
+		LevelManager level = managers.GetComponent<LevelManager> ();
+		level.UIItem = Prefab ("UIItem");
+		Obj ("Text", level.UIItem, typeof(Text));
+		Obj ("Image", level.UIItem, typeof(Image));
+		// A translated label (tx_LOC) and the screenshot key.
+		Obj ("COINS", Obj ("CoinsLabel"), typeof(Text), typeof(tx_LOC)).GetComponent<tx_LOC> ().STRING = "COINS";
+		Obj ("ScreenShot", null, typeof(takeScreenShot));
 	}
 
 	static void AdsAndShop (GameObject managers) {

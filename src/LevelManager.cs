@@ -121,9 +121,11 @@ public class LevelManager : MonoBehaviour, IGameManager {
     StartCoroutine ("Stop");
     _destroyOnExit = new List<GameObject> ();
     StartCoroutine ("Stop");
-    // Fetched before level is raised, so this is the same threshold that was just reached, not the
-    // one for the next level.
-    _xpToLevelUp = _levels [level].Xp;
+    // level is raised only later in OpenCanvas, so the next threshold is read for level + 1, as
+    // Startup reads it.
+    if (level + 1 < _maxLevel - 1){
+      _xpToLevelUp = _levels [level + 1].Xp;
+    }
     PlayerPrefs.SetFloat("xpToLevelUp", _xpToLevelUp);
     xpSlid.maxValue = _xpToLevelUp;
     StartCoroutine ("Stop");
@@ -142,18 +144,16 @@ public class LevelManager : MonoBehaviour, IGameManager {
   }
 
   /// <summary>
-  /// Runs OpenCanvas, which raises the level after about 3 seconds, then after 2.5 seconds starts
-  /// listing the unlocked items.
+  /// Runs OpenCanvas, which raises the level after about 3 seconds, then starts listing the
+  /// unlocked items.
   /// </summary>
   private IEnumerator CekajOpet(){
     Managers.Player.anim.Play("Arrangment");
     Play.instance.Igrac.clip = Play.instance.None1; Play.instance.Igrac.Play();
     StartCoroutine ("Stop");
-    StartCoroutine ("OpenCanvas");
     StartCoroutine ("Stop");
-    yield return new WaitForSeconds(2.5f);
-    // Sacekaj must run after level++ in OpenCanvas. The 2.5-second wait here is shorter than
-    // OpenCanvas's 3 seconds, so the order holds only because both start in the same frame.
+    // Sacekaj must run after level++ in OpenCanvas, so it waits for OpenCanvas to end.
+    yield return StartCoroutine ("OpenCanvas");
     StartCoroutine ("Sacekaj");
     StartCoroutine ("Stop");
   }
