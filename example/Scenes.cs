@@ -88,6 +88,28 @@ public static class Scenes {
 	}
 
 	static void AdsAndShop (GameObject managers) {
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		// The shop: the coin tab's labels show prices 1 to 5, the diamond tab's 6 to 10.
+		room.ShopPanel = Obj ("ShopPanel");
+		room.CoinPanle = Obj ("CoinPanel", room.ShopPanel);
+		room.DiamondPanel = Obj ("DiamondPanel", room.ShopPanel);
+		PrikazijLocCenu coinLabels = room.CoinPanle.AddComponent<PrikazijLocCenu> ();
+		PrikazijLocCenu2 diamondLabels = room.DiamondPanel.AddComponent<PrikazijLocCenu2> ();
+		GameObject[] labels = new GameObject[10];
+		for (int i = 0; i < 10; i++)
+			labels[i] = Obj ("Price" + (i + 1), i < 5 ? room.CoinPanle : room.DiamondPanel, typeof(Text));
+		coinLabels.text1 = labels[0]; coinLabels.text2 = labels[1]; coinLabels.text3 = labels[2]; coinLabels.text4 = labels[3]; coinLabels.text5 = labels[4];
+		diamondLabels.text1 = labels[5]; diamondLabels.text2 = labels[6]; diamondLabels.text3 = labels[7]; diamondLabels.text4 = labels[8]; diamondLabels.text5 = labels[9];
+		room.ShopPanel.SetActive (false);
+
+		// The gift's reward panel: the prize wheel with its segments, the arrow and the collect button.
+		room.OdgledaoVideoPanel = Obj ("OdgledaoVideoPanel");
+		Rulet wheel = Obj ("Rulet", room.OdgledaoVideoPanel, typeof(Rulet)).GetComponent<Rulet> ();
+		foreach (string segment in new[] { "5d", "500c", "15d", "300c", "2d", "100c", "Max", "1000c", "50c", "30c", "20d", "5c" })
+			Obj (segment, wheel.gameObject);
+		Obj ("Strelica", room.OdgledaoVideoPanel, typeof(triggerArrow));
+		wheel._Button1 = Obj ("_Button1", room.OdgledaoVideoPanel);
+		room.OdgledaoVideoPanel.SetActive (false);
 	}
 
 	static void Sound (GameObject managers) {

@@ -1,0 +1,246 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+/// <summary>A mini-game's receiver of a reward video's Odgledano.</summary>
+public class OdgledanoReceiver : MonoBehaviour {
+	public int count;
+	void Odgledano () { count++; }
+}
+
+public class AdsAndShopTests {
+	static string[] Calls () { return AndroidJavaObject.Calls.Select (c => c.Name + ":" + string.Join (",", c.Args)).ToArray (); }
+
+	static Ui Shop { get { return Managers.Room.GetComponent<Ui> (); } }
+
+	/// <summary>Shows the gift's reward panel as the activity does after the video, and spins the wheel to its stop.</summary>
+	static void SpinGiftWheel () {
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "Kovceg");
+		Host.Step ();
+		Rulet.Instance.Zavrti ();
+		for (int i = 0; i < 300 && !Rulet.Instance._Button1.activeSelf; i++) Host.Step ();
+	}
+
+	[Fact]
+	public void InterstitialBannerAndRewardVideoReachTheActivity () {
+		Game.Boot ();
+		Host.Run (1f);
+		AndroidJavaObject.Calls.Clear ();
+		adsUnity.ShowInterstitial ("KujnaLok");
+		adsUnity.ShowBanner ();
+		adsUnity.HideBanner ();
+		adsUnity.IMA_rewardVideo = true;
+		adsUnity.ShowRewardVide0 ("zaSpavanje");
+		Assert.Equal (new[] { "Eclipse_Reklame:KujnaLok", "ShowBanner:", "HideBanner:", "ShowRewardVide0:zaSpavanje" }, Calls ());
+		Assert.False (adsUnity.IMA_rewardVideo);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void NoInterstitialBeforeFirstLaunchAndNoBannerWithNoAds () {
+		Game.Clear ();
+		adsUnity.ShowInterstitial ("KujnaLok");
+		Assert.Empty (AndroidJavaObject.Calls);
+
+		PlayerPrefs.SetInt ("no_ads", 1);
+		Program.Boot ();
+		Host.Run (1f);
+		adsUnity.ShowBanner ();
+		string[] calls = Calls ();
+		adsUnity.No_ads = 0;
+		Assert.DoesNotContain ("ShowBanner:", calls);
+		Assert.Equal ("HideBanner:", calls.Last ());
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void PollingAsksForAVideoEvery15sOutsideTheWardrobeAndTheStatusShowsTheGift () {
+		Game.Boot ();
+		Host.Run (1f);
+		AndroidJavaObject.Calls.Clear ();
+		Managers.Wardrobe.isActiveWarderobe = true;
+		Host.Run (15f);
+		Assert.DoesNotContain ("ImaLiVideoReward:", Calls ());
+		Managers.Wardrobe.isActiveWarderobe = false;
+		Host.Run (15f);
+		Assert.Single (Calls (), "ImaLiVideoReward:");
+		Assert.False (Managers.Room.Gift.activeSelf);
+
+		Host.UnitySendMessage ("Ads", "IzAS_statusRewardVideo", "");
+		Assert.True (adsUnity.IMA_rewardVideo);
+		Assert.True (Managers.Room.Gift.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("zaPles", "Granica")]
+	[InlineData ("DupliCoinsBirds", "Dupli")]
+	[InlineData ("NastaviBricks", "MainCanvas")]
+	[InlineData ("DupliCoins2048", "GameManager")]
+	[InlineData ("DupliCoinsDonut", "PanelGlavni")]
+	[InlineData ("DupliCoinsDrawLines", "ManagerDriveLine")]
+	[InlineData ("DupliCoinsBubbles", "ShapesManager")]
+	[InlineData ("DupliCoinsTapNJump", "Canvas_ingameUI")]
+	[InlineData ("DupliCoinsClocks", "Canvas")]
+	[InlineData ("DupliCoinsCircle", "MainMenu")]
+	public void RewardCallbackHandsTheRewardToItsReceiver (string video, string receiver) {
+		Game.Boot ();
+		Host.Run (1f);
+		OdgledanoReceiver target = Scenes.Obj (receiver, null, typeof(OdgledanoReceiver)).GetComponent<OdgledanoReceiver> ();
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", video);
+		Assert.Equal (1, target.count);
+		Assert.False (Managers.Room.OdgledaoVideoPanel.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void SleepRewardFillsSleepAndGameOverRewardWaitsForTheCarsScene () {
+		Game.Boot ();
+		Host.Run (1f);
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaSpavanje");
+		Assert.Equal (100f, Managers.Player.sleep.value);
+		Assert.True (Managers.Room.odgledaoNapitakSpavanje.activeSelf);
+
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaGameOver");
+		Assert.False (Managers.Room.OdgledaoVideoPanel.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("500c", 550, 20, 0)]
+	[InlineData ("20d", 50, 40, 0)]
+	[InlineData ("Max", 50, 20, 1)]
+	public void GiftVideoShowsTheWheelAndDugmePaysItsSegment (string segment, int coins, int diamonds, int potions) {
+		Game.Boot ();
+		Host.Run (1f);
+		AndroidJavaObject.Calls.Clear ();
+		SpinGiftWheel ();
+		Assert.True (Managers.Room.OdgledaoVideoPanel.activeSelf);
+		Assert.Contains ("callFlurry_single:Kovceg_Reward", Calls ());
+		Assert.True (Rulet.Instance._Button1.activeSelf);
+
+		Rulet.Instance.nagrada = segment;
+		Rulet.Instance.Dugme ();
+		Host.Run (0.1f);
+		Assert.Equal (new[] { coins, diamonds, potions }, new[] { Managers.Coin.value, Managers.Diamants.value, Managers.Inventory.GetItemCount ("food-potions-3-Max-Potion") });
+		Assert.Equal (coins, PlayerPrefs.GetInt ("coins"));
+		Assert.False (Rulet.Instance._Button1.activeSelf);
+		Assert.False (Managers.Room.OdgledaoVideoPanel.activeSelf);
+		float volume;
+		Managers.Room.mixer.GetFloat ("MasterVolume", out volume);
+		Assert.Equal (-3.2f, volume);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void ArrowSoundsOnlyOnceSpunAndEscapePaysTheShownPrizeOnce () {
+		Game.Boot ();
+		Host.Run (1f);
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "Kovceg");
+		Host.Step ();
+		GameObject arrow = Object.FindObjectsOfType (typeof(triggerArrow)).Cast<triggerArrow> ().Single ().gameObject;
+		GameObject segment = Rulet.Instance.transform.GetChild (0).gameObject;
+		Host.Trigger (arrow, segment, "OnTriggerEnter");
+		Assert.False (arrow.GetComponent<triggerArrow> ().strelicaAnimator.GetCurrentAnimatorStateInfo (0).IsName ("strelicaAnim"));
+		// Escape before the spin closes the panel without a prize.
+		Host.KeyDown (KeyCode.Escape);
+		Host.Run (0.5f);
+		Assert.False (Managers.Room.OdgledaoVideoPanel.activeSelf);
+		Assert.Equal (50, Managers.Coin.value);
+
+		SpinGiftWheel ();
+		Host.Trigger (arrow, segment, "OnTriggerEnter");
+		Assert.True (arrow.GetComponent<triggerArrow> ().strelicaAnimator.GetCurrentAnimatorStateInfo (0).IsName ("strelicaAnim"));
+		Rulet.Instance.nagrada = "100c";
+		AndroidJavaObject.Calls.Clear ();
+		Host.KeyDown (KeyCode.Escape);
+		Host.Run (0.5f);
+		Assert.Equal (150, Managers.Coin.value);
+		Assert.False (Managers.Room.OdgledaoVideoPanel.activeSelf);
+		Assert.Single (Calls (), "Eclipse_Reklame:DnevnasobaLok");
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void ShopOpensSwitchesTabsAndCloses () {
+		Game.Boot ();
+		Host.Run (1f);
+		Ui.DiamondsSwitch = 0;
+		Shop.OpenShop ();
+		Assert.True (Managers.Room.ShopPanel.activeSelf);
+		Assert.True (Managers.Room.CoinPanle.activeSelf);
+		Assert.False (Managers.Room.DiamondPanel.activeSelf);
+		Assert.True (Ui.OpenPanel);
+		Shop.GoToDiamonds ();
+		Assert.True (Managers.Room.DiamondPanel.activeSelf);
+		Assert.False (Managers.Room.CoinPanle.activeSelf);
+		Shop.GoToCoins ();
+		Assert.True (Managers.Room.CoinPanle.activeSelf);
+
+		AndroidJavaObject.Calls.Clear ();
+		Shop.CloseBUYfree ();
+		Host.Run (0.5f);
+		Assert.False (Managers.Room.ShopPanel.activeSelf);
+		Assert.False (Ui.OpenPanel);
+		Assert.Contains ("ShowBanner:", Calls ());
+
+		// Elsewhere, too little money opens it by message.
+		GameObject.Find ("GameManagers").SendMessage ("OpenShop");
+		Assert.True (Managers.Room.ShopPanel.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("toilet")]
+	[InlineData ("easter")]
+	[InlineData ("no sale")]
+	public void ShopStaysShutOnTheToiletInTheEasterRoomAndWithoutSale (string where) {
+		Game.Boot ();
+		Host.Run (1f);
+		if (where == "toilet") Managers.Player.wc.numberTwo = true;
+		if (where == "easter") Managers.Room.easterRoom.SetActive (true);
+		if (where == "no sale") PlayerPrefs.SetString ("ImaProdaja", "Ne");
+		Shop.OpenShop ();
+		Assert.False (Managers.Room.ShopPanel.activeSelf);
+		Assert.False (Ui.OpenPanel);
+	}
+
+	[Fact]
+	public void ShopShowsStorePricesAndAnUnpaidPurchaseGrantsNothing () {
+		Game.Boot ();
+		Host.Run (1f);
+		UnityPurchasing.Prices.Clear ();
+		UnityPurchasing.Prices["nonconsumable_1"] = "0,99 EUR";
+		UnityPurchasing.Prices["nonconsumable_10"] = "49,99 EUR";
+		Shop.OpenShop ();
+		Host.Step ();
+		Shop.GoToDiamonds ();
+		Host.Step ();
+		UnityPurchasing.Prices.Clear ();
+		Assert.Equal ("0,99 EUR", Managers.Room.CoinPanle.GetComponent<PrikazijLocCenu> ().text1.GetComponent<UnityEngine.UI.Text> ().text);
+		Assert.Equal ("49,99 EUR", Managers.Room.DiamondPanel.GetComponent<PrikazijLocCenu2> ().text5.GetComponent<UnityEngine.UI.Text> ().text);
+
+		Managers.Room.CoinPanle.GetComponent<PrikazijLocCenu> ().Buy1 ();
+		Managers.Room.CoinPanle.GetComponent<PrikazijLocCenu> ().Buy4 ();
+		Managers.Room.DiamondPanel.GetComponent<PrikazijLocCenu2> ().Buy11 ();
+		GameObject.Find ("Ads").GetComponent<adsUnity> ().Buy7 ();
+		Host.Run (1f);
+		Assert.Equal (4, Host.Log.Count (l => l.StartsWith ("OnPurchaseFailed")));
+		Assert.Equal (new[] { 50, 20 }, new[] { Managers.Coin.value, Managers.Diamants.value });
+		Assert.False (PlayerPrefs.HasKey ("no_ads"));
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void OnlyTheNextPurchaseAfterATestsPayIsProcessed () {
+		Game.Boot ();
+		Host.Run (1f);
+		UnityPurchasing.PayNext ();
+		Purchaser.Instance.BuyNonConsumable_2 ();
+		Purchaser.Instance.BuyNonConsumable_2 ();
+		Assert.Single (Host.Log, "ProcessPurchase: nonconsumable_2");
+		Assert.Single (Host.Log, "OnPurchaseFailed: nonconsumable_2, PaymentDeclined");
+		Game.NoErrors ();
+	}
+}
