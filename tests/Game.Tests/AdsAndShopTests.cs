@@ -70,6 +70,10 @@ public class AdsAndShopTests {
 		Host.UnitySendMessage ("Ads", "IzAS_statusRewardVideo", "");
 		Assert.True (adsUnity.IMA_rewardVideo);
 		Assert.True (Managers.Room.Gift.activeSelf);
+		Host.UnitySendMessage ("Ads", "Banerce", "");
+		Assert.Equal (1, Managers.Room.Baner.GetInteger ("parametar"));
+		Host.UnitySendMessage ("Ads", "BanerceGAsi", "");
+		Assert.Equal (0, Managers.Room.Baner.GetInteger ("parametar"));
 		Game.NoErrors ();
 	}
 
