@@ -76,6 +76,20 @@ public static class Scenes {
 	}
 
 	static void Food (GameObject managers) {
+		// The kitchen plates start empty; each shows its count on a TextMesh and drags its food to the pet.
+		InventoryManager inventory = managers.GetComponent<InventoryManager> ();
+		foreach (GameObject plate in new[] { inventory.PrvaSlika, inventory.DrugaSlika, inventory.TrecaSlika }) {
+			plate.GetComponent<MeshRenderer> ().enabled = false;
+			plate.AddComponent<DragFood> ();
+			inventory.foodContainers.Add (new FoodContainer { container = plate, count = Obj ("Count", plate, typeof(TextMesh)).GetComponent<TextMesh> () });
+		}
+		// The supermarket shelf slots, one for each shelf number, and the copy put into the cart.
+		FoodShelfManager shelf = managers.GetComponent<FoodShelfManager> ();
+		shelf.foodPrefab = Prefab ("FoodInCart", typeof(MeshRenderer));
+		GameObject shelves = Obj ("Shelves");
+		for (int i = 1; i <= 4; i++)
+			shelf.shelfSlots.Add (Obj ("Shelf" + i, shelves, typeof(MeshRenderer), typeof(BuyFood)).GetComponent<BuyFood> ());
+		Obj ("Buying", null, typeof(Buying));
 	}
 
 	static void WashAndSleep (GameObject managers) {

@@ -45,18 +45,18 @@ public class Buying : MonoBehaviour {
 
 		// The item names must match inventory ids exactly; a misspelled string grants nothing
 		// recognisable.
-		Managers.Inventory.AddItem("Food-potions-4-Sleep-Potion");
+		Managers.Inventory.AddItem("food-potions-4-Sleep-Potion");
 	
 	}
 	
 	void MaxPotions()
 	{
 
-		Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-		Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-		Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-		Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-		Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
+		Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+		Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+		Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+		Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+		Managers.Inventory.AddItem("food-potions-3-Max-Potion");
 		
 		
 		
@@ -73,20 +73,20 @@ public class Buying : MonoBehaviour {
 	void Energy()
 	{
 
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
 		
 		
 		
 		
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-		Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+		Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
 		
 		
 	}
@@ -96,20 +96,20 @@ public class Buying : MonoBehaviour {
 	void Food()
 	{
 
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
 		
 		
 		
 		
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-		Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+		Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
 		
 		
 	}

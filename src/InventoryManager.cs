@@ -175,7 +175,7 @@ public class InventoryManager : MonoBehaviour, IGameManager {
 				}
 			}
 		}
-		// Saves after every refill, so the stored counts exclude what is on the plates.
+		// Saves after every refill.
 		this.Save();
 	}
 
@@ -247,8 +247,13 @@ public class InventoryManager : MonoBehaviour, IGameManager {
 
 		foreach (System.Collections.Generic.KeyValuePair<string, int> item in _items)
 		{
-			// Keys containing "*" would break the format read back in Load.
-			inventory += item.Key + "*" + item.Value + "*";
+			// Keys containing "*" would break the format read back in Load. The units on shown
+			// plates are outside _items, so they are saved with their key.
+			int count = item.Value;
+			foreach (FoodContainer plate in foodContainers)
+				if (plate.container.GetComponent<MeshRenderer>().enabled && plate.container.GetComponent<Renderer>().material.mainTexture.name == item.Key)
+					count++;
+			inventory += item.Key + "*" + count + "*";
 		}
 
         PlayerPrefs.SetString("_items", inventory);
