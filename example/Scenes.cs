@@ -82,6 +82,55 @@ public static class Scenes {
 	}
 
 	static void Furniture (GameObject managers) {
+		// The item panel's currency icon: the code reads the sprite's name ("coin" = coins).
+		ArrangementManager arrangement = managers.GetComponent<ArrangementManager> ();
+		arrangement.CoinSlika = new Sprite { name = "coin" };
+		arrangement.DijamantSlika = new Sprite { name = "diamond" };
+		arrangement.Coin = Obj ("Coin", null, typeof(Image)).GetComponent<Image> ();
+		arrangement.Coin.sprite = arrangement.CoinSlika;
+
+		// A slot per category: prefab slots get one prefab per item, material slots one texture.
+		Container ("item-container", "living-room", "tv", 3);
+		Container ("item-container", "wc", "toilet", 4);
+		Container ("item-container", "wc", "curtain", 4);
+		Container ("item-container", "bed-room", "posteljina", 4);
+
+		// The wardrobe: hats and glasses hang under the head anchors that SpecialClothes clears;
+		// clothes, masks and fur change the body's materials.
+		SpecialClothes special = GameObject.Find ("SpecialClothes").GetComponent<SpecialClothes> ();
+		special._material = new Material { name = "Body" };
+		special._Odela = new Material { name = "Odela" };
+		special._maske = new Material { name = "Maske" };
+		special._fur = new Material { name = "Fur" };
+		special._kapci = new Material { name = "Kapci" };
+		special.GlavaKape = Container ("wardrobe-container", "wardrobe", "hats", 4);
+		special.GlavaNaocare = Container ("wardrobe-container", "wardrobe", "glasses", 3);
+		Container ("wardrobe-container", "wardrobe", "clothes", 4, special._Odela);
+		Container ("wardrobe-container", "wardrobe", "maske", 3, special._maske);
+		Container ("wardrobe-container", "wardrobe", "fur", 3, special._fur, special._kapci);
+	}
+
+	/// <summary>An item slot of the given tag and Items.json category, with count prefabs, or
+	/// count textures on the given materials.</summary>
+	static GameObject Container (string tag, string level0, string level1, int count, Material material = null, Material material2 = null) {
+		GameObject slot = Obj (level1);
+		slot.tag = tag;
+		InstantiateItems items = slot.AddComponent<InstantiateItems> ();
+		items.JSONLevel0 = level0;
+		items.JSONLevel1 = level1;
+		items._setMaterialOnly = material != null;
+		items._twoMaterials = items._kapci = material2 != null;
+		items._material = material;
+		items._material2 = material2;
+		items.Prefabs1 = new GameObject[count];
+		items.NizTexture1 = new Texture2D[count];
+		items.NizTexture2 = new Texture2D[count];
+		for (int i = 0; i < count; i++) {
+			items.Prefabs1[i] = Prefab (level1 + i);
+			items.NizTexture1[i] = new Texture2D { name = level1 + i };
+			items.NizTexture2[i] = new Texture2D { name = level1 + "2-" + i };
+		}
+		return slot;
 	}
 
 	static void Levels (GameObject managers) {

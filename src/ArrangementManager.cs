@@ -383,12 +383,12 @@ public class ArrangementManager : MonoBehaviour, IGameManager
     }
 
     /// <summary>
-    /// Flag DalJeSpecial picks the reward tag passed to the video, "Kupljeno2" when it is 1 and
-    /// "Kupljeno3" otherwise. Without a reward video loaded, the coin unlock panel opens instead.
+    /// The reward tag passed to the video is "Kupljeno2" for an ordinary item and "Kupljeno3" while
+    /// a special outfit is browsed. Without a reward video loaded, the coin unlock panel opens instead.
     /// </summary>
     public void watchtounlock()
     {
-        if (SpecialClothes.instance.DalJeSpecial == 1)
+        if (SpecialClothes.instance.ChangeSpecialBuyNow == false)
         {
 
             if (adsUnity.IMA_rewardVideo)
@@ -857,8 +857,7 @@ public class ArrangementManager : MonoBehaviour, IGameManager
     }
 
     /// <summary>
-    /// Records whether the last selection was a special item under "SpecialBroj"; watchtounlock
-    /// reads the same flag to pick its reward tag.
+    /// Records whether the last selection was a special item under "SpecialBroj".
     /// </summary>
     public void SelectItem()
     {
