@@ -1280,9 +1280,8 @@ public class InstantiateItems : MonoBehaviour
             }
             else
             {
-                // In the listed outfit categories an unbought item cannot be selected. Note that
-                // "maska" is compared here, while elsewhere the masks category is "maske".
-                if (JSONLevel1.Equals("hats") || JSONLevel1.Equals("clothes")|| JSONLevel1.Equals("maska") || JSONLevel1.Equals("fur"))
+                // In the listed outfit categories an unbought item cannot be selected.
+                if (JSONLevel1.Equals("hats") || JSONLevel1.Equals("clothes")|| JSONLevel1.Equals("maske") || JSONLevel1.Equals("fur"))
                 {
                     _arrangementManager.selectButton.SetActive(false);
                 }

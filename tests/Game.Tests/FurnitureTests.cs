@@ -205,4 +205,18 @@ public class FurnitureTests {
 		Assert.False (PlayerPrefs.HasKey ("wardrobe-hat-2"));
 		Game.NoErrors ();
 	}
+
+	[Fact]
+	public void AnUnboughtMaskOffersTheVideoAndCannotBeSelected () {
+		OpenWardrobe ();
+		ArrangementManager a = Managers.Arrangement;
+		// A bought fur leaves the select button on while the slots are rebuilt.
+		Cycle ("fur", 3);
+		a.BuyItem ();
+		Host.Step ();
+		Cycle ("maske", 1);
+		Assert.True (a.watchToUnlock.activeSelf);
+		Assert.False (a.selectButton.activeSelf);
+		Game.NoErrors ();
+	}
 }
