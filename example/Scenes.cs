@@ -94,6 +94,51 @@ public static class Scenes {
 	}
 
 	static void Props (GameObject managers) {
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		// The pet's foot (kicks) and the props the player taps or drags.
+		room.footCollider = Obj ("footCollider", null, typeof(touchFoot));
+		Obj ("Tv", null, typeof(Tv));
+		Obj ("Stolica", null, typeof(Stolica));
+		Obj ("PandaSmrdi", null, typeof(PandaSmrdi));
+		Obj ("vrata", null, typeof(vratapomerati)).transform.position = new Vector3 (2f, 1f, 0f);
+		Obj ("ToPomeranje", null, typeof(ToPomeranje)).transform.position = new Vector3 (-2f, 1f, 0f);
+		Obj ("Gym", null, typeof(GymWorkOut));
+		Obj ("PlayGuitar", null, typeof(PlayGuitar));
+		Obj ("Xylophone", null, typeof(Xylophone));
+		Obj ("ksilofon", null, typeof(ksilofon));
+
+		// The Halloween room with its skull and pumpkin.
+		if (room.Halloween == null) {
+			room.Halloween = Obj ("Halloween");
+			room.Halloween.SetActive (false);
+		}
+		Obj ("lobanja", room.Halloween, typeof(lobanja));
+		Obj ("tikva", room.Halloween, typeof(tikva));
+
+		// The Easter egg game: five eggs and the black one falling into the basket, three hearts,
+		// nine egg sprites, and the coins panel.
+		Obj ("easterManager", null, typeof(easterManager));
+		room.eggsFallObject = Obj ("eggsFallObject");
+		string[] eggs = { "jaje", "DrugoJaje", "TreceJaje", "CetvrtoJaje", "PetoJaje", "jajeCrno" };
+		room.EggsRigid = new Rigidbody2D[eggs.Length];
+		for (int i = 0; i < eggs.Length; i++)
+			room.EggsRigid[i] = Obj (eggs[i], room.eggsFallObject, typeof(TouchKorpa), typeof(Rigidbody2D), typeof(SpriteRenderer)).GetComponent<Rigidbody2D> ();
+		room.DrugoJaje = room.EggsRigid[1].gameObject;
+		room.TreceJaje = room.EggsRigid[2].gameObject;
+		room.CetvrtoJaje = room.EggsRigid[3].gameObject;
+		room.PetoJaje = room.EggsRigid[4].gameObject;
+		room.blackEgg = room.EggsRigid[5].gameObject;
+		room.eggsFallObject.SetActive (false);
+		room.heartsEaster = Obj ("heartsEaster");
+		for (int i = 0; i < 3; i++) Obj ("heart" + i, room.heartsEaster);
+		room.heartsEaster.SetActive (false);
+		room.Eggs = new Sprite[9];
+		for (int i = 0; i < 9; i++) room.Eggs[i] = new Sprite { name = "egg" + i };
+		room.CoinsPanelEaster = Obj ("CoinsPanelEaster");
+		room.CoinsEaster = Obj ("CoinsEaster", room.CoinsPanelEaster, typeof(Text));
+		room.CoinsPanelEaster.SetActive (false);
+		Obj ("KorpaEnd");
+		Obj ("GameOver");
 	}
 
 	/// <summary>One line of the game's state: the room shown, the needs, the balances and the level.</summary>

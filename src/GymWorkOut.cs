@@ -26,10 +26,6 @@ public class GymWorkOut : MonoBehaviour
         Tegovi1.SetActive(false);
         Tegovi2.SetActive(false);
     }
-    /// <summary>
-    /// Both gates use strict comparisons, so a meter at exactly 30 passes neither branch and
-    /// nothing happens, not even the potion hint.
-    /// </summary>
     public void Run()
     {
         // Only when both sleep and eat are above 30 does the workout run; it awards 3 XP here plus
@@ -39,7 +35,7 @@ public class GymWorkOut : MonoBehaviour
             Managers.Level.addXp(3);
             StartCoroutine(Run(5));
         }
-        else if (Managers.Player.sleep.value < 30 || Managers.Player.eat.value < 30)
+        else
         {
             StartCoroutine(Potion(2));
         }
@@ -51,7 +47,7 @@ public class GymWorkOut : MonoBehaviour
             Managers.Level.addXp(3);
             StartCoroutine(Tegici(9));
         }
-        else if (Managers.Player.sleep.value < 30 || Managers.Player.eat.value < 30)
+        else
         {
             StartCoroutine(Potion(2));
         }

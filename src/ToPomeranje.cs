@@ -14,6 +14,11 @@ public class ToPomeranje : MonoBehaviour
 
     public float retrunSpeed = 1.3f;
 
+    private void Start()
+    {
+        _startPosition = transform.position;
+    }
+
     private void OnMouseDown()
     {
         Managers.Room.ZvukKolajder.SetActive(true);

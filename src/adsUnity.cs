@@ -783,6 +783,7 @@ public class adsUnity : MonoBehaviour {
 			
 			// The shown amount is five times sumCoins, so 20 gives "You Get 100 Coins".
 			Managers.Room.eggThanksWatch.text="You Get "+(Managers.Room.sumCoins*5).ToString()+" Coins";
+			easterManager.instance.VideoCoins();
 			
 			
 			

@@ -15,6 +15,11 @@ public class vratapomerati : MonoBehaviour
     private Coroutine _retrunToStart;
     public float retrunSpeed = 1.3f;
 
+    private void Start()
+    {
+        _startPosition = transform.position;
+    }
+
     private void OnMouseDown()
     {
         Managers.Room.ZvukKolajder.SetActive(true);
