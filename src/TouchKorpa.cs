@@ -78,15 +78,18 @@ public class TouchKorpa: MonoBehaviour {
 
                     StartCoroutine("PaliDrugo");
 
-                } else if(Managers.Room.EasterPoints > 9) {
+                }
+                if(Managers.Room.EasterPoints > 9) {
 
                     StartCoroutine("PaliTrece");
 
-                } else if(Managers.Room.EasterPoints > 12) {
+                }
+                if(Managers.Room.EasterPoints > 12) {
 
                     StartCoroutine("PaliCetvrto");
 
-                } else if(Managers.Room.EasterPoints > 15) {
+                }
+                if(Managers.Room.EasterPoints > 15) {
 
                     StartCoroutine("PaliPeto");
 
@@ -94,7 +97,6 @@ public class TouchKorpa: MonoBehaviour {
                 Debug.Log("Upao");
                 Managers.Room.GlobalAudioSource.clip = Managers.Room.ShowerCurtainClose;
                 Managers.Room.GlobalAudioSource.Play();
-                Managers.Room.EasterPoints++;
                 Managers.Room.HearstCollect.Play();
                 Managers.Room.KorpaEaster.Play("in");
                 // The integer range is 1 to 5, so rolling 2 or 4 shows the black egg 2 times in 5.

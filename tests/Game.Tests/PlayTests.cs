@@ -71,6 +71,7 @@ public class PlayTests {
 		Assert.Equal (sleep - 30, Managers.Player.sleep.value);
 		Assert.Equal (sleep - 30, PlayerPrefs.GetFloat ("sleepValue"));
 		Host.Run (5.1f);
+		// 3 + 7 + 7 for the treadmill, 1 for the play point.
 		Assert.Equal (xp + 17 + 1, Managers.Level.xpSlid.value);
 		Assert.False (gym.MaxPotion.activeSelf);
 
@@ -80,6 +81,7 @@ public class PlayTests {
 		Assert.True (gym.Tegovi1.activeSelf);
 		Host.Run (9.1f);
 		Assert.False (gym.Tegovi1.activeSelf);
+		// 3 + 3 + 7 for the weights, 1 for the play point.
 		Assert.Equal (xp + 13 + 1, Managers.Level.xpSlid.value);
 		Game.NoErrors ();
 	}
@@ -171,6 +173,108 @@ public class PlayTests {
 		Host.Run (0.5f);
 		Assert.False (Managers.Room.Halloween.activeSelf);
 		Assert.True (Managers.Room.livingRoom.activeSelf);
+		Game.NoErrors ();
+	}
+
+	/// <summary>Enters the egg room and presses its start: the eggs fall and the hearts show.</summary>
+	static void StartEasterGame () {
+		BootInTheLivingRoom ();
+		Managers.Room.GoToEasterRoom ();
+		Managers.Room.StartPanelEaster.SetActive (false);
+		Managers.Room.eggsFallObject.SetActive (true);
+		Managers.Room.heartsEaster.SetActive (true);
+	}
+
+	static void Catch (string egg, int times = 1) {
+		for (int i = 0; i < times; i++) Host.Trigger (GameObject.Find (egg), GameObject.Find ("KorpaEnd"));
+	}
+
+	static void Miss (int times) {
+		for (int i = 0; i < times; i++) Host.Trigger (GameObject.Find ("jaje"), GameObject.Find ("GameOver"));
+	}
+
+	[Fact]
+	public void TenCaughtEggsPayAnEasterCoinOfFiveCoins () {
+		StartEasterGame ();
+		Assert.True (Managers.Room.easterRoom.activeSelf);
+		int coins = Managers.Coin.value;
+		Catch ("jaje", 9);
+		Assert.Equal (0, Managers.Room.sumCoins);
+		Assert.Equal (9, Managers.Room.EasterPoints);
+		Catch ("jaje");
+		Assert.Equal (1, Managers.Room.sumCoins);
+		Assert.Equal (0, Managers.Room.EasterPoints);
+		Assert.True (Managers.Room.CoinsPanelEaster.activeSelf);
+		Assert.Equal ("1", Managers.Room.CoinsEaster.GetComponent<Text> ().text);
+		Assert.Equal (coins + 5, Managers.Coin.value);
+		Assert.Equal (coins + 5, PlayerPrefs.GetInt ("coins"));
+		Host.Run (1.1f);
+		Assert.True (Managers.Room.DrugoJaje.activeSelf);
+		Assert.True (Managers.Room.TreceJaje.activeSelf);
+		Assert.Equal (3, Managers.Room.LifePoints);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void ABlackEggFreezesTheEggsGreysTheFurAndCostsALifeForASecond () {
+		StartEasterGame ();
+		// A catch shows the black egg on a roll of 2 or 4.
+		Managers.Room.blackEgg.SetActive (true);
+		Catch ("jajeCrno");
+		Assert.Equal (RigidbodyConstraints2D.FreezeAll, Managers.Room.EggsRigid[0].constraints);
+		Assert.Equal (new Color (0.3f, 0.3f, 0.3f, 1), Managers.Room.FurMaterial.color);
+		Assert.Equal (2, Managers.Room.LifePoints);
+		Assert.False (Managers.Room.heartsEaster.transform.GetChild (2).gameObject.activeSelf);
+		Host.Run (1.1f);
+		Assert.Equal (RigidbodyConstraints2D.None, Managers.Room.EggsRigid[0].constraints);
+		Assert.Equal (new Color (1, 1, 1, 1), Managers.Room.FurMaterial.color);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void AMissedEggCostsALifeAndTheLastEndsTheGameWithoutCoins () {
+		StartEasterGame ();
+		Miss (1);
+		Assert.Equal (2, Managers.Room.LifePoints);
+		Assert.False (Managers.Room.heartsEaster.transform.GetChild (2).gameObject.activeSelf);
+		Assert.True (Managers.Room.heartsEaster.transform.GetChild (1).gameObject.activeSelf);
+		Host.UnitySendMessage ("Ads", "IzAS_statusRewardVideo", "");
+		Miss (2);
+		Assert.True (Managers.Room.GameOverEaster.activeSelf);
+		Assert.False (Managers.Room.WatchVideoEgg.activeSelf);
+		Assert.False (Managers.Room.eggsFallObject.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void TheEndOffersTheVideoWhenOneIsReadyAndItPaysFiveCoinsAnEasterCoin () {
+		StartEasterGame ();
+		Catch ("jaje", 20);
+		int coins = Managers.Coin.value;
+		Host.UnitySendMessage ("Ads", "IzAS_statusRewardVideo", "");
+		Miss (3);
+		Assert.True (Managers.Room.WatchVideoEgg.activeSelf);
+		Assert.Equal ("Watch video to double 10 coins?", Managers.Room.eggTextMore.text);
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "easterVideo");
+		Assert.True (Managers.Room.thanksforWatchingEgg.activeSelf);
+		Assert.Equal ("You Get 10 Coins", Managers.Room.eggThanksWatch.text);
+		Assert.Equal (coins + 10, Managers.Coin.value);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void WithoutAVideoTheEndIsGameOverAndEscapeGoesBack () {
+		StartEasterGame ();
+		Catch ("jaje", 10);
+		adsUnity.IMA_rewardVideo = false;
+		Miss (3);
+		Assert.True (Managers.Room.GameOverEaster.activeSelf);
+		Assert.False (Managers.Room.WatchVideoEgg.activeSelf);
+		Host.KeyDown (KeyCode.Escape);
+		Host.Run (0.5f);
+		Assert.True (Managers.Room.livingRoom.activeSelf);
+		Assert.False (Managers.Room.easterRoom.activeSelf);
+		Assert.Equal (0, Managers.Room.sumCoins);
 		Game.NoErrors ();
 	}
 }
