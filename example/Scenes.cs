@@ -73,6 +73,30 @@ public static class Scenes {
 	}
 
 	static void Rooms (GameObject managers) {
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		room.Character = Obj ("Character");
+		// The character's spot in each room, set in the inspector.
+		room.CharacterLivingRoomPostion = new Vector3 (0, -2, 0);
+		room.CharacterKitchenPostion = new Vector3 (1, -2, 0);
+		room.CharacterKitchenPostionMala = new Vector3 (1, -3, 0);
+		room.CharacterWCPostion = new Vector3 (2, -2, 0);
+		room.CharacterWCPostionToilet = new Vector3 (2, -1, 0);
+		room.CharacterBedRoomPostion = new Vector3 (3, -2, 0);
+		room.CharacterSuperMarketPosition = new Vector3 (4, -2, 0);
+		room.CharacterPresvlacenjePos = new Vector3 (5, -2, 0);
+		room.Kada2Pozicija = new Vector3 (2, -3, 0);
+		room.Kada3Pozicija = new Vector3 (2, -4, 0);
+		room.HallowenPozicija = new Vector3 (6, -2, 0);
+		room.EasterPosition = new Vector3 (7, -2, 0);
+		room.PausePosition = new Vector3 (0, -10, 0);
+		// The bedroom lamp: the rooms wake the pet through its Toggle.
+		room.BedRoom = Obj ("BedRoom");
+		Obj ("lamp", room.BedRoom, typeof(LightToggle), typeof(AudioSource));
+		room.BedRoom.SetActive (false);
+		// The mini-games list scrolls its "Content".
+		room.MiniGamesSoba = Obj ("MiniGamesSoba");
+		Obj ("Content", room.MiniGamesSoba, typeof(RectTransform));
+		room.MiniGamesSoba.SetActive (false);
 	}
 
 	static void Food (GameObject managers) {

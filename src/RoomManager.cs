@@ -944,7 +944,6 @@ public class RoomManager : MonoBehaviour,IGameManager
         livingRoom.SetActive(true);
         Kitchen.SetActive(false);
         WC.SetActive(false);
-        BedRoom.SetActive(false);
         Supermarket.SetActive(false);
         AgeGeneratorSoba.SetActive(false);
         SettingsSoba.SetActive(false);
@@ -1005,6 +1004,7 @@ public class RoomManager : MonoBehaviour,IGameManager
             }
         }
 
+        BedRoom.SetActive(false);
         Loading.Interstitial = false;
         PlayButton.interactable = false;
         SleepButton.interactable = true;
