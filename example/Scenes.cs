@@ -73,6 +73,8 @@ public static class Scenes {
 	}
 
 	static void Rooms (GameObject managers) {
+		// The sleep meter refills up to 100 points while asleep (inspector value).
+		managers.GetComponent<SleepManager> ().incValue = 100f;
 		RoomManager room = managers.GetComponent<RoomManager> ();
 		room.Character = Obj ("Character");
 		// The character's spot in each room, set in the inspector.

@@ -19,13 +19,12 @@ public class EatManager : MonoBehaviour
     public bool daljede;
 
     /// <summary>
-    /// Raises the value by one point per step, giving 1 XP each, and stops at 100. The loop uses
-    /// &lt;=, so incValue 5 can add up to 6 points.
+    /// Raises the value by one point per step, giving 1 XP each, and stops at 100.
     /// </summary>
     public IEnumerator IncValue()
     {
         incValueCoroutineIsRunning = true;
-        for (int i = 0; i <= incValue && value < 100; i++)
+        for (int i = 0; i < incValue && value < 100; i++)
         {
             value++;
             slid.value = value;

@@ -49,7 +49,7 @@ public class WCManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The flag is cleared before the check, so only the stop by name runs.
+    /// Stops a running refill; IncWCValue starts it by name, so the stop by name finds it.
     /// </summary>
     public void Stopiraj()
     {
@@ -68,7 +68,7 @@ public class WCManager : MonoBehaviour
             Managers.Room.Character.transform.position = Managers.Room.CharacterWCPostionToilet;
         }
         
-        for (int i = 0; i <= incValue; i++)
+        for (int i = 0; i < incValue; i++)
         {
             if(value >= 100f)
             {
@@ -125,7 +125,7 @@ public class WCManager : MonoBehaviour
         incValue = val;
         if (!incValueCoroutineIsRunning) {
             
-            StartCoroutine(IncValue());            
+            StartCoroutine("IncValue");            
         }
         SetPercentageText();
         if(!decValueCoroutineIsRunning)
