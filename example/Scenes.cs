@@ -79,6 +79,43 @@ public static class Scenes {
 	}
 
 	static void WashAndSleep (GameObject managers) {
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		// The sleep refill's step count, set in the inspector: up to a full meter.
+		managers.GetComponent<SleepManager> ().incValue = 100f;
+
+		// The WC: the pet's body collider, the sound collider, the foam spheres on the pet, the soap and the shower head.
+		room.soapCollider = Obj ("soap-collider");
+		room.soapCollider.SetActive (false);
+		room.ZvukKolajder = Obj ("ZvukKolajder");
+		room.ZvukKolajder.tag = "Zvuk";
+		room.ZvukKolajder.SetActive (false);
+		GameObject foam = Obj ("Sapunica");
+		for (int i = 0; i < 6; i++) {
+			GameObject sphere = Obj ("sope-sphere" + i, foam, typeof(MeshRenderer), typeof(SphereCollider), typeof(Animator), typeof(UnistyTrigger));
+			sphere.tag = "sope-sphere";
+			sphere.GetComponent<MeshRenderer> ().enabled = false;
+			sphere.GetComponent<SphereCollider> ().enabled = false;
+			room.SapunLista.Add (sphere.GetComponent<SphereCollider> ());
+		}
+		Soap soap = Obj ("Soap", null, typeof(Soap), typeof(AudioSource)).GetComponent<Soap> ();
+		Obj ("Sprite", soap.gameObject, typeof(SpriteRenderer));
+		soap.soapCollider = room.soapCollider;
+		room.Tus = Obj ("Tus", null, typeof(ShowerController), typeof(AudioSource), typeof(Animator));
+		room.Tus.SetActive (false);
+		ShowerController shower = room.Tus.GetComponent<ShowerController> ();
+		shower.soap = soap;
+		shower.Unistivac = Prefab ("Unistivac");
+		shower.Unistivac.tag = "Unistivac";
+		// The sink's soap (gotoWcPranje).
+		Soap1 soap1 = Obj ("Soap1", null, typeof(Soap1), typeof(AudioSource), typeof(SpriteRenderer)).GetComponent<Soap1> ();
+		soap1.soapCollider = room.soapCollider;
+
+		// Sleep: the lamp the code finds by name, its switch, the ambient light and the sleep potion offer.
+		LightToggle lamp = Obj ("lamp", null, typeof(LightToggle), typeof(AudioSource)).GetComponent<LightToggle> ();
+		lamp.Prekidac = Obj ("Prekidac", null, typeof(Toggle)).GetComponent<Toggle> ();
+		room.PrekidacSpavaca = lamp.Prekidac;
+		Obj ("Lights", null, typeof(LightsManager));
+		Obj ("NapitakSpavanje", null, typeof(NapitakSpavanje));
 	}
 
 	static void Furniture (GameObject managers) {

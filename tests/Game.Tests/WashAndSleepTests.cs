@@ -1,0 +1,201 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class WashAndSleepTests {
+	static GameObject[] Spheres () => GameObject.FindGameObjectsWithTag ("sope-sphere");
+	static int Visible () => Spheres ().Count (s => s.GetComponent<MeshRenderer> ().enabled);
+	static GameObject Lamp () => GameObject.Find ("lamp");
+	static NapitakSpavanje Potion () => (NapitakSpavanje)Object.FindObjectsOfType (typeof(NapitakSpavanje))[0];
+
+	/// <summary>Boots, enters the WC and soaps the pet: the soap touches that many foam spheres.</summary>
+	static GameObject Soaped (int bubbles) {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Room.goToWC ();
+		Host.Run (0.5f);
+		GameObject soap = GameObject.Find ("Soap");
+		Host.MouseDown (soap);
+		Host.MouseDrag (soap);
+		foreach (GameObject sphere in Spheres ().Take (bubbles)) Host.Trigger (soap, sphere, "OnTriggerEnter");
+		Host.MouseUp (soap);
+		Host.Run (0.5f);
+		return Managers.Room.Tus;
+	}
+
+	[Fact]
+	public void WashRaisesWcClearsFoamAndPaysThreeCoinsOnce () {
+		GameObject shower = Soaped (4);
+		Assert.True (shower.activeSelf);
+		Assert.Equal (4, Soap.KOlkoBalonceta);
+		Assert.Equal (4, Visible ());
+		float wc = Managers.Player.wc.value;
+		int xp = (int)Managers.Level.xpSlid.value;
+		Host.MouseDown (shower);
+		for (int i = 0; i < 30; i++) { Host.MouseDrag (shower); Host.Step (); }
+		GameObject jet = GameObject.FindGameObjectsWithTag ("Unistivac")[0];
+		Host.Trigger (Spheres ().First (s => s.GetComponent<MeshRenderer> ().enabled), jet, "OnTriggerEnter");
+		Host.MouseUp (shower);
+		Host.Run (3f);
+		Assert.True (Managers.Player.wc.value >= wc + 8, "wc " + wc + " -> " + Managers.Player.wc.value);
+		Assert.True (Managers.Level.xpSlid.value > xp);
+		Assert.Equal (3, Visible ());
+		Assert.Equal (53, Managers.Coin.value);
+		Assert.Equal (53, PlayerPrefs.GetInt ("coins"));
+		// A second wash before wc has moved 40 from the award pays nothing.
+		Host.Trigger (GameObject.Find ("Soap"), Spheres ()[5], "OnTriggerEnter");
+		Host.Trigger (GameObject.Find ("Soap"), Spheres ()[4], "OnTriggerEnter");
+		Host.Trigger (GameObject.Find ("Soap"), Spheres ()[3], "OnTriggerEnter");
+		Host.Tap (shower);
+		Assert.Equal (53, Managers.Coin.value);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData (3, 49f, true, 50)]
+	[InlineData (4, 49f, true, 53)]
+	[InlineData (4, 96f, true, 50)]
+	[InlineData (4, 49f, false, 50)]
+	public void ShowerPaysForMoreThanThreeBubblesAtWcUpTo95WhileAwake (int bubbles, float wc, bool awake, int coins) {
+		GameObject shower = Soaped (bubbles);
+		Managers.Player.wc.value = wc;
+		Managers.Player.isAwake = awake;
+		Host.Tap (shower);
+		Assert.Equal (coins, Managers.Coin.value);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void SoapReleasedWithoutABubbleHidesTheFoamAgain () {
+		Soaped (0);
+		Assert.Equal (0, Soap.KOlkoBalonceta);
+		Assert.All (Spheres (), s => Assert.False (s.GetComponent<SphereCollider> ().enabled));
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void LampTapPutsThePetToSleepRefillingAPointAMinuteAndTheNextTapWakesIt () {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Room.goToBedRoom ();
+		Host.Run (0.5f);
+		float sleep = Managers.Player.sleep.value;
+		int xp = (int)Managers.Level.xpSlid.value;
+		Host.Tap (Lamp ());
+		Host.Step ();
+		Assert.False (Managers.Player.isAwake);
+		Assert.False (Lamp ().GetComponent<Light> ().enabled);
+		Assert.True (Lamp ().GetComponent<LightToggle> ().Prekidac.isOn);
+		Assert.Equal (0.3f, RenderSettings.ambientIntensity);
+		Assert.Equal (0, PlayerPrefs.GetInt ("isAwake"));
+		Host.Run (125f, 0.25f);
+		Assert.Equal (sleep + 3, Managers.Player.sleep.value);
+		Assert.Equal (xp + 3, (int)Managers.Level.xpSlid.value);
+		Host.Tap (Lamp ());
+		Host.Step ();
+		Assert.True (Managers.Player.isAwake);
+		Assert.True (Lamp ().GetComponent<Light> ().enabled);
+		Assert.Equal (0.73f, RenderSettings.ambientIntensity);
+		Assert.Equal (1, PlayerPrefs.GetInt ("isAwake"));
+		Host.Run (125f, 0.25f);
+		Assert.True (Managers.Player.sleep.value < sleep + 3);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("goToLivingRoom")]
+	[InlineData ("goToKitchen")]
+	[InlineData ("goToWC")]
+	public void EnteringARoomWakesAPetPutToSleepByTheSwitch (string room) {
+		Game.Boot ();
+		Host.Run (1f);
+		LightToggle lamp = Lamp ().GetComponent<LightToggle> ();
+		lamp.Prekidac.isOn = true;
+		lamp.Toggle1 ();
+		Host.Step ();
+		Assert.False (Managers.Player.isAwake);
+		Managers.Room.gameObject.SendMessage (room);
+		Host.Step ();
+		Assert.True (Managers.Player.isAwake);
+		Assert.True (Lamp ().GetComponent<Light> ().enabled);
+		Assert.False (lamp.Prekidac.isOn);
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData (true, 84f, false)]
+	[InlineData (true, 85f, true)]
+	[InlineData (false, 49f, false)]
+	[InlineData (false, 50f, true)]
+	public void SleepReachingTheWakeLevelWakesThePet (bool firstLaunchDone, float sleep, bool wakes) {
+		Game.Boot ();
+		Host.Run (1f);
+		LightToggle lamp = Lamp ().GetComponent<LightToggle> ();
+		Host.Tap (lamp.gameObject);
+		Host.Step ();
+		if (!firstLaunchDone) PlayerPrefs.DeleteKey ("firstLaunch");
+		Managers.Player.sleep.value = sleep;
+		// The sleeping animation's event checks the level; the wake animation's event presses the switch.
+		CharacterSoundPlayer character = Scenes.Obj ("Character", null, typeof(CharacterSoundPlayer)).GetComponent<CharacterSoundPlayer> ();
+		character.Click = lamp.Prekidac;
+		character.ProveriSpavanje ();
+		Assert.Equal (wakes, Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("BudiSeLampa"));
+		if (wakes) {
+			character.PaliLampu ();
+			lamp.Toggle1 ();
+		}
+		Host.Step ();
+		Assert.Equal (wakes, Managers.Player.isAwake);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void LowSleepOffersThePotionForSeventyCoins () {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Player.sleep.value = 40;
+		Host.Step ();
+		Assert.True (Managers.Room.NapitakPare.activeSelf);
+		Assert.False (Managers.Room.NapitakReklama.activeSelf);
+		Potion ().KupljenNapitakPare ();
+		Assert.Equal (40, Managers.Player.sleep.value);
+		Assert.Equal (50, Managers.Coin.value);
+		Managers.Coin.AddCoins (40);
+		Potion ().KupljenNapitakPare ();
+		Host.Run (3f);
+		Assert.Equal (100, Managers.Player.sleep.value, 0);
+		Assert.Equal (20, Managers.Coin.value);
+		Assert.Equal (20, PlayerPrefs.GetInt ("coins"));
+		Assert.False (Managers.Room.NapitakPare.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void PotionVideoFillsSleepWhenTheActivityReportsItWatched () {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Player.sleep.value = 30;
+		Host.UnitySendMessage ("Ads", "IzAS_statusRewardVideo", "");
+		Host.Step ();
+		Assert.True (Managers.Room.NapitakReklama.activeSelf);
+		Assert.False (Managers.Room.NapitakPare.activeSelf);
+		NapitakSpavanje potion = Potion ();
+		potion.KupljenNapitak ();
+		Assert.True (potion.Napitak1.activeSelf);
+		potion.No ();
+		Assert.False (potion.Napitak1.activeSelf);
+		potion.KupljenNapitak ();
+		potion.Yes ();
+		Assert.False (potion.Napitak1.activeSelf);
+		Assert.Contains (AndroidJavaObject.Calls, c => c.Name == "ShowRewardVide0" && (string)c.Args[0] == "zaSpavanje");
+		Assert.Equal (30, Managers.Player.sleep.value, 0);
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaSpavanje");
+		Assert.Equal (100, Managers.Player.sleep.value, 0);
+		Assert.True (Managers.Room.odgledaoNapitakSpavanje.activeSelf);
+		Managers.Room.CloseSpavanje ();
+		Host.Run (3f);
+		Assert.False (Managers.Room.odgledaoNapitakSpavanje.activeSelf);
+		Game.NoErrors ();
+	}
+}
