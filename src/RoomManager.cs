@@ -2010,11 +2010,12 @@ public class RoomManager : MonoBehaviour,IGameManager
 
     /// <summary>
     /// This runs every physics step through FixedUpdate. Soap bubbles are hidden and their
-    /// colliders disabled whenever the WC camera is off, and the bubble counter resets to 0.
+    /// colliders disabled whenever neither WC camera (main or bath view) is on, and the bubble
+    /// counter resets to 0.
     /// </summary>
     public void DestroyFoam()
     {
-        if (!WcCamera.activeInHierarchy)
+        if (!WcCamera.activeInHierarchy && !WcShowerCamera.activeInHierarchy)
         {
             Soap.KOlkoBalonceta = 0;
             Sapunica1 = GameObject.FindGameObjectsWithTag("sope-sphere");

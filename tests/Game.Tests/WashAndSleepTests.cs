@@ -9,11 +9,12 @@ public class WashAndSleepTests {
 	static GameObject Lamp () => GameObject.Find ("lamp");
 	static NapitakSpavanje Potion () => (NapitakSpavanje)Object.FindObjectsOfType (typeof(NapitakSpavanje))[0];
 
-	/// <summary>Boots, enters the WC and soaps the pet: the soap touches that many foam spheres.</summary>
-	static GameObject Soaped (int bubbles) {
+	/// <summary>Boots, enters the WC (or its bath view) and soaps the pet: the soap touches that many foam spheres.</summary>
+	static GameObject Soaped (int bubbles, bool bath = false) {
 		Game.Boot ();
 		Host.Run (1f);
 		Managers.Room.goToWC ();
+		if (bath) Managers.Room.gotoWcShower ();
 		Host.Run (0.5f);
 		GameObject soap = GameObject.Find ("Soap");
 		Host.MouseDown (soap);
@@ -53,12 +54,13 @@ public class WashAndSleepTests {
 	}
 
 	[Theory]
-	[InlineData (3, 49f, true, 50)]
-	[InlineData (4, 49f, true, 53)]
-	[InlineData (4, 96f, true, 50)]
-	[InlineData (4, 49f, false, 50)]
-	public void ShowerPaysForMoreThanThreeBubblesAtWcUpTo95WhileAwake (int bubbles, float wc, bool awake, int coins) {
-		GameObject shower = Soaped (bubbles);
+	[InlineData (3, 49f, true, false, 50)]
+	[InlineData (4, 49f, true, false, 53)]
+	[InlineData (4, 49f, true, true, 53)]
+	[InlineData (4, 96f, true, false, 50)]
+	[InlineData (4, 49f, false, false, 50)]
+	public void ShowerPaysForMoreThanThreeBubblesAtWcUpTo95WhileAwake (int bubbles, float wc, bool awake, bool bath, int coins) {
+		GameObject shower = Soaped (bubbles, bath);
 		Managers.Player.wc.value = wc;
 		Managers.Player.isAwake = awake;
 		Host.Tap (shower);
