@@ -11,6 +11,8 @@ public static class Program {
 		Host.Run (5f);
 		foreach (string line in Host.Log) Console.WriteLine (line);
 		Console.WriteLine (Scenes.State ());
+		// The player leaves the app, which saves the needs for the next start.
+		Host.Focus (false);
 	}
 
 	/// <summary>Loads scene 0 and steps frames until the loader has opened "Main".</summary>

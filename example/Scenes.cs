@@ -120,8 +120,6 @@ public static class Scenes {
 
 	static void WashAndSleep (GameObject managers) {
 		RoomManager room = managers.GetComponent<RoomManager> ();
-		// The sleep refill's step count, set in the inspector: up to a full meter.
-		managers.GetComponent<SleepManager> ().incValue = 100f;
 
 		// The WC: the pet's body collider, the sound collider, the foam spheres on the pet, the soap and the shower head.
 		room.soapCollider = Obj ("soap-collider");
@@ -150,8 +148,8 @@ public static class Scenes {
 		Soap1 soap1 = Obj ("Soap1", null, typeof(Soap1), typeof(AudioSource), typeof(SpriteRenderer)).GetComponent<Soap1> ();
 		soap1.soapCollider = room.soapCollider;
 
-		// Sleep: the lamp the code finds by name, its switch, the ambient light and the sleep potion offer.
-		LightToggle lamp = Obj ("lamp", null, typeof(LightToggle), typeof(AudioSource)).GetComponent<LightToggle> ();
+		// Sleep: the bedroom's lamp, its switch, the ambient light and the sleep potion offer.
+		LightToggle lamp = room.BedRoom.transform.Find ("lamp").GetComponent<LightToggle> ();
 		lamp.Prekidac = Obj ("Prekidac", null, typeof(Toggle)).GetComponent<Toggle> ();
 		room.PrekidacSpavaca = lamp.Prekidac;
 		Obj ("Lights", null, typeof(LightsManager));

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,8 +10,17 @@ using Xunit;
 
 /// <summary>Starts each test from an empty device: fresh PlayerPrefs in a folder of its own.</summary>
 public static class Game {
+	static Dictionary<FieldInfo, object> statics;
+
 	public static void Clear () {
 		Host.Reset ();
+		// A new start of the app: the scripts' static fields take their first values again.
+		if (statics == null)
+			statics = typeof(Managers).Assembly.GetTypes ().Where (t => !t.IsGenericTypeDefinition)
+				.SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				.Where (f => !f.IsLiteral && !f.IsInitOnly).ToDictionary (f => f, f => f.GetValue (null));
+		else
+			foreach (KeyValuePair<FieldInfo, object> field in statics) field.Key.SetValue (null, field.Value);
 		AndroidJavaObject.Calls.Clear ();
 		Application.persistentDataPath = Path.Combine (Path.GetTempPath (), "game-tests-" + Guid.NewGuid ().ToString ("N"));
 		PlayerPrefs.DeleteAll ();

@@ -6,7 +6,7 @@ using Xunit;
 public class WashAndSleepTests {
 	static GameObject[] Spheres () => GameObject.FindGameObjectsWithTag ("sope-sphere");
 	static int Visible () => Spheres ().Count (s => s.GetComponent<MeshRenderer> ().enabled);
-	static GameObject Lamp () => GameObject.Find ("lamp");
+	static GameObject Lamp () => Managers.Room.BedRoom.transform.Find ("lamp").gameObject;
 	static NapitakSpavanje Potion () => (NapitakSpavanje)Object.FindObjectsOfType (typeof(NapitakSpavanje))[0];
 
 	/// <summary>Boots, enters the WC (or its bath view) and soaps the pet: the soap touches that many foam spheres.</summary>
@@ -112,6 +112,8 @@ public class WashAndSleepTests {
 	public void EnteringARoomWakesAPetPutToSleepByTheSwitch (string room) {
 		Game.Boot ();
 		Host.Run (1f);
+		Managers.Room.goToBedRoom ();
+		Host.Run (0.5f);
 		LightToggle lamp = Lamp ().GetComponent<LightToggle> ();
 		lamp.Prekidac.isOn = true;
 		lamp.Toggle1 ();
@@ -133,6 +135,8 @@ public class WashAndSleepTests {
 	public void SleepReachingTheWakeLevelWakesThePet (bool firstLaunchDone, float sleep, bool wakes) {
 		Game.Boot ();
 		Host.Run (1f);
+		Managers.Room.goToBedRoom ();
+		Host.Run (0.5f);
 		LightToggle lamp = Lamp ().GetComponent<LightToggle> ();
 		Host.Tap (lamp.gameObject);
 		Host.Step ();
