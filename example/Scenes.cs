@@ -14,6 +14,77 @@ public static class Scenes {
 	}
 
 	static void MiniGameScenes () {
+		Host.Register (8, "Cars", CarsScene);
+		Host.Register (9, "Loading", BackLoader);
+		Host.Register (19, "Donut", DonutScene);
+	}
+
+	/// <summary>The mini-games room: the room object and button that open the list, the list's
+	/// scroll content and its launchers.</summary>
+	static void MiniGameList (GameObject managers) {
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		if (room.MiniGamesSoba == null) {
+			room.MiniGamesSoba = Obj ("MiniGamesSoba");
+			room.MiniGamesSoba.SetActive (false);
+		}
+		Obj ("MiniGames", null, typeof(MiniGames));
+		Obj ("Content", room.MiniGamesSoba, typeof(RectTransform));
+		Obj ("GameMiniMAnager", room.MiniGamesSoba, typeof(GameMiniMAnager));
+	}
+
+	/// <summary>Scene 9, the way back from a game: the loading bar fills while scene 1 loads.</summary>
+	static void BackLoader () {
+		Loading1 loading = Obj ("Loading1", null, typeof(Loading1)).GetComponent<Loading1> ();
+		loading.LoadBar = Obj ("LoadBar", null, typeof(Image)).GetComponent<Image> ();
+		loading.LoadBar.fillAmount = 0f;
+	}
+
+	/// <summary>Scene 8, the car game: three lanes, traffic (0..3), a coin (4) and a diamond (5).</summary>
+	static void CarsScene () {
+		GameObject car = Obj ("car", null, typeof(SpriteRenderer), typeof(Animator), typeof(dodaj));
+		Obj ("audio", null, typeof(AudioSource));
+		CarControl control = Obj ("MainManager", null, typeof(AudioSource), typeof(CarControl)).GetComponent<CarControl> ();
+		control.MainCar = car;
+		control.kola = car.GetComponent<Animator> ();
+		control.Speed = 5f;
+		control.Dim = Obj ("Dim", null, typeof(ParticleSystem), typeof(dimprati));
+		for (int i = 0; i < 3; i++) {
+			control.Pozicija.Add (new Vector2 (-1.5f + 1.5f * i, -3.5f));
+			control.ProtivniciPozicija.Add (new Vector2 (-1.5f + 1.5f * i, 6f));
+		}
+		string[] tags = { "protivnik", "protivnik", "protivnik", "protivnik", "novac", "Diamant" };
+		for (int i = 0; i < tags.Length; i++) {
+			GameObject p = Prefab ("Protivnik" + i, typeof(Kretnja));
+			p.tag = tags[i];
+			control.Protivnici.Add (p);
+		}
+		for (int i = 0; i < 4; i++)
+			control.Eskplozija.Add (Prefab ("Eksplozija" + i));
+		Obj ("Put", null, typeof(MeshRenderer), typeof(PutSkripta));
+		Obj ("Udarac", null, typeof(Udarac));
+		Obj ("Unisti", null, typeof(Unisti1));
+		Obj ("DestroyPolja", null, typeof(DestroyPolja));
+		Obj ("GranicaKrajnja (2)");
+		Obj ("Gorivo", null, typeof(Gorivo)).GetComponent<Gorivo> ().speed = 1f;
+	}
+
+	/// <summary>Scene 19, the donut game: the donut, its bounds and the obstacle that spawns every
+	/// 2 s (two donuts around a gap that counts a coin).</summary>
+	static void DonutScene () {
+		GameObject donut = Obj ("Krofna", null, typeof(Rigidbody2D), typeof(AudioSource), typeof(Character));
+		donut.tag = "Krofna";
+		donut.GetComponent<Character> ().jumpForce = new Vector2 (0f, 300f);
+		Obj ("KrajnjaGranica");
+		Obj ("PrvaHvata");
+		Obj ("PreprekaGranica").transform.position = new Vector3 (-12f, 0f, 0f);
+		Obj ("Gore", null, typeof(AudioSource), typeof(Destroyer));
+		Obj ("Dole", null, typeof(AudioSource), typeof(Destroyer));
+		GameObject prepreka = Prefab ("Prepreka", typeof(MovePrepreka));
+		prepreka.GetComponent<MovePrepreka> ().speed = 3f;
+		Obj ("KrofnaGore", prepreka, typeof(AudioSource), typeof(Destroyer));
+		Obj ("Prolaz", prepreka, typeof(AudioSource), typeof(Prepreka));
+		Obj ("KrofnaDole", prepreka, typeof(AudioSource), typeof(Destroyer));
+		Obj ("PanelGlavni", null, typeof(MainManager1)).GetComponent<MainManager1> ().Prepreka = prepreka;
 	}
 
 	static void BirdAndJumpScenes () {
@@ -70,6 +141,7 @@ public static class Scenes {
 		AdsAndShop (managers);
 		Sound (managers);
 		Props (managers);
+		MiniGameList (managers);
 	}
 
 	static void Rooms (GameObject managers) {

@@ -21,7 +21,7 @@ public class Loading1 : MonoBehaviour
         isFocus1 = true;
         Screen.orientation = ScreenOrientation.Portrait;
         adsUnity.HideBanner();
-        Interstitial = true;
+        Loading.Interstitial = true;
         mase = true;
         if (Application.loadedLevel == 0)
         {

@@ -18,7 +18,7 @@ public class Loading2 : MonoBehaviour
         isFocus1 = true;
         Screen.orientation = ScreenOrientation.Portrait;
         adsUnity.HideBanner();
-        Interstitial = true;
+        Loading.Interstitial = true;
         mase = true;
     }
     void Start()
