@@ -113,4 +113,179 @@ public class MiniGamesTests {
 		Assert.False (Managers.Room.ShowLoading.activeSelf);
 		Game.NoErrors ();
 	}
+
+	static CarControl Cars => Find ("MainManager").GetComponent<CarControl> ();
+	static MainManager1 Donut => Find ("PanelGlavni").GetComponent<MainManager1> ();
+
+	static GameObject Tagged (string tag) {
+		GameObject thing = Scenes.Obj (tag);
+		thing.tag = tag;
+		return thing;
+	}
+
+	// The car game's "audio" object has no script in src: its messages log "no receiver", and
+	// nothing else may be logged as an error.
+	static void OnlyAudioErrors () {
+		Assert.All (Host.Errors, e => Assert.Matches ("^Error: SendMessage (CallSound|Stop|Boom1) has no receiver!$", e));
+	}
+
+	[Fact]
+	public void CarRunBanksCoinAndDiamondOnCrash () {
+		Play (8);
+		int diamonds = PlayerPrefs.GetInt ("Diamant");
+		GameObject car = Find ("car");
+		Cars.StartPlay ();
+		Assert.True (CarControl.CanPlay);
+		Host.Trigger (car, Tagged ("novac"));
+		Host.Trigger (car, Tagged ("Diamant"));
+		Assert.Equal ("1", car.GetComponent<dodaj> ().Diamanti.text);
+		Host.Trigger (car, GameObject.FindWithTag ("protivnik"));
+		Assert.Equal (0f, CarControl.SpeedPr);
+		Host.Run (3.1f);
+		Assert.True (Cars.GameOverPanel.activeSelf);
+		Assert.Equal (diamonds + 1, PlayerPrefs.GetInt ("Diamant"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("dodajNovac"));
+		Cars.BackToMeni ();
+		Host.Run (1f);
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (1, PlayerPrefs.GetInt ("ScoreNovi"));
+		Assert.Equal (diamonds + 1, Managers.Diamants.value);
+		Assert.Equal (new[] { "CallSound", "Stop", "Boom1" }.Select (m => "Error: SendMessage " + m + " has no receiver!"), Host.Errors);
+	}
+
+	[Fact]
+	public void CarKeepsToLanesSpawnsTrafficAndSpeedsUp () {
+		Play (8);
+		GameObject car = Find ("car");
+		Cars.StartPlay ();
+		for (int i = 0; i < 3; i++) Cars.Levo ();
+		Assert.Equal (0, Cars.PozMain);
+		for (int i = 0; i < 4; i++) Cars.Desno ();
+		Assert.Equal (2, Cars.PozMain);
+		Host.Run (1f);
+		Assert.Equal (Cars.Pozicija[2], (Vector2) car.transform.position);
+		int traffic = Object.FindObjectsOfType (typeof(Kretnja)).Length;
+		Host.Trigger (Find ("Udarac"), GameObject.FindWithTag ("protivnik"));
+		Assert.Equal (traffic + 1, Object.FindObjectsOfType (typeof(Kretnja)).Length);
+		float speed = CarControl.SpeedPr;
+		Host.Trigger (car, Tagged ("+1"));
+		Assert.Equal (speed + 0.2f, CarControl.SpeedPr, 3);
+		OnlyAudioErrors ();
+	}
+
+	[Fact]
+	public void CarCrashWithVideoReadyOffersContinue () {
+		Play (8);
+		int diamonds = PlayerPrefs.GetInt ("Diamant");
+		GameObject car = Find ("car");
+		dodaj d = car.GetComponent<dodaj> ();
+		Cars.StartPlay ();
+		adsUnity.IMA_rewardVideo = true;
+		Host.Trigger (car, Tagged ("Diamant"));
+		Host.Trigger (car, GameObject.FindWithTag ("protivnik"));
+		Assert.Equal (0f, Time.timeScale);
+		Assert.True (d.VideoReward.activeSelf);
+		Assert.Equal (diamonds, PlayerPrefs.GetInt ("Diamant"));
+		d.PrikaziVideo ();
+		Assert.True (Called ("ShowRewardVide0", "zaGameOver"));
+		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaGameOver");
+		Assert.True (d.ContinueVideo.activeSelf);
+		Assert.False (d.VideoReward.activeSelf);
+		Assert.True (Called ("callFlurry_single", "ContinueReward_Cars"));
+		d.Continue ();
+		Assert.Equal (1f, Time.timeScale);
+		Assert.False (Cars.GameOverPanel.activeSelf);
+		OnlyAudioErrors ();
+	}
+
+	[Theory]
+	[InlineData ("Restart", 8)]
+	[InlineData ("BackToMeni", 1)]
+	[InlineData ("Escape", 9)]
+	public void CarGameLeaves (string how, int scene) {
+		Play (8);
+		dodaj.diamant = 2;
+		Time.timeScale = 0f;
+		if (how == "Escape") Host.KeyDown (KeyCode.Escape);
+		else Find ("MainManager").SendMessage (how);
+		Host.Step ();
+		Assert.Equal (scene, Application.loadedLevel);
+		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal (how == "Restart" ? 0 : 2, dodaj.diamant);
+		dodaj.diamant = 0;
+		OnlyAudioErrors ();
+	}
+
+	static void DonutStart () {
+		Play (19);
+		Assert.Equal (0f, Time.timeScale);
+		Donut.PlayGame ();
+		Host.Run (0.3f);
+	}
+
+	// Waits for the next obstacle and flies the donut through its gap.
+	static void PassGap () {
+		Host.Run (2f);
+		Host.Trigger (Find ("Prolaz"), Find ("Krofna"));
+	}
+
+	[Fact]
+	public void DonutRunScoresThenEnds () {
+		DonutStart ();
+		GameObject donut = Find ("Krofna");
+		Host.SetMouseButton (0, true);
+		Host.Step ();
+		Host.SetMouseButton (0, false);
+		Assert.Single (donut.GetComponent<AudioSource> ().Played);
+		PassGap ();
+		Host.Step ();
+		Assert.Equal ("1", Donut.NovacPolje.text);
+		Assert.Equal (1, PlayerPrefs.GetInt ("LopticaSkace"));
+		// A gap passed since the last "PrvaHvata" lets the donut through the far boundary.
+		Host.Trigger (donut, Find ("KrajnjaGranica"));
+		Assert.False (Donut.GameOverPanel.activeSelf);
+		Host.Trigger (donut, Find ("PrvaHvata"));
+		Host.Trigger (donut, Find ("KrajnjaGranica"));
+		Assert.True (Donut.GameOverPanel.activeSelf);
+		Assert.Equal (0f, Time.timeScale);
+		Assert.Equal (1, PlayerPrefs.GetInt ("LopticaSkace"));
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData (0)]
+	[InlineData (1)]
+	public void DonutHitOffersDoubleCoinsVideoWhenCoinsWon (int gaps) {
+		DonutStart ();
+		adsUnity.IMA_rewardVideo = true;
+		for (int i = 0; i < gaps; i++) PassGap ();
+		Host.Trigger (Find ("Gore"), Find ("Krofna"), "OnCollisionEnter2D");
+		Assert.Equal (0f, Time.timeScale);
+		Assert.Equal (gaps == 0, Donut.GameOverPanel.activeSelf);
+		Assert.Equal (gaps > 0, Donut.WatchVideo.activeSelf);
+		if (gaps > 0) {
+			Donut.gledajVideoZaDupliCoins ();
+			Assert.True (Called ("ShowRewardVide0", "DupliCoinsDonut"));
+			Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "DupliCoinsDonut");
+			Assert.Equal (2, PlayerPrefs.GetInt ("LopticaSkace"));
+			Assert.True (Donut.ThanksForWatching.activeSelf);
+			Assert.True (Called ("callFlurry_single", "DoubleCoins_Donut"));
+		}
+		Game.NoErrors ();
+	}
+
+	[Theory]
+	[InlineData ("Restart", 19)]
+	[InlineData ("Escape after game over", 19)]
+	[InlineData ("Escape", 9)]
+	public void DonutGameLeaves (string how, int scene) {
+		DonutStart ();
+		if (how == "Escape after game over") Donut.GameOver ();
+		if (how == "Restart") Donut.Restart ();
+		else Host.KeyDown (KeyCode.Escape);
+		Host.Step ();
+		Assert.Equal (scene, Application.loadedLevel);
+		Assert.Equal (how == "Escape after game over", Called ("Eclipse_Reklame", "AdvDonut"));
+		Game.NoErrors ();
+	}
 }
