@@ -19,17 +19,10 @@ public static class Scenes {
 		Host.Register (19, "Donut", DonutScene);
 	}
 
-	/// <summary>The mini-games room: the room object and button that open the list, the list's
-	/// scroll content and its launchers.</summary>
+	/// <summary>The mini-games room: the object that opens the list, and the list's launchers.</summary>
 	static void MiniGameList (GameObject managers) {
-		RoomManager room = managers.GetComponent<RoomManager> ();
-		if (room.MiniGamesSoba == null) {
-			room.MiniGamesSoba = Obj ("MiniGamesSoba");
-			room.MiniGamesSoba.SetActive (false);
-		}
 		Obj ("MiniGames", null, typeof(MiniGames));
-		Obj ("Content", room.MiniGamesSoba, typeof(RectTransform));
-		Obj ("GameMiniMAnager", room.MiniGamesSoba, typeof(GameMiniMAnager));
+		Obj ("GameMiniMAnager", managers.GetComponent<RoomManager> ().MiniGamesSoba, typeof(GameMiniMAnager));
 	}
 
 	/// <summary>Scene 9, the way back from a game: the loading bar fills while scene 1 loads.</summary>
@@ -340,10 +333,8 @@ public static class Scenes {
 		Obj ("ksilofon", null, typeof(ksilofon));
 
 		// The Halloween room with its skull and pumpkin.
-		if (room.Halloween == null) {
-			room.Halloween = Obj ("Halloween");
-			room.Halloween.SetActive (false);
-		}
+		room.Halloween = Obj ("Halloween");
+		room.Halloween.SetActive (false);
 		Obj ("lobanja", room.Halloween, typeof(lobanja));
 		Obj ("tikva", room.Halloween, typeof(tikva));
 
