@@ -17,6 +17,139 @@ public static class Scenes {
 	}
 
 	static void BirdAndJumpScenes () {
+		Host.Register (3, "TapAndJump", TapAndJump);
+		Host.Register (15, "Birds", () => Obj ("Splash", null, typeof(splash)));
+		Host.Register (20, "MainMenu", BirdsMenu);
+		Host.Register (21, "Scene", BirdsGame);
+		Host.Register (22, "Shop", BirdShop);
+	}
+
+	// The birds game's camera and the background that its scripts stretch to the screen.
+	static GameObject BirdsBackground () {
+		Obj ("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+		GameObject bg = Obj ("Background", null, typeof(SpriteRenderer));
+		bg.tag = "Background";
+		bg.GetComponent<SpriteRenderer> ().sprite = new Sprite ();
+		return bg;
+	}
+
+	// A sprite button with its click sound.
+	static GameObject Button (string name, GameObject parent, Type script) {
+		return Obj (name, parent, typeof(SpriteRenderer), typeof(AudioSource), script);
+	}
+
+	static void BirdsMenu () {
+		BirdsBackground ();
+		// The quit dialog: Yes goes back to the main game, No closes it.
+		GameObject exit = Prefab ("ExitDialog");
+		Button ("Yes", exit, typeof(ExitScript));
+		Button ("No", exit, typeof(ExitScript)).GetComponent<ExitScript> ().BoolNo = true;
+		foreach (string level in new[] { "Scene", "Shop", "" }) {
+			OnClickScript b = Button (level == "" ? "Quit" : level, null, typeof(OnClickScript)).GetComponent<OnClickScript> ();
+			b.Level = level;
+			b.isQuit = level == "";
+			b.ExitObject = exit.transform;
+		}
+		Button ("Sound", null, typeof(AudioOnOff));
+		Button ("Share", null, typeof(btnShare));
+		Obj ("MoreGames", null, typeof(btnMoreGames));
+		Obj ("HighScore", null, typeof(TextMesh), typeof(HighScore));
+	}
+
+	static void BirdsGame () {
+		BirdsBackground ().AddComponent<scene_start> ();
+		// The start prompt holds the bird until the first tap.
+		Obj ("StartScreen", null, typeof(SpriteRenderer), typeof(StartScreenScript));
+		GameObject bird = Obj ("Bird", null, typeof(Rigidbody2D), typeof(AudioSource), typeof(BirdMove));
+		bird.tag = "Player";
+		bird.GetComponent<BirdMove> ().jumpHeight = 300f;
+		Obj ("Graphics", bird, typeof(Animator));
+
+		// Game over: the panel's buttons replay or go to the menu, and so does the thanks panel after
+		// the double-coins video; the offer's buttons call DajPare.
+		DajPare dupli = Obj ("Dupli", null, typeof(DajPare)).GetComponent<DajPare> ();
+		dupli.GameOverObject = Panel ("GameOver");
+		dupli.Thanksforwatching = Panel ("Thanks");
+		bird.GetComponent<BirdMove> ().GameOverObject = dupli.GameOverObject;
+
+		Obj ("Score", null, typeof(TextMesh), typeof(Score));
+		Obj ("HighScore", null, typeof(TextMesh), typeof(HighScore));
+		Obj ("CandyIcon", null, typeof(SpriteRenderer)).tag = "candy";
+		Obj ("CandyScore", null, typeof(TextMesh), typeof(CandyScore));
+		Obj ("DijamantText", null, typeof(Text));
+
+		// Pickups laid by the walls: a candy (tag candy1, which the right wall looks for) and a diamond.
+		GameObject candy = Prefab ("Candy", typeof(AudioSource), typeof(CandyScript));
+		candy.tag = "candy1";
+		Obj ("Graphics", candy, typeof(Animator));
+		GameObject diamant = Prefab ("Diamant", typeof(AudioSource), typeof(DiamantScript));
+		Obj ("Graphics", diamant, typeof(Animator));
+		GameObject pickups = Obj ("Pickups");
+		leftScript left = Obj ("LeftWall", null, typeof(AudioSource), typeof(leftScript)).GetComponent<leftScript> ();
+		left.candy = candy;
+		left.Diamant = diamant;
+		left.candyP = pickups;
+		rightScript right = Obj ("RightWall", null, typeof(AudioSource), typeof(rightScript)).GetComponent<rightScript> ();
+		right.candy = candy;
+		right.candyP = pickups;
+
+		// The spike rows: each spike kills the bird; the walls' spikes move out and back.
+		GameObject spikes = Obj ("Spikes");
+		initL l = Obj ("SpikesLeft", null, typeof(initL)).GetComponent<initL> ();
+		l.spike = Spike ("SpikeL", typeof(mainLeft));
+		l.spikeParent = spikes;
+		initR r = Obj ("SpikesRight", null, typeof(initR)).GetComponent<initR> ();
+		r.spike = Spike ("SpikeR", typeof(mainRight));
+		r.spikeParent = spikes;
+		initU u = Obj ("SpikesUp", null, typeof(Animator), typeof(initU)).GetComponent<initU> ();
+		u.spike = Spike ("SpikeU", typeof(mainUp));
+		u.spikeParent = spikes;
+		initD d = Obj ("SpikesDown", null, typeof(Animator), typeof(initD)).GetComponent<initD> ();
+		d.spike = Spike ("SpikeD");
+		d.spikeParent = spikes;
+	}
+
+	static GameObject Panel (string name) {
+		GameObject panel = Obj (name);
+		foreach (string level in new[] { "Scene", "MainMenu" })
+			Button (level, panel, typeof(GameOverScript)).GetComponent<GameOverScript> ().Level = level;
+		panel.SetActive (false);
+		return panel;
+	}
+
+	static Transform Spike (string name, params Type[] mover) {
+		GameObject spike = Prefab (name, typeof(MeshRenderer));
+		foreach (Type t in mover) spike.AddComponent (t);
+		spike.tag = "triggerWalls";
+		return spike.transform;
+	}
+
+	static void BirdShop () {
+		BirdsBackground ();
+		Obj ("ResetPrefs", null, typeof(ResetPrefs));
+		Obj ("Candies", null, typeof(TextMesh), typeof(NewCandyScore));
+		Button ("Back", null, typeof(BackButtonScript));
+		// A locked row shows its price and buys on a tap; an unlocked row shows its bird and selects it.
+		GameObject locked = Prefab ("Cube", typeof(MeshRenderer));
+		Obj ("Value", locked, typeof(TextMesh));
+		Obj ("Buy", locked, typeof(MeshRenderer), typeof(AudioSource), typeof(SelectGFX));
+		GameObject unlocked = Prefab ("TransO");
+		Obj ("BirdSprite", unlocked, typeof(SpriteRenderer));
+		Button ("Select", unlocked, typeof(SelectBird));
+		GameObject shop = Obj ("BirdList", null, typeof(AudioSource), typeof(InitBuyNewBird));
+		shop.tag = "init";
+		InitBuyNewBird init = shop.GetComponent<InitBuyNewBird> ();
+		init.Cube = locked;
+		init.TransO = unlocked;
+		init.birdParent = Obj ("Birds");
+	}
+
+	static void TapAndJump () {
+		Obj ("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+		Obj ("SoundController", null, typeof(AudioSource), typeof(SoundController));
+		Obj ("Player", null, typeof(Rigidbody2D), typeof(playerController)).GetComponent<playerController> ().jumpForce = new Vector2 (0f, 300f);
+		// The menus are the UI panels that UIController switches; the ad's reward calls it back by name.
+		Obj ("Canvas_ingameUI", null, typeof(UIController));
 	}
 
 	/// <summary>A new object with the given components, under parent when one is given.</summary>

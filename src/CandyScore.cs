@@ -34,13 +34,12 @@ public class CandyScore : MonoBehaviour {
         PlayerPrefs.SetInt("ScoreNovi", NoviNovac);
     }
     /// <summary>
-    /// Adds the running count, not 1, to the saved total; the first three diamonds of a run add 1,
-    /// 2 and 3, so 6 in all.
+    /// Adds one diamond to the run's count and to the saved total.
     /// </summary>
     public static void AddDiamond()
     {
         DijamantiBrojac++;
-        UkupanNovac+=DijamantiBrojac;
+        UkupanNovac++;
         // Needs the DijamantText object that Awake found.
         DiamondScore.GetComponent<UnityEngine.UI.Text>().text = DijamantiBrojac.ToString();
         PlayerPrefs.SetInt("DiamantMiniPticica",UkupanNovac);
