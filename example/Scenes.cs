@@ -18,7 +18,8 @@ public static class Scenes {
 
 	static void BirdAndJumpScenes () {
 		Host.Register (3, "TapAndJump", TapAndJump);
-		Host.Register (15, "Birds", () => Obj ("Splash", null, typeof(splash)));
+		// The birds game's splash also fills the bird shop's candy wallet (ResetPrefs).
+		Host.Register (15, "Birds", () => Obj ("Splash", null, typeof(ResetPrefs), typeof(splash)));
 		Host.Register (20, "MainMenu", BirdsMenu);
 		Host.Register (21, "Scene", BirdsGame);
 		Host.Register (22, "Shop", BirdShop);
@@ -85,11 +86,12 @@ public static class Scenes {
 		GameObject diamant = Prefab ("Diamant", typeof(AudioSource), typeof(DiamantScript));
 		Obj ("Graphics", diamant, typeof(Animator));
 		GameObject pickups = Obj ("Pickups");
-		leftScript left = Obj ("LeftWall", null, typeof(AudioSource), typeof(leftScript)).GetComponent<leftScript> ();
+		// Each wall's script is named after the side it sends the bird to: leftScript sits on the right wall.
+		leftScript left = Obj ("RightWall", null, typeof(AudioSource), typeof(leftScript)).GetComponent<leftScript> ();
 		left.candy = candy;
 		left.Diamant = diamant;
 		left.candyP = pickups;
-		rightScript right = Obj ("RightWall", null, typeof(AudioSource), typeof(rightScript)).GetComponent<rightScript> ();
+		rightScript right = Obj ("LeftWall", null, typeof(AudioSource), typeof(rightScript)).GetComponent<rightScript> ();
 		right.candy = candy;
 		right.candyP = pickups;
 
@@ -126,7 +128,6 @@ public static class Scenes {
 
 	static void BirdShop () {
 		BirdsBackground ();
-		Obj ("ResetPrefs", null, typeof(ResetPrefs));
 		Obj ("Candies", null, typeof(TextMesh), typeof(NewCandyScore));
 		Button ("Back", null, typeof(BackButtonScript));
 		// A locked row shows its price and buys on a tap; an unlocked row shows its bird and selects it.
