@@ -43,7 +43,7 @@ public class MiniGamesTests {
 		if (counter != null) PlayerPrefs.SetInt (counter, 7);
 		Managers.Player.play.value = 33f;
 		Find ("GameMiniMAnager").SendMessage (launcher);
-		Host.Run (0.5f);
+		for (int frame = 0; frame < 15 && Application.loadedLevel != scene; frame++) Host.Step ();
 		Assert.Equal (scene, Application.loadedLevel);
 		if (counter != null) Assert.Equal (0, PlayerPrefs.GetInt (counter));
 		Assert.Equal (33f, PlayerPrefs.GetFloat ("playValue"));
