@@ -8,18 +8,10 @@ public class BirdAndJumpTests {
 	static GameObject Find (string name) => GameObject.Find (name);
 	static string Scene => SceneManager.GetActiveScene ().name;
 
-	static bool Called (string name, string arg) => AndroidJavaObject.Calls.Any (c => c.Name == name && (string)c.Args[0] == arg);
 
 	// Boots to the main game, lets it start, then opens a mini-game as its launcher does.
 	static void Open (int scene) {
-		rightScript.brBombonica = 0;
-		BirdMove.pravacPticeDesno = true;
-		OnClickScript.shExit = false;
-		UIController.isRestartPressed = false;
 		AudioListener.volume = 1f;
-		// Static events outlive a test's objects (Host.Reset calls no OnDisable).
-		foreach (string e in new[] { "IncreaseScore", "PlayerDead" })
-			typeof(playerController).GetField (e, BindingFlags.Static | BindingFlags.NonPublic).SetValue (null, null);
 		Game.Boot ();
 		Host.Run (1f);
 		Host.LoadScene (scene);
@@ -85,10 +77,10 @@ public class BirdAndJumpTests {
 		Host.Trigger (bird, initL.spikes_left[0].gameObject);
 		Assert.True (Find ("Dupli").GetComponent<DajPare> ().DoubleCoins.activeSelf);
 		Find ("Dupli").GetComponent<DajPare> ().gledajVideoZaDupliCoins ();
-		Assert.True (Called ("ShowRewardVide0", "DupliCoinsBirds"));
+		Assert.True (Game.Called ("ShowRewardVide0", "DupliCoinsBirds"));
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "DupliCoinsBirds");
 		Assert.Equal (2 * candies, PlayerPrefs.GetInt ("ScoreNovi"));
-		Assert.True (Called ("callFlurry_single", "DoubleCoins_Birds"));
+		Assert.True (Game.Called ("callFlurry_single", "DoubleCoins_Birds"));
 		Host.Run (2f);
 		Assert.True (bird == null);
 
@@ -121,7 +113,7 @@ public class BirdAndJumpTests {
 		Host.Tap (dupli.GameOverObject.transform.Find ("Scene").gameObject);
 		Host.Step ();
 		Assert.Equal ("Scene", Scene);
-		Assert.True (Called ("Eclipse_Reklame", "AdvBirds"));
+		Assert.True (Game.Called ("Eclipse_Reklame", "AdvBirds"));
 		// With a video ready but no candy taken, still the plain panel.
 		Host.Step ();
 		Tap ();
@@ -147,7 +139,7 @@ public class BirdAndJumpTests {
 		Assert.Equal (1, PlayerPrefs.GetInt ("Volume"));
 		Assert.Equal (1f, AudioListener.volume);
 		Host.Tap (Find ("Share"));
-		Assert.True (Called ("shareAPP2", ""));
+		Assert.True (Game.Called ("shareAPP2", ""));
 		Host.Tap (Find ("MoreGames"));
 		Assert.Single (Host.OpenedUrls);
 		Host.KeyDown (KeyCode.Escape);
@@ -282,10 +274,10 @@ public class BirdAndJumpTests {
 		Hit ("OnCollisionEnter2D");
 		Assert.True (ui.WatchVideo.activeSelf);
 		ui.gledajVideoZaDupliCoins ();
-		Assert.True (Called ("ShowRewardVide0", "DupliCoinsTapNJump"));
+		Assert.True (Game.Called ("ShowRewardVide0", "DupliCoinsTapNJump"));
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "DupliCoinsTapNJump");
 		Assert.Equal (4, PlayerPrefs.GetInt ("CircleCoinsTap"));
-		Assert.True (Called ("callFlurry_single", "DoubleCoins_TapNJump"));
+		Assert.True (Game.Called ("callFlurry_single", "DoubleCoins_TapNJump"));
 		Assert.True (ui.ThanksForWatching.activeSelf);
 		Game.NoErrors ();
 	}

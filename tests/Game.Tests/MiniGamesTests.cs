@@ -5,11 +5,9 @@ using Xunit;
 
 public class MiniGamesTests {
 	static GameObject Find (string name) => GameObject.Find (name);
-	static bool Called (string name, string arg) => AndroidJavaObject.Calls.Any (c => c.Name == name && (string) c.Args[0] == arg);
 
-	// Boots on a device without a reward video ready and lets the room settle.
+	// Boots and lets the room settle.
 	static void Boot () {
-		adsUnity.IMA_rewardVideo = false;
 		Game.Boot ();
 		Host.Run (1f);
 	}
@@ -48,7 +46,7 @@ public class MiniGamesTests {
 		if (counter != null) Assert.Equal (0, PlayerPrefs.GetInt (counter));
 		Assert.Equal (33f, PlayerPrefs.GetFloat ("playValue"));
 		Assert.Equal (8, PlayerPrefs.GetInt ("lastLoadedRoom"));
-		Assert.True (Called ("callFlurry_single", evt));
+		Assert.True (Game.Called ("callFlurry_single", evt));
 		Game.NoErrors ();
 	}
 
@@ -187,11 +185,11 @@ public class MiniGamesTests {
 		Assert.True (d.VideoReward.activeSelf);
 		Assert.Equal (diamonds, PlayerPrefs.GetInt ("Diamant"));
 		d.PrikaziVideo ();
-		Assert.True (Called ("ShowRewardVide0", "zaGameOver"));
+		Assert.True (Game.Called ("ShowRewardVide0", "zaGameOver"));
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaGameOver");
 		Assert.True (d.ContinueVideo.activeSelf);
 		Assert.False (d.VideoReward.activeSelf);
-		Assert.True (Called ("callFlurry_single", "ContinueReward_Cars"));
+		Assert.True (Game.Called ("callFlurry_single", "ContinueReward_Cars"));
 		d.Continue ();
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (Cars.GameOverPanel.activeSelf);
@@ -265,11 +263,11 @@ public class MiniGamesTests {
 		Assert.Equal (gaps > 0, Donut.WatchVideo.activeSelf);
 		if (gaps > 0) {
 			Donut.gledajVideoZaDupliCoins ();
-			Assert.True (Called ("ShowRewardVide0", "DupliCoinsDonut"));
+			Assert.True (Game.Called ("ShowRewardVide0", "DupliCoinsDonut"));
 			Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "DupliCoinsDonut");
 			Assert.Equal (2, PlayerPrefs.GetInt ("LopticaSkace"));
 			Assert.True (Donut.ThanksForWatching.activeSelf);
-			Assert.True (Called ("callFlurry_single", "DoubleCoins_Donut"));
+			Assert.True (Game.Called ("callFlurry_single", "DoubleCoins_Donut"));
 		}
 		Game.NoErrors ();
 	}
@@ -285,7 +283,7 @@ public class MiniGamesTests {
 		else Host.KeyDown (KeyCode.Escape);
 		Host.Step ();
 		Assert.Equal (scene, Application.loadedLevel);
-		Assert.Equal (how == "Escape after game over", Called ("Eclipse_Reklame", "AdvDonut"));
+		Assert.Equal (how == "Escape after game over", Game.Called ("Eclipse_Reklame", "AdvDonut"));
 		Game.NoErrors ();
 	}
 }

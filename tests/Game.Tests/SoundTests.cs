@@ -10,8 +10,6 @@ public class SoundTests {
 	// Boots, waits out the boot's room-change lockout and puts the pet in the resting state the
 	// animator controller would be in (nothing in the scripts plays it).
 	static void Boot () {
-		MikControl.isSpeaking = false;
-		MikControl.settingsOpen = false;
 		Game.Boot ();
 		Host.Run (5f);
 		Managers.Player.anim.Play ("Normalan3 0");
