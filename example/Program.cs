@@ -25,7 +25,7 @@ public static class Program {
 			// The activity answers its continue prompt by calling the loader back.
 			for (int i = calls; i < AndroidJavaObject.Calls.Count; i++)
 				if (AndroidJavaObject.Calls[i].Name == "prikaziContinue")
-					((Loading) UnityEngine.Object.FindObjectsOfType (typeof(Loading))[0]).nastaviContinueIzAS ("");
+					Host.UnitySendMessage ("Loading", "nastaviContinueIzAS", "");
 		}
 		Host.Step ();
 	}

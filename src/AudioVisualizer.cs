@@ -4,7 +4,6 @@ using UnityEngine;
 /// Listens to the microphone between takes and tells MikControl when a voice is heard.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
-
 public class AudioVisualizer : MonoBehaviour {
 	public static bool IsRecording;
 	public static bool Record_can;

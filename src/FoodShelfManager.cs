@@ -21,12 +21,12 @@ public class FoodShelfManager : MonoBehaviour, IGameManager {
 	// The KujnaBiraj buttons pass their category, e.g. "fruits".
 	public void ChooseCategory (string category) {
 		_category = category;
-		FillShelves();
+		FillShelves ();
 		Managers.Room.KujnaBiraj.SetActive(false);
 	}
 
 	// Each slot shows the texture named after its food's id; a slot with no food is hidden.
-	public void FillShelves () {
+	void FillShelves () {
 		List<Food> foodList = Managers.Database.GetFoodList(_category);
 
 		for (int i = 0; i < shelfSlots.Count; i++) {
@@ -55,6 +55,6 @@ public class FoodShelfManager : MonoBehaviour, IGameManager {
 	}
 
 	public void Direktno () {
-		FillShelves();
+		FillShelves ();
 	}
 }

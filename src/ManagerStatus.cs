@@ -3,6 +3,5 @@
 /// </summary>
 public enum ManagerStatus {
 	Shutdown,
-	Initializing,
 	Started
 }

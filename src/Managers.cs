@@ -82,7 +82,6 @@ public class Managers : MonoBehaviour {
     int numModules = _startSequence.Count;
     int numReady = 0;
     while (numReady < numModules){
-      int lastReady = numReady;
       numReady = 0;
       foreach (IGameManager manager in _startSequence){
         if (manager.status == ManagerStatus.Started){
