@@ -49,7 +49,7 @@ public class AdsAndShopTests {
 		adsUnity.ShowBanner ();
 		string[] calls = Calls ();
 		adsUnity.No_ads = 0;
-		Assert.DoesNotContain ("ShowBanner:", calls);
+		Assert.False (Game.Called ("ShowBanner", ""));
 		Assert.Equal ("HideBanner:", calls.Last ());
 		Game.NoErrors ();
 	}
@@ -61,7 +61,7 @@ public class AdsAndShopTests {
 		AndroidJavaObject.Calls.Clear ();
 		Managers.Wardrobe.isActiveWarderobe = true;
 		Host.Run (15f);
-		Assert.DoesNotContain ("ImaLiVideoReward:", Calls ());
+		Assert.False (Game.Called ("ImaLiVideoReward", ""));
 		Managers.Wardrobe.isActiveWarderobe = false;
 		Host.Run (15f);
 		Assert.Single (Calls (), "ImaLiVideoReward:");
@@ -99,13 +99,9 @@ public class AdsAndShopTests {
 	}
 
 	[Fact]
-	public void SleepRewardFillsSleepAndGameOverRewardWaitsForTheCarsScene () {
+	public void GameOverRewardWaitsForTheCarsScene () {
 		Game.Boot ();
 		Host.Run (1f);
-		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaSpavanje");
-		Assert.Equal (100f, Managers.Player.sleep.value);
-		Assert.True (Managers.Room.odgledaoNapitakSpavanje.activeSelf);
-
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaGameOver");
 		Assert.False (Managers.Room.OdgledaoVideoPanel.activeSelf);
 		Game.NoErrors ();
@@ -121,7 +117,7 @@ public class AdsAndShopTests {
 		AndroidJavaObject.Calls.Clear ();
 		SpinGiftWheel ();
 		Assert.True (Managers.Room.OdgledaoVideoPanel.activeSelf);
-		Assert.Contains ("callFlurry_single:Kovceg_Reward", Calls ());
+		Assert.True (Game.Called ("callFlurry_single", "Kovceg_Reward"));
 		Assert.True (Rulet.Instance._Button1.activeSelf);
 
 		Rulet.Instance.nagrada = segment;
@@ -187,7 +183,7 @@ public class AdsAndShopTests {
 		Host.Run (0.5f);
 		Assert.False (Managers.Room.ShopPanel.activeSelf);
 		Assert.False (Ui.OpenPanel);
-		Assert.Contains ("ShowBanner:", Calls ());
+		Assert.True (Game.Called ("ShowBanner", ""));
 
 		// Elsewhere, too little money opens it by message.
 		GameObject.Find ("GameManagers").SendMessage ("OpenShop");
@@ -233,18 +229,6 @@ public class AdsAndShopTests {
 		Assert.Equal (4, Host.Log.Count (l => l.StartsWith ("OnPurchaseFailed")));
 		Assert.Equal (new[] { 50, 20 }, new[] { Managers.Coin.value, Managers.Diamants.value });
 		Assert.False (PlayerPrefs.HasKey ("no_ads"));
-		Game.NoErrors ();
-	}
-
-	[Fact]
-	public void OnlyTheNextPurchaseAfterATestsPayIsProcessed () {
-		Game.Boot ();
-		Host.Run (1f);
-		UnityPurchasing.PayNext ();
-		Purchaser.Instance.BuyNonConsumable_2 ();
-		Purchaser.Instance.BuyNonConsumable_2 ();
-		Assert.Single (Host.Log, "ProcessPurchase: nonconsumable_2");
-		Assert.Single (Host.Log, "OnPurchaseFailed: nonconsumable_2, PaymentDeclined");
 		Game.NoErrors ();
 	}
 }

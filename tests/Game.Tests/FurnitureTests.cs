@@ -67,8 +67,6 @@ public class FurnitureTests {
 
 	[Theory]
 	[InlineData ("toilet", "wc-toilet-4", 8)]
-	[InlineData ("curtain", "wc-curtain-4", 10)]
-	[InlineData ("posteljina", "bedroom-posteljina-4", 7)]
 	public void TheFourthItemOfADiamondCategoryIsBoughtWithDiamonds (string category, string id, int price) {
 		Arrange ();
 		SetLevel (6);

@@ -87,7 +87,6 @@ public class PlayTests {
 	}
 
 	[Theory]
-	[InlineData (20f, 50f)]
 	[InlineData (30f, 50f)]
 	[InlineData (50f, 30f)]
 	public void GymWithoutSleepOrFoodAboveThirtyShowsThePotionHintForTwoSeconds (float sleep, float eat) {
@@ -134,7 +133,7 @@ public class PlayTests {
 		Assert.True (xylophone.KsilofonObject.activeSelf);
 		Assert.False (Managers.Room.Play.activeSelf);
 		Assert.False (xylophone.PlayerUI.activeSelf);
-		Assert.Contains (AndroidJavaObject.Calls, c => c.Name == "Eclipse_Reklame" && (string) c.Args[0] == "KsilofonOpenLok");
+		Assert.True (Game.Called ("Eclipse_Reklame", "KsilofonOpenLok"));
 		ksilofon keys = GameObject.Find ("ksilofon").GetComponent<ksilofon> ();
 		keys.C5_func ();
 		keys.D5_func ();

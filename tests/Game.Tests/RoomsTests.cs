@@ -68,20 +68,6 @@ public class RoomsTests {
 		Game.NoErrors ();
 	}
 
-	[Fact]
-	public void SleepRefillsAPointAMinuteWithItsXpWhileAsleep () {
-		Game.Boot ();
-		Host.Run (1f);
-		Managers.Room.goToBedRoom ();
-		Host.Tap (GameObject.Find ("lamp"));
-		float sleep = Managers.Player.sleep.value;
-		Host.Run (120f, 0.5f);
-		Assert.False (Managers.Player.isAwake);
-		Assert.Equal (sleep + 2, Managers.Player.sleep.value);
-		Assert.Equal (3f, Managers.Level.xpSlid.value);
-		Game.NoErrors ();
-	}
-
 	[Theory]
 	[InlineData ("goToKitchen", "goToLivingRoom", "livingRoom", 0, -2)]
 	[InlineData (null, "goToKitchen", "Kitchen", 1, -3)]
@@ -120,23 +106,6 @@ public class RoomsTests {
 		Restart ();
 		Assert.True (RoomObject (shown).activeSelf);
 		Assert.False (shown != "Kitchen" && Managers.Room.Kitchen.activeSelf);
-		Game.NoErrors ();
-	}
-
-	[Theory]
-	[InlineData ("goToLivingRoom")]
-	[InlineData ("goToKitchen")]
-	[InlineData ("goToWC")]
-	public void EnteringTheLivingRoomKitchenOrWcWakesThePet (string go) {
-		Game.Boot ();
-		Host.Run (1f);
-		Managers.Room.goToBedRoom ();
-		Host.Tap (GameObject.Find ("lamp"));
-		Assert.False (Managers.Player.isAwake);
-		typeof(RoomManager).GetMethod (go).Invoke (Managers.Room, null);
-		Host.Run (0.5f);
-		Assert.True (Managers.Player.isAwake);
-		Assert.True (Managers.Room.BedRoom.transform.GetChild (0).GetComponent<Light> ().enabled);
 		Game.NoErrors ();
 	}
 

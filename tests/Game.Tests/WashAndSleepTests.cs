@@ -194,7 +194,7 @@ public class WashAndSleepTests {
 		potion.KupljenNapitak ();
 		potion.Yes ();
 		Assert.False (potion.Napitak1.activeSelf);
-		Assert.Contains (AndroidJavaObject.Calls, c => c.Name == "ShowRewardVide0" && (string)c.Args[0] == "zaSpavanje");
+		Assert.True (Game.Called ("ShowRewardVide0", "zaSpavanje"));
 		Assert.Equal (30, Managers.Player.sleep.value, 0);
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "zaSpavanje");
 		Assert.Equal (100, Managers.Player.sleep.value, 0);
