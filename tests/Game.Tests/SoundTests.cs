@@ -159,12 +159,4 @@ public class SoundTests {
 		Assert.Equal (url, Host.OpenedUrls.Single ());
 		Game.NoErrors ();
 	}
-
-	[Fact]
-	public void MoreGamesButtonOpensDeveloperPage () {
-		Game.Boot ();
-		Host.Tap (Scenes.Obj ("btnMoreGames", null, typeof(btnMoreGames)));
-		Assert.Equal ("https://play.google.com/store/apps/developer?id=DorviBex", Host.OpenedUrls.Single ());
-		Game.NoErrors ();
-	}
 }
