@@ -85,7 +85,8 @@ namespace UnityEngine
             else Send(go, methodName, arg, true, true);
         }
 
-        // For tests: forget every object (no callbacks), coroutine, invoke, pending load, input, time and log.
+        // For tests: forget every object (no callbacks), coroutine, invoke, pending load, input, time and log,
+        // and put back the engine's statics (screen size, volume, ambient light, captures, microphone, store).
         public static void Reset()
         {
             foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
@@ -100,6 +101,9 @@ namespace UnityEngine
             Array.Clear(mouseHeld); Array.Clear(mouseDown); Array.Clear(mouseUp);
             MousePosition = Vector3.zero; Touches = new Touch[0];
             Errors.Clear(); Log.Clear(); OpenedUrls.Clear(); QuitCalled = false;
+            Screen.SetResolution(1080, 1920, false); AudioListener.volume = 1f; RenderSettings.ambientIntensity = 1f;
+            ScreenCapture.Captured.Clear(); Microphone.End(null);
+            Purchasing.UnityPurchasing.Prices.Clear(); Purchasing.UnityPurchasing.payNext = false;
         }
 
         // ---- input ----

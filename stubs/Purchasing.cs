@@ -79,9 +79,9 @@ namespace UnityEngine.Purchasing
 
     public static class UnityPurchasing
     {
-        // Test hooks: the store's price string for a product id, and whether the next purchase is paid.
+        // Test hooks: the store's price string for a product id, and whether the next purchase is paid (Host.Reset clears both).
         public static readonly Dictionary<string, string> Prices = new Dictionary<string, string>();
-        static bool payNext;
+        internal static bool payNext;
 
         public static void PayNext() { payNext = true; }
 

@@ -11,7 +11,6 @@ public class BirdAndJumpTests {
 
 	// Boots to the main game, lets it start, then opens a mini-game as its launcher does.
 	static void Open (int scene) {
-		AudioListener.volume = 1f;
 		Game.Boot ();
 		Host.Run (1f);
 		Host.LoadScene (scene);

@@ -129,17 +129,12 @@ public class LevelsTests {
 	[Fact]
 	public void KeyGTakesNumberedScreenshots () {
 		Game.Boot ();
-		ScreenCapture.Captured.Clear ();
-		try {
-			Host.KeyDown (KeyCode.G);
-			Host.Step ();
-			Host.KeyDown (KeyCode.G);
-			Host.Step ();
-			Assert.Equal (new[] { "ScreenShot-640X1136-0.png", "ScreenShot-640X1136-1.png" }, ScreenCapture.Captured);
-			Assert.Equal (2, PlayerPrefs.GetInt ("number"));
-			Game.NoErrors ();
-		} finally {
-			Screen.SetResolution (1080, 1920, false);
-		}
+		Host.KeyDown (KeyCode.G);
+		Host.Step ();
+		Host.KeyDown (KeyCode.G);
+		Host.Step ();
+		Assert.Equal (new[] { "ScreenShot-640X1136-0.png", "ScreenShot-640X1136-1.png" }, ScreenCapture.Captured);
+		Assert.Equal (2, PlayerPrefs.GetInt ("number"));
+		Game.NoErrors ();
 	}
 }
