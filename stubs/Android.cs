@@ -44,15 +44,10 @@ namespace UnityEngine
         public bool isDone { get; } = true;
         public string text { get; } = "";
 
-        // Reads the file named by the url; "file://", "jar:file://" and "!/assets" are dropped first.
+        // Reads the file at the url when it exists.
         public WWW(string url)
         {
-            string path = url;
-            if (path.StartsWith("jar:file://")) path = path.Substring("jar:file://".Length);
-            else if (path.StartsWith("file://")) path = path.Substring("file://".Length);
-            path = path.Replace("!/assets", "");
-            if (File.Exists(path)) text = File.ReadAllText(path);
-            else if (File.Exists(url)) text = File.ReadAllText(url);
+            if (File.Exists(url)) text = File.ReadAllText(url);
         }
     }
 }

@@ -486,30 +486,16 @@ namespace UnityEngine
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
     }
 
-    // Keeps the euler angles it was made from; x, y, z, w are the matching rotation (z, then x, then y).
+    // Keeps only the euler angles it was made from.
     public struct Quaternion
     {
-        public float x, y, z, w;
         Vector3 euler;
 
-        public static Quaternion identity => new Quaternion { w = 1 };
+        public static Quaternion identity => default;
         public Vector3 eulerAngles => euler;
 
         public static Quaternion Euler(float ex, float ey, float ez) => Euler(new Vector3(ex, ey, ez));
-        public static Quaternion Euler(Vector3 e)
-        {
-            double r = Math.PI / 360.0;
-            double cx = Math.Cos(e.x * r), sx = Math.Sin(e.x * r), cy = Math.Cos(e.y * r), sy = Math.Sin(e.y * r),
-                   cz = Math.Cos(e.z * r), sz = Math.Sin(e.z * r);
-            return new Quaternion
-            {
-                x = (float)(cy * sx * cz + sy * cx * sz),
-                y = (float)(sy * cx * cz - cy * sx * sz),
-                z = (float)(cy * cx * sz - sy * sx * cz),
-                w = (float)(cy * cx * cz + sy * sx * sz),
-                euler = e,
-            };
-        }
+        public static Quaternion Euler(Vector3 e) => new Quaternion { euler = e };
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]

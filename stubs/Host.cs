@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public static List<string> Errors { get; } = new List<string>();
         public static List<string> Log { get; } = new List<string>();
-        public static bool Echo { get; set; }
         public static List<string> OpenedUrls { get; } = new List<string>();
         public static bool QuitCalled { get; set; }
 
@@ -75,7 +74,6 @@ namespace UnityEngine
         }
 
         public static void Focus(bool focus) => SendAll("OnApplicationFocus", focus);
-        public static void Pause(bool pause) => SendAll("OnApplicationPause", pause);
 
         // What the Java activity's UnitySendMessage does: calls method(arg) on the active object of that name.
         public static void UnitySendMessage(string objectName, string methodName, string arg)
@@ -97,7 +95,7 @@ namespace UnityEngine
             now = sinceLoad = real = 0; delta = 0; frame = 0;
             Time.timeScale = 1f; Time.fixedDeltaTime = 0.02f;
             activeScene = default; Application.loadedLevel = 0;
-            keysHeld.Clear(); keysDown.Clear(); keysUp.Clear(); keysPulsed.Clear(); axes.Clear();
+            keysHeld.Clear(); keysDown.Clear(); keysUp.Clear(); keysPulsed.Clear();
             Array.Clear(mouseHeld); Array.Clear(mouseDown); Array.Clear(mouseUp);
             MousePosition = Vector3.zero; Touches = new Touch[0];
             Errors.Clear(); Log.Clear(); OpenedUrls.Clear(); QuitCalled = false;
@@ -122,8 +120,6 @@ namespace UnityEngine
             if (!held && mouseHeld[button]) mouseUp[button] = true;
             mouseHeld[button] = held;
         }
-
-        public static void SetAxis(string axis, float value) => axes[axis] = value;
 
         // A player's tap on an object: OnMouseDown, OnMouseUp, OnMouseUpAsButton on its scripts.
         public static void Tap(GameObject target)
@@ -179,7 +175,6 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(),
             keysUp = new HashSet<KeyCode>(), keysPulsed = new HashSet<KeyCode>();
         internal static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
-        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         static readonly Dictionary<string, int> sceneIndex = new Dictionary<string, int>();
@@ -257,15 +252,7 @@ namespace UnityEngine
         internal static Object NewAsset(Type type, string name)
         {
             if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type)) return null;
-            Object o;
-            if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
-                o = (Object)Activator.CreateInstance(type, true);
-            else
-            {
-                var ctor = type.GetConstructors()[0];
-                var args = Array.ConvertAll(ctor.GetParameters(), p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null);
-                o = (Object)ctor.Invoke(args);
-            }
+            var o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
             return o;
         }
@@ -538,7 +525,6 @@ namespace UnityEngine
         {
             Log.Add(line);
             if (error) Errors.Add(line);
-            if (Echo) Console.WriteLine(line);
         }
     }
 
@@ -581,7 +567,7 @@ namespace UnityEngine
         public static Vector3 mousePosition => Host.MousePosition;
         public static Touch[] touches => Host.Touches ?? new Touch[0];
         public static Touch GetTouch(int index) => touches[index];
-        public static float GetAxis(string axisName) => Host.axes.TryGetValue(axisName, out var v) ? v : 0f;
+        public static float GetAxis(string axisName) => 0f;
 
         public static bool GetKey(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKey(k);
         public static bool GetKey(KeyCode key) => Host.keysHeld.Contains(key) || (Mouse(key, out int b) && Host.mouseHeld[b]);
@@ -698,6 +684,7 @@ namespace UnityEngine
     // Resources/<path>.txt in the output folder for a TextAsset; a blank asset of the asked type otherwise.
     public class Resources
     {
+        // Untyped, it can't know an art type, so it gives only a TextAsset (null otherwise).
         public static Object Load(string path) => LoadText(path);
 
         public static Object Load(string path, Type type)

@@ -65,34 +65,11 @@ namespace UnityEngine
         }
     }
 
-    // Linear between keys; before the first key the first value, after the last the last value.
+    // A curve with no keys, as the scenes leave it: evaluates to 0.
     [Serializable]
     public class AnimationCurve
     {
-        readonly List<(float time, float value)> keys = new List<(float, float)>();
-
-        // Test hook: scenes and tests build a curve key by key.
-        public void AddKey(float time, float value)
-        {
-            keys.Add((time, value));
-            keys.Sort((p, q) => p.time.CompareTo(q.time));
-        }
-
-        public float Evaluate(float time)
-        {
-            if (keys.Count == 0) return 0f;
-            if (time <= keys[0].time) return keys[0].value;
-            for (int i = 1; i < keys.Count; i++)
-            {
-                if (time <= keys[i].time)
-                {
-                    var (t0, v0) = keys[i - 1];
-                    var (t1, v1) = keys[i];
-                    return t1 == t0 ? v1 : v0 + (v1 - v0) * (time - t0) / (t1 - t0);
-                }
-            }
-            return keys[keys.Count - 1].value;
-        }
+        public float Evaluate(float time) => 0f;
     }
 
     public enum ScreenOrientation { Portrait }

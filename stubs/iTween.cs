@@ -8,12 +8,12 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
     public enum EaseType { linear }
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { none, pingPong }
 
     enum Kind { Scale, Fade }
 
     Kind kind;
-    float time = 1f, delay, elapsed;
+    float time = 1f, elapsed;
     LoopType loopType = LoopType.none;
     bool started;
     Vector3 fromScale, toScale;
@@ -26,7 +26,7 @@ public class iTween : MonoBehaviour
         return h;
     }
 
-    // Keys used: "scale" (Vector3), "time", "delay", "looptype"; "easetype" is always linear here.
+    // Keys used: "scale" (Vector3), "time", "looptype"; "easetype" is always linear here.
     public static void ScaleTo(GameObject target, Hashtable args)
     {
         var t = (iTween)target.AddComponent(typeof(iTween));
@@ -48,7 +48,6 @@ public class iTween : MonoBehaviour
     void Read(Hashtable args)
     {
         if (args["time"] != null) time = Convert.ToSingle(args["time"]);
-        if (args["delay"] != null) delay = Convert.ToSingle(args["delay"]);
         if (args["looptype"] is LoopType lt) loopType = lt;
     }
 
@@ -56,7 +55,6 @@ public class iTween : MonoBehaviour
     {
         if (!started)
         {
-            if (delay > 0f) { delay -= Time.deltaTime; return; }
             started = true;
             fromScale = transform.localScale;
             Renderer r = GetComponent<Renderer>();
@@ -72,10 +70,6 @@ public class iTween : MonoBehaviour
         {
             case LoopType.none:
                 Destroy(this);
-                break;
-            case LoopType.loop:
-                elapsed = 0f;
-                Apply(0f);
                 break;
             case LoopType.pingPong:
                 elapsed = 0f;
