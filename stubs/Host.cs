@@ -543,19 +543,13 @@ namespace UnityEngine
     public class Debug
     {
         public static void Log(object message) => Host.Write(message?.ToString() ?? "Null", false);
-        public static void LogWarning(object message) => Host.Write("Warning: " + (message?.ToString() ?? "Null"), false);
         public static void LogError(object message) => Host.Write("Error: " + (message?.ToString() ?? "Null"), true);
         public static void LogException(Exception exception) => Host.Write("Exception: " + exception, true);
     }
 
-    public enum KeyCode
-    {
-        None, Backspace, Tab, Return, Escape, Space,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0, Mouse1, Mouse2,
-    }
+    public enum KeyCode { Escape, Space, G, M, R, Mouse0 }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -644,7 +638,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor, WebGLPlayer }
+    public enum RuntimePlatform { Android }
 
     // Plays the device: not the editor, on Android.
     public class Application

@@ -8,7 +8,7 @@ namespace UnityEngine.Purchasing
 {
     public enum ProductType { NonConsumable }
 
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
 
     public enum PurchaseFailureReason { PaymentDeclined }
 

@@ -27,11 +27,10 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        internal Shader shader;
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
 
         public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
         public Texture mainTexture { get; set; }
@@ -118,8 +117,7 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool enableEmission { get; set; } = true;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public class Light : Behaviour { }
@@ -225,18 +223,16 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        internal Vector3 addedForce;
         public Vector3 velocity { get; set; }
-        public void AddForce(float x, float y, float z) { addedForce += new Vector3(x, y, z); }
+        public void AddForce(float x, float y, float z) { }
     }
 
     public class Rigidbody2D : Component
     {
-        internal Vector2 addedForce;
         public Vector2 velocity { get; set; }
         public float gravityScale { get; set; } = 1f;
         public RigidbodyConstraints2D constraints { get; set; }
-        public void AddForce(Vector2 force) { addedForce += force; }
+        public void AddForce(Vector2 force) { }
     }
 
     public class BoxCollider : Collider { }

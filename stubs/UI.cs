@@ -52,7 +52,6 @@ namespace UnityEngine.EventSystems
     public class EventSystem : MonoBehaviour
     {
         public static EventSystem current { get; set; }
-        void OnEnable() { current = this; }
     }
 
     public class BaseEventData { }
