@@ -321,7 +321,9 @@ public static class Scenes {
 		RoomManager room = managers.GetComponent<RoomManager> ();
 
 		// The WC: the pet's body collider, the sound collider, the foam spheres on the pet, the soap and the shower head.
-		room.soapCollider = Obj ("soap-collider");
+		room.soapCollider = Obj ("soap-collider", null, typeof(BoxCollider));
+		room.soapCollider.transform.position = room.Kada3Pozicija;
+		room.soapCollider.transform.localScale = new Vector3 (2, 3, 1);
 		room.soapCollider.SetActive (false);
 		room.ZvukKolajder = Obj ("ZvukKolajder");
 		room.ZvukKolajder.tag = "Zvuk";
@@ -343,9 +345,11 @@ public static class Scenes {
 		shower.soap = soap;
 		shower.Unistivac = Prefab ("Unistivac");
 		shower.Unistivac.tag = "Unistivac";
-		// The sink's soap (gotoWcPranje).
+		// The sink's soap (gotoWcPranje): dragged over the pet's body collider it leaves foam under EmptySapun.
 		Soap1 soap1 = Obj ("Soap1", null, typeof(Soap1), typeof(AudioSource), typeof(SpriteRenderer)).GetComponent<Soap1> ();
 		soap1.soapCollider = room.soapCollider;
+		soap1.soapSphere = Prefab ("SoapSphere", typeof(MeshRenderer));
+		soap1.EmptySapun = Obj ("EmptySapun");
 
 		// Sleep: the bedroom's lamp, its switch, the ambient light and the sleep potion offer.
 		LightToggle lamp = room.BedRoom.transform.Find ("lamp").GetComponent<LightToggle> ();

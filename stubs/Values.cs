@@ -1,5 +1,5 @@
 // Stand-in for the engine's value types and small static services: Mathf, Color, Rect, Random,
-// Bounds, Ray, RaycastHit, Physics (no simulation), AnimationCurve, ScreenOrientation,
+// Bounds, Ray, RaycastHit, Physics (a ray's hit test, no simulation), AnimationCurve, ScreenOrientation,
 // SleepTimeout, RenderSettings and ScreenCapture (records file names instead of capturing).
 using System;
 using System.Collections.Generic;
@@ -55,13 +55,23 @@ namespace UnityEngine
         public Transform transform { get; internal set; }
     }
 
-    // No physics is simulated, so a ray never hits anything.
+    // No physics is simulated; a ray hits the nearest (along z) enabled 3D collider on an active
+    // object whose box, its world position plus or minus half its world scale in x and y, holds the ray.
     public static class Physics
     {
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = default;
-            return false;
+            float best = float.MaxValue;
+            foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)))
+            {
+                Vector3 p = c.transform.position, s = c.transform.lossyScale;
+                float d = (p.z - ray.origin.z) * ray.direction.z;
+                if (!c.enabled || d < 0f || d >= best || Mathf.Abs(p.x - ray.origin.x) > Mathf.Abs(s.x) / 2f || Mathf.Abs(p.y - ray.origin.y) > Mathf.Abs(s.y) / 2f) continue;
+                best = d;
+                hitInfo.transform = c.transform;
+            }
+            return hitInfo.transform != null;
         }
     }
 

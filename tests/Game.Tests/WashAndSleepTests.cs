@@ -50,6 +50,14 @@ public class WashAndSleepTests {
 		Host.Trigger (GameObject.Find ("Soap"), Spheres ()[3], "OnTriggerEnter");
 		Host.Tap (shower);
 		Assert.Equal (53, Managers.Coin.value);
+		// A tap on a bubble pops every visible one.
+		Host.MousePosition = Camera.main.WorldToScreenPoint (Spheres ()[5].transform.position);
+		Host.SetMouseButton (0, true);
+		Host.Step ();
+		Host.SetMouseButton (0, false);
+		Host.Run (2f);
+		Assert.Equal (0, Visible ());
+		Assert.Equal (0, Soap.KOlkoBalonceta);
 		Game.NoErrors ();
 	}
 
@@ -73,6 +81,34 @@ public class WashAndSleepTests {
 		Soaped (0);
 		Assert.Equal (0, Soap.KOlkoBalonceta);
 		Assert.All (Spheres (), s => Assert.False (s.GetComponent<SphereCollider> ().enabled));
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void SinkSoapDraggedOverThePetLeavesFoamAndGoesBack () {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Room.goToWC ();
+		Managers.Room.gotoWcPranje ();
+		Host.Run (0.5f);
+		GameObject soap = GameObject.Find ("Soap1"), foam = GameObject.Find ("EmptySapun");
+		Vector3 start = soap.transform.position;
+		Host.MouseDown (soap);
+		// Off the pet no foam; over it about 6 frames in 10 leave a sphere.
+		for (int i = 0; i < 60; i++) {
+			Host.MousePosition = Camera.main.WorldToScreenPoint (i < 10 ? new Vector3 (-2, 3, 0) : Managers.Room.Character.transform.position);
+			Host.MouseDrag (soap);
+			Host.Step ();
+			if (i == 9) Assert.Equal (0, foam.transform.childCount);
+		}
+		int spheres = foam.transform.childCount;
+		Assert.InRange (spheres, 10, 50);
+		Assert.True (Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("SapunjaSe"));
+		Host.MouseUp (soap);
+		Host.Run (5f);
+		Assert.Equal (start, soap.transform.position);
+		Assert.False (Managers.Room.soapCollider.activeSelf);
+		Assert.Equal (spheres, foam.transform.childCount);
 		Game.NoErrors ();
 	}
 
