@@ -290,6 +290,9 @@ public static class Scenes {
 		room.HallowenPozicija = new Vector3 (6, -2, 0);
 		room.EasterPosition = new Vector3 (7, -2, 0);
 		room.PausePosition = new Vector3 (0, -10, 0);
+		// The character's scale in each room, set in the inspector.
+		room.NormalScale = room.BadScale = room.KitchenScale = room.KadaScale = room.WcToiletScale = room.Kada2Scala = room.Kada3Scala
+			= room.CharacterPresvlacenjeScala = room.CharacterLiv2Scala = room.HallowenSkala = room.EasterScale = Vector3.one;
 		// The bedroom lamp: the rooms wake the pet through its Toggle.
 		room.BedRoom = Obj ("BedRoom");
 		Obj ("lamp", room.BedRoom, typeof(LightToggle), typeof(AudioSource));
