@@ -12,11 +12,12 @@ public class CoinManager : MonoBehaviour, IGameManager
     public TextMesh coinDisplaySupermarket;
     public int value;
     /// <summary>
-    /// The saved balance (default 50) plus Moneyyy.Money collected elsewhere; that pending sum is
-    /// cleared a second later by JustWaithASec.
+    /// The saved balance (default 50) plus Moneyyy.Money, the coins won in the mini-games; that
+    /// pending sum is cleared a second later by JustWaithASec.
     /// </summary>
     public void Startup()
     {
+        Moneyyy.Collect();
         value = PlayerPrefs.GetInt("coins", 50) + Moneyyy.Money;
         coinDisplay.text = value.ToString();
         coinDisplaySupermarket.text = value.ToString();

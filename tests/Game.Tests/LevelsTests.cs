@@ -75,7 +75,10 @@ public class LevelsTests {
 		PlayerPrefs.SetInt ("coins", 100);
 		PlayerPrefs.SetInt ("Diamant", 5);
 		PlayerPrefs.SetInt ("DiamantMiniPticica", 7);
-		Moneyyy.Money = 30;
+		// Coins the games left: birds or cars, donut, tap and jump.
+		PlayerPrefs.SetInt ("ScoreNovi", 10);
+		PlayerPrefs.SetInt ("LopticaSkace", 15);
+		PlayerPrefs.SetInt ("CircleCoinsTap", 5);
 		Program.Boot ();
 		Assert.Equal (130, Managers.Coin.value);
 		Assert.Equal (130, PlayerPrefs.GetInt ("coins"));
@@ -83,7 +86,10 @@ public class LevelsTests {
 		Assert.Equal (12, PlayerPrefs.GetInt ("Diamant"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("DiamantMiniPticica"));
 		Host.Run (1.1f);
-		Assert.Equal (0, Moneyyy.Money);
+		// A new start of the main scene without playing adds nothing.
+		Host.LoadScene (1);
+		Host.Run (1.1f);
+		Assert.Equal (130, Managers.Coin.value);
 		Managers.Coin.RemoveCoins (40);
 		Managers.Diamants.AddCoins (3);
 		Assert.Equal ("90", Managers.Coin.coinDisplay.text);
