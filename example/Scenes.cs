@@ -35,7 +35,8 @@ public static class Scenes {
 	/// <summary>Scene 8, the car game: three lanes, traffic (0..3), a coin (4) and a diamond (5).</summary>
 	static void CarsScene () {
 		GameObject car = Obj ("car", null, typeof(SpriteRenderer), typeof(Animator), typeof(dodaj));
-		Obj ("audio", null, typeof(AudioSource));
+		// The music, which the run starts and the crash stops with an explosion.
+		Obj ("audio", null, typeof(AudioSource), typeof(ZvukKola)).GetComponent<AudioSource> ().clip = new AudioClip { name = "CarMusic" };
 		CarControl control = Obj ("MainManager", null, typeof(AudioSource), typeof(CarControl)).GetComponent<CarControl> ();
 		control.MainCar = car;
 		control.kola = car.GetComponent<Animator> ();

@@ -121,24 +121,23 @@ public class MiniGamesTests {
 		return thing;
 	}
 
-	// The car game's "audio" object has no script in src: its messages log "no receiver", and
-	// nothing else may be logged as an error.
-	static void OnlyAudioErrors () {
-		Assert.All (Host.Errors, e => Assert.Matches ("^Error: SendMessage (CallSound|Stop|Boom1) has no receiver!$", e));
-	}
-
 	[Fact]
 	public void CarRunBanksCoinAndDiamondOnCrash () {
 		Play (8);
 		int diamonds = PlayerPrefs.GetInt ("Diamant");
 		GameObject car = Find ("car");
+		int coins = PlayerPrefs.GetInt ("coins", 50);
 		Cars.StartPlay ();
 		Assert.True (CarControl.CanPlay);
+		AudioSource music = Find ("audio").GetComponent<AudioSource> ();
+		Assert.True (music.isPlaying);
 		Host.Trigger (car, Tagged ("novac"));
 		Host.Trigger (car, Tagged ("Diamant"));
 		Assert.Equal ("1", car.GetComponent<dodaj> ().Diamanti.text);
 		Host.Trigger (car, GameObject.FindWithTag ("protivnik"));
 		Assert.Equal (0f, CarControl.SpeedPr);
+		Assert.False (music.isPlaying);
+		Assert.Equal (music.GetComponent<ZvukKola> ().Boom, music.Played.Last ());
 		Host.Run (3.1f);
 		Assert.True (Cars.GameOverPanel.activeSelf);
 		Assert.Equal (diamonds + 1, PlayerPrefs.GetInt ("Diamant"));
@@ -146,9 +145,9 @@ public class MiniGamesTests {
 		Cars.BackToMeni ();
 		Host.Run (1f);
 		Assert.Equal (1, Application.loadedLevel);
-		Assert.Equal (1, PlayerPrefs.GetInt ("ScoreNovi"));
+		Assert.Equal (coins + 1, Managers.Coin.value);
 		Assert.Equal (diamonds + 1, Managers.Diamants.value);
-		Assert.Equal (new[] { "CallSound", "Stop", "Boom1" }.Select (m => "Error: SendMessage " + m + " has no receiver!"), Host.Errors);
+		Game.NoErrors ();
 	}
 
 	[Fact]
@@ -168,7 +167,7 @@ public class MiniGamesTests {
 		float speed = CarControl.SpeedPr;
 		Host.Trigger (car, Tagged ("+1"));
 		Assert.Equal (speed + 0.2f, CarControl.SpeedPr, 3);
-		OnlyAudioErrors ();
+		Game.NoErrors ();
 	}
 
 	[Fact]
@@ -193,7 +192,7 @@ public class MiniGamesTests {
 		d.Continue ();
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (Cars.GameOverPanel.activeSelf);
-		OnlyAudioErrors ();
+		Game.NoErrors ();
 	}
 
 	[Theory]
@@ -211,7 +210,7 @@ public class MiniGamesTests {
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal (how == "Restart" ? 0 : 2, dodaj.diamant);
 		dodaj.diamant = 0;
-		OnlyAudioErrors ();
+		Game.NoErrors ();
 	}
 
 	static void DonutStart () {
