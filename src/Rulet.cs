@@ -27,6 +27,14 @@ public class Rulet : MonoBehaviour {
 		_Button1.SetActive (false);
 	}
 
+	/// <summary>
+	/// The Gift button: asks the activity for the chest's video; its answer opens the reward panel
+	/// with this wheel.
+	/// </summary>
+	public void Kovceg () {
+		adsUnity.ShowRewardVide0 ("Kovceg");
+	}
+
 	public void Zavrti () {
 		if (!okrece && !_Button1.activeInHierarchy) {
 			StartCoroutine (Okreci ());

@@ -13,6 +13,25 @@ public class easterManager : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// The start panel's button: hides the panel and lets the eggs fall, with all three hearts.
+	/// </summary>
+	public void StartEggs () {
+		Managers.Room.StartPanelEaster.SetActive (false);
+		Managers.Room.eggsFallObject.SetActive (true);
+		Managers.Room.heartsEaster.SetActive (true);
+		for (int i = 0; i < Managers.Room.heartsEaster.transform.childCount; i++) {
+			Managers.Room.heartsEaster.transform.GetChild (i).gameObject.SetActive (true);
+		}
+	}
+
+	/// <summary>
+	/// The video offer's button: asks the activity for the video that pays the Easter coins again.
+	/// </summary>
+	public void WatchVideo () {
+		adsUnity.ShowRewardVide0 ("easterVideo");
+	}
+
+	/// <summary>
 	/// Shows the Easter coins won so far and pays the five coins of the one just won.
 	/// </summary>
 	public void StartCoins () {

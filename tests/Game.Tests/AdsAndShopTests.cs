@@ -14,8 +14,11 @@ public class AdsAndShopTests {
 
 	static Ui Shop { get { return Managers.Room.GetComponent<Ui> (); } }
 
-	/// <summary>Shows the gift's reward panel as the activity does after the video, and spins the wheel to its stop.</summary>
+	/// <summary>The Gift button asks for the chest's video, the activity answers once it is watched,
+	/// and the wheel spins to its stop.</summary>
 	static void SpinGiftWheel () {
+		Managers.Room.OdgledaoVideoPanel.transform.Find ("Rulet").GetComponent<Rulet> ().Kovceg ();
+		Assert.True (Game.Called ("ShowRewardVide0", "Kovceg"));
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "Kovceg");
 		Host.Step ();
 		Rulet.Instance.Zavrti ();

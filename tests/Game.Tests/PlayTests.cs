@@ -179,10 +179,12 @@ public class PlayTests {
 	static void StartEasterGame () {
 		BootInTheLivingRoom ();
 		Managers.Room.GoToEasterRoom ();
-		Managers.Room.StartPanelEaster.SetActive (false);
-		Managers.Room.eggsFallObject.SetActive (true);
-		Managers.Room.heartsEaster.SetActive (true);
+		Assert.True (Managers.Room.StartPanelEaster.activeSelf);
+		Easter.StartEggs ();
+		Assert.False (Managers.Room.StartPanelEaster.activeSelf);
 	}
+
+	static easterManager Easter => GameObject.Find ("easterManager").GetComponent<easterManager> ();
 
 	static void Catch (string egg, int times = 1) {
 		for (int i = 0; i < times; i++) Host.Trigger (GameObject.Find (egg), GameObject.Find ("KorpaEnd"));
@@ -242,6 +244,11 @@ public class PlayTests {
 		Assert.True (Managers.Room.GameOverEaster.activeSelf);
 		Assert.False (Managers.Room.WatchVideoEgg.activeSelf);
 		Assert.False (Managers.Room.eggsFallObject.activeSelf);
+		// A second round starts with the eggs falling and all three hearts.
+		Managers.Room.GoToEasterRoom ();
+		Easter.StartEggs ();
+		Assert.True (Managers.Room.eggsFallObject.activeSelf);
+		Assert.True (Managers.Room.heartsEaster.transform.GetChild (2).gameObject.activeSelf);
 		Game.NoErrors ();
 	}
 
@@ -254,6 +261,8 @@ public class PlayTests {
 		Miss (3);
 		Assert.True (Managers.Room.WatchVideoEgg.activeSelf);
 		Assert.Equal ("Watch video to double 10 coins?", Managers.Room.eggTextMore.text);
+		Easter.WatchVideo ();
+		Assert.True (Game.Called ("ShowRewardVide0", "easterVideo"));
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "easterVideo");
 		Assert.True (Managers.Room.thanksforWatchingEgg.activeSelf);
 		Assert.Equal ("You Get 10 Coins", Managers.Room.eggThanksWatch.text);
