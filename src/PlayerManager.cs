@@ -76,8 +76,8 @@ public class PlayerManager : MonoBehaviour, IGameManager
     }
 
     /// <summary>
-    /// Gaining focus applies offline drain and restarts meter coroutines; losing it stamps the time
-    /// and saves.
+    /// Gaining focus applies offline drain and restarts meter coroutines; losing it stamps the time,
+    /// saves and sends a reminder.
     /// </summary>
     public void OnApplicationFocus(bool focus) {
         if(focus) 
@@ -89,6 +89,15 @@ public class PlayerManager : MonoBehaviour, IGameManager
         if(!focus)
         {
             DeInit();
+            // With push reminders on, each need is reminded of when it will have drained to 20.
+            if (Managers.Room.PushNotif == "true")
+            {
+                Managers.Notification.QueueNotification((long)((play.value - 20) * play.decSpeed), "play");
+                Managers.Notification.QueueNotification((long)((eat.value - 20) * eat.decSpeed), "eat");
+                Managers.Notification.QueueNotification((long)((wc.value - 20) * wc.decSpeed), "wc");
+                Managers.Notification.QueueNotification((long)((sleep.value - 20) * sleep.decSpeed), "sleep");
+                Managers.Notification.SendQueuedNotification();
+            }
         }
     }
     void OnDisable()

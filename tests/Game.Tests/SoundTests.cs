@@ -132,19 +132,26 @@ public class SoundTests {
 		Game.NoErrors ();
 	}
 
-	[Fact]
-	public void QueuedNotificationSentAsDelayMessage () {
+	[Theory]
+	[InlineData (true)]
+	[InlineData (false)]
+	public void LeavingTheAppSendsAReminderOfTheFirstNeedToFallWhenRemindersAreOn (bool on) {
 		Game.Boot ();
-		NotificationManager n = Managers.Notification;
-		n.QueueNotification (10, "play");
-		n.QueueNotification (7200, "wc");
-		n.QueueNotification (3600, "eat");
-		n.QueueNotification (3600, "sleep");
-		n.SendQueuedNotification ();
+		Host.Run (0.3f);
+		if (!on) {
+			Managers.Room._PushNotif.isOn = true;
+			Managers.Room.TogglePushNotif ();
+		}
+		PlayerManager p = Managers.Player;
+		// Seconds until each need drains to 20: play 6 (under the 15 s threshold), eat 3600, wc 2700, sleep 8400.
+		p.play.value = 20.1f;
+		p.eat.value = 80f;
+		p.wc.value = 50f;
+		p.sleep.value = 90f;
+		Host.Focus (false);
 		var sent = AndroidJavaObject.Calls.Where (c => c.Name == "SandNotification").Select (c => (string)c.Args[0]).ToList ();
-		Assert.Contains (sent.Single (), new[] { "3600-I am hungry, come and feed me!", "3600-My tummy is rumbling." });
-		n.SendQueuedNotification ();
-		Assert.Single (AndroidJavaObject.Calls, c => c.Name == "SandNotification");
+		if (on) Assert.Contains (sent.Single (), new[] { "2700-I need the toilet!", "2700-Time for a bath!" });
+		else Assert.Empty (sent);
 		Game.NoErrors ();
 	}
 
