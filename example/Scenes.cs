@@ -50,6 +50,8 @@ public static class Scenes {
 		for (int i = 0; i < tags.Length; i++) {
 			GameObject p = Prefab ("Protivnik" + i, typeof(Kretnja));
 			p.tag = tags[i];
+			// Traffic carries the "+1" trigger that speeds the game up once the car has passed it.
+			if (tags[i] == "protivnik") Obj ("+1", p, typeof(Collider2D)).tag = "+1";
 			control.Protivnici.Add (p);
 		}
 		for (int i = 0; i < 4; i++)
@@ -214,6 +216,9 @@ public static class Scenes {
 		Obj ("Main Camera", null, typeof(Camera)).tag = "MainCamera";
 		Obj ("SoundController", null, typeof(AudioSource), typeof(SoundController));
 		Obj ("Player", null, typeof(Rigidbody2D), typeof(playerController)).GetComponent<playerController> ().jumpForce = new Vector2 (0f, 300f);
+		// The level: a gate to fly through (a trigger, which scores) and an obstacle (a collider, which ends the run).
+		Obj ("Gate", null, typeof(Collider2D));
+		Obj ("Obstacle", null, typeof(Collider2D));
 		// The menus are the UI panels that UIController switches; the ad's reward calls it back by name.
 		Obj ("Canvas_ingameUI", null, typeof(UIController));
 	}
@@ -276,7 +281,11 @@ public static class Scenes {
 		// The sleep meter refills up to 100 points while asleep (inspector value).
 		managers.GetComponent<SleepManager> ().incValue = 100f;
 		RoomManager room = managers.GetComponent<RoomManager> ();
-		room.Character = Obj ("Character");
+		// The pet: its animator, its voice and the sound player that its animations' events call.
+		room.Character = Obj ("Character", null, typeof(Animator), typeof(AudioSource), typeof(CharacterSoundPlayer));
+		managers.GetComponent<PlayerManager> ().anim = room.Character.GetComponent<Animator> ();
+		ArrangementManager arrangement = managers.GetComponent<ArrangementManager> ();
+		arrangement.character = arrangement.Character = room.Character;
 		// The character's spot in each room, set in the inspector.
 		room.CharacterLivingRoomPostion = new Vector3 (0, -2, 0);
 		room.CharacterKitchenPostion = new Vector3 (1, -2, 0);
@@ -294,10 +303,16 @@ public static class Scenes {
 		// The character's scale in each room, set in the inspector.
 		room.NormalScale = room.BadScale = room.KitchenScale = room.KadaScale = room.WcToiletScale = room.Kada2Scala = room.Kada3Scala
 			= room.CharacterPresvlacenjeScala = room.CharacterLiv2Scala = room.HallowenSkala = room.EasterScale = Vector3.one;
+		// The rooms that RoomManager shows and hides; each holds the objects used in it.
+		room.livingRoom = Obj ("livingRoom");
+		room.Kitchen = Obj ("Kitchen");
+		room.WC = Obj ("WC");
+		room.Supermarket = Obj ("Supermarket");
 		// The bedroom lamp: the rooms wake the pet through its Toggle.
 		room.BedRoom = Obj ("BedRoom");
 		Obj ("lamp", room.BedRoom, typeof(LightToggle), typeof(AudioSource));
-		room.BedRoom.SetActive (false);
+		foreach (GameObject r in new[] { room.livingRoom, room.Kitchen, room.WC, room.Supermarket, room.BedRoom })
+			r.SetActive (false);
 		// The mini-games list scrolls its "Content".
 		room.MiniGamesSoba = Obj ("MiniGamesSoba");
 		Obj ("Content", room.MiniGamesSoba, typeof(RectTransform));
@@ -312,12 +327,16 @@ public static class Scenes {
 			plate.AddComponent<DragFood> ();
 			inventory.foodContainers.Add (new FoodContainer { container = plate, count = Obj ("Count", plate, typeof(TextMesh)).GetComponent<TextMesh> () });
 		}
-		// The supermarket shelf slots, one for each shelf number, and the copy put into the cart.
+		// The supermarket shelf slots, one for each shelf number, each with a blank texture until
+		// filled, and the copy put into the cart.
 		FoodShelfManager shelf = managers.GetComponent<FoodShelfManager> ();
 		shelf.foodPrefab = Prefab ("FoodInCart", typeof(MeshRenderer));
-		GameObject shelves = Obj ("Shelves");
-		for (int i = 1; i <= 4; i++)
-			shelf.shelfSlots.Add (Obj ("Shelf" + i, shelves, typeof(MeshRenderer), typeof(BuyFood)).GetComponent<BuyFood> ());
+		GameObject shelves = Obj ("Shelves", managers.GetComponent<RoomManager> ().Supermarket);
+		for (int i = 1; i <= 4; i++) {
+			BuyFood slot = Obj ("Shelf" + i, shelves, typeof(MeshRenderer), typeof(BuyFood)).GetComponent<BuyFood> ();
+			slot.GetComponent<Renderer> ().material.mainTexture = new Texture2D { name = "Shelf" + i };
+			shelf.shelfSlots.Add (slot);
+		}
 		Obj ("Buying", null, typeof(Buying));
 	}
 
@@ -325,14 +344,14 @@ public static class Scenes {
 		RoomManager room = managers.GetComponent<RoomManager> ();
 
 		// The WC: the pet's body collider, the sound collider, the foam spheres on the pet, the soap and the shower head.
-		room.soapCollider = Obj ("soap-collider", null, typeof(BoxCollider));
+		room.soapCollider = Obj ("soap-collider", room.WC, typeof(BoxCollider));
 		room.soapCollider.transform.position = room.Kada3Pozicija;
 		room.soapCollider.transform.localScale = new Vector3 (2, 3, 1);
 		room.soapCollider.SetActive (false);
-		room.ZvukKolajder = Obj ("ZvukKolajder");
+		room.ZvukKolajder = Obj ("ZvukKolajder", room.WC);
 		room.ZvukKolajder.tag = "Zvuk";
 		room.ZvukKolajder.SetActive (false);
-		GameObject foam = Obj ("Sapunica");
+		GameObject foam = Obj ("Sapunica", room.WC);
 		for (int i = 0; i < 6; i++) {
 			GameObject sphere = Obj ("sope-sphere" + i, foam, typeof(MeshRenderer), typeof(SphereCollider), typeof(Animator), typeof(UnistyTrigger));
 			sphere.tag = "sope-sphere";
@@ -340,25 +359,29 @@ public static class Scenes {
 			sphere.GetComponent<SphereCollider> ().enabled = false;
 			room.SapunLista.Add (sphere.GetComponent<SphereCollider> ());
 		}
-		Soap soap = Obj ("Soap", null, typeof(Soap), typeof(AudioSource)).GetComponent<Soap> ();
+		// The soap bar is tagged for the foam spheres that count its touch.
+		Soap soap = Obj ("Soap", room.WC, typeof(Soap), typeof(AudioSource)).GetComponent<Soap> ();
+		soap.tag = "sapun";
 		Obj ("Sprite", soap.gameObject, typeof(SpriteRenderer));
 		soap.soapCollider = room.soapCollider;
-		room.Tus = Obj ("Tus", null, typeof(ShowerController), typeof(AudioSource), typeof(Animator));
+		room.Tus = Obj ("Tus", room.WC, typeof(ShowerController), typeof(AudioSource), typeof(Animator));
 		room.Tus.SetActive (false);
 		ShowerController shower = room.Tus.GetComponent<ShowerController> ();
 		shower.soap = soap;
 		shower.Unistivac = Prefab ("Unistivac");
 		shower.Unistivac.tag = "Unistivac";
 		// The sink's soap (gotoWcPranje): dragged over the pet's body collider it leaves foam under EmptySapun.
-		Soap1 soap1 = Obj ("Soap1", null, typeof(Soap1), typeof(AudioSource), typeof(SpriteRenderer)).GetComponent<Soap1> ();
+		Soap1 soap1 = Obj ("Soap1", room.WC, typeof(Soap1), typeof(AudioSource), typeof(SpriteRenderer)).GetComponent<Soap1> ();
 		soap1.soapCollider = room.soapCollider;
 		soap1.soapSphere = Prefab ("SoapSphere", typeof(MeshRenderer));
-		soap1.EmptySapun = Obj ("EmptySapun");
+		soap1.EmptySapun = Obj ("EmptySapun", room.WC);
 
 		// Sleep: the bedroom's lamp, its switch, the ambient light and the sleep potion offer.
 		LightToggle lamp = room.BedRoom.transform.Find ("lamp").GetComponent<LightToggle> ();
 		lamp.Prekidac = Obj ("Prekidac", null, typeof(Toggle)).GetComponent<Toggle> ();
 		room.PrekidacSpavaca = lamp.Prekidac;
+		// The wake animation's event presses the switch.
+		room.Character.GetComponent<CharacterSoundPlayer> ().Click = lamp.Prekidac;
 		Obj ("Lights", null, typeof(LightsManager));
 		Obj ("NapitakSpavanje", null, typeof(NapitakSpavanje));
 	}
@@ -371,11 +394,13 @@ public static class Scenes {
 		arrangement.Coin = Obj ("Coin", null, typeof(Image)).GetComponent<Image> ();
 		arrangement.Coin.sprite = arrangement.CoinSlika;
 
-		// A slot per category: prefab slots get one prefab per item, material slots one texture.
-		Container ("item-container", "living-room", "tv", 3);
-		Container ("item-container", "wc", "toilet", 4);
-		Container ("item-container", "wc", "curtain", 4);
-		Container ("item-container", "bed-room", "posteljina", 4);
+		// A slot per furniture category, in its room, with a prefab for each item.
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		foreach (var (parent, level0, categories) in new[] { (room.livingRoom, "living-room", "tv carpet wall floor picture ukrasi vrata"),
+			(room.Kitchen, "kitchen", "table fridge1 fridge2"), (room.WC, "wc", "toilet tile kada carpetwc curtain kofa wall1 plocke"),
+			(room.BedRoom, "bed-room", "bedclothes wallspavaca posteljina wallpictures") })
+			foreach (string category in categories.Split (' '))
+				Container ("item-container", level0, category, 4).transform.SetParent (parent.transform, false);
 
 		// The wardrobe: hats and glasses hang under the head anchors that SpecialClothes clears;
 		// clothes, masks and fur change the body's materials.
@@ -467,7 +492,7 @@ public static class Scenes {
 		Obj ("Tv", null, typeof(Tv));
 		Obj ("Stolica", null, typeof(Stolica));
 		Obj ("PandaSmrdi", null, typeof(PandaSmrdi));
-		Obj ("vrata", null, typeof(vratapomerati)).transform.position = new Vector3 (2f, 1f, 0f);
+		Obj ("Vrata", null, typeof(vratapomerati)).transform.position = new Vector3 (2f, 1f, 0f);
 		Obj ("ToPomeranje", null, typeof(ToPomeranje)).transform.position = new Vector3 (-2f, 1f, 0f);
 		Obj ("Gym", null, typeof(GymWorkOut));
 		Obj ("PlayGuitar", null, typeof(PlayGuitar));
@@ -477,8 +502,8 @@ public static class Scenes {
 		// The Halloween room with its skull and pumpkin.
 		room.Halloween = Obj ("Halloween");
 		room.Halloween.SetActive (false);
-		Obj ("lobanja", room.Halloween, typeof(lobanja));
-		Obj ("tikva", room.Halloween, typeof(tikva));
+		Obj ("lobanja", room.Halloween, typeof(lobanja)).GetComponent<lobanja> ().karakter1 = room.Character.GetComponent<Animator> ();
+		Obj ("tikva", room.Halloween, typeof(tikva)).GetComponent<tikva> ().Kar = room.Character.GetComponent<Animator> ();
 
 		// The Easter egg game: five eggs and the black one falling into the basket, three hearts,
 		// nine egg sprites, and the coins panel.

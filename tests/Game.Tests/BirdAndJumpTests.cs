@@ -202,8 +202,9 @@ public class BirdAndJumpTests {
 		return Find ("Canvas_ingameUI").GetComponent<UIController> ();
 	}
 
+	// Flies through the level's gate, or into its obstacle.
 	static void Hit (string message = "OnTriggerEnter2D") {
-		Host.Trigger (Find ("Player"), new GameObject (message), message);
+		Host.Trigger (Find ("Player"), Find (message == "OnTriggerEnter2D" ? "Gate" : "Obstacle"), message);
 		Host.Step ();
 	}
 

@@ -25,6 +25,9 @@ public class FoodTests {
 		Assert.Equal ("food-fruits-1-Apple", Slot (1).GetComponent<Renderer> ().material.mainTexture.name);
 		Assert.Equal ("Pear", Slot (3).GetComponent<BuyFood> ().food.Title);
 		Assert.False (Slot (4).GetComponent<Renderer> ().enabled);
+		// The empty slot sells nothing.
+		Host.Tap (Slot (4));
+		Assert.Equal (50, Managers.Coin.value);
 
 		Host.Tap (Slot (1));
 		Host.Tap (Slot (1));
@@ -44,6 +47,9 @@ public class FoodTests {
 		Assert.True (copy == null);
 		Assert.Equal ("food-fruits-1-Apple", Shown (0));
 		Assert.Equal ("2", Count (0));
+		// The shelves stay in the supermarket.
+		Host.Tap (Slot (1));
+		Assert.Equal (46, Managers.Coin.value);
 		Game.NoErrors ();
 	}
 

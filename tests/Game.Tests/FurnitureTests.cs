@@ -21,9 +21,11 @@ public class FurnitureTests {
 		Managers.Level.Startup ();
 	}
 
-	static void Arrange () {
+	/// <summary>Boots, enters the WC when asked (each room holds its own slots) and starts arranging.</summary>
+	static void Arrange (bool wc = false) {
 		Game.Boot ();
 		Host.Run (1f);
+		if (wc) Managers.Room.goToWC ();
 		Managers.Arrangement.EnterArangment ();
 		Host.Step ();
 	}
@@ -57,6 +59,7 @@ public class FurnitureTests {
 		Assert.False (a.exitArrangementButton.activeSelf);
 
 		Program.Boot ();
+		Host.Run (1f);
 		Assert.True (Managers.Database.livingTvList[1].Bought);
 		Assert.Equal (10, Managers.Coin.value);
 		InstantiateItems tv = Slot ("tv");
@@ -68,7 +71,7 @@ public class FurnitureTests {
 	[Theory]
 	[InlineData ("toilet", "wc-toilet-4", 8)]
 	public void TheFourthItemOfADiamondCategoryIsBoughtWithDiamonds (string category, string id, int price) {
-		Arrange ();
+		Arrange (true);
 		SetLevel (6);
 		ArrangementManager a = Managers.Arrangement;
 		Cycle (category, 2);
@@ -111,6 +114,9 @@ public class FurnitureTests {
 		Assert.True (Managers.Room.CoinPanle.activeSelf);
 		Managers.Room.CoinPanle.SetActive (false);
 		// The diamond toilet's buy-now price is fixed at 70.
+		Managers.Room.goToWC ();
+		a.EnterArangment ();
+		Host.Step ();
 		Cycle ("toilet", 3);
 		a.OpenBuyNow ();
 		Assert.Equal ("70", a.PareText.text);
@@ -120,6 +126,18 @@ public class FurnitureTests {
 		Assert.Equal (20, Managers.Diamants.value);
 		Assert.False (PlayerPrefs.HasKey ("livingroom-tv-2"));
 		Assert.False (PlayerPrefs.HasKey ("wc-toilet-4"));
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void TheKitchenIsArrangedWithItsOwnSlots () {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Room.goToKitchen ();
+		Managers.Arrangement.EnterArangment ();
+		Host.Step ();
+		Assert.Null (GameObject.Find ("tv"));
+		Assert.Equal ("table1(Clone)", Cycle ("table", 1).transform.GetChild (0).name);
 		Game.NoErrors ();
 	}
 

@@ -165,7 +165,7 @@ public class MiniGamesTests {
 		Host.Trigger (Find ("Udarac"), GameObject.FindWithTag ("protivnik"));
 		Assert.Equal (traffic + 1, Object.FindObjectsOfType (typeof(Kretnja)).Length);
 		float speed = CarControl.SpeedPr;
-		Host.Trigger (car, Tagged ("+1"));
+		Host.Trigger (car, GameObject.FindWithTag ("+1"));
 		Assert.Equal (speed + 0.2f, CarControl.SpeedPr, 3);
 		Game.NoErrors ();
 	}

@@ -45,7 +45,7 @@ public class PlayTests {
 	[Fact]
 	public void DraggedDoorAndObjectMoveAndGoBack () {
 		BootInTheLivingRoom ();
-		foreach (string name in new[] { "vrata", "ToPomeranje" }) {
+		foreach (string name in new[] { "Vrata", "ToPomeranje" }) {
 			GameObject prop = GameObject.Find (name);
 			Vector3 start = prop.transform.position;
 			Host.MouseDown (prop);

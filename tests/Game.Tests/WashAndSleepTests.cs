@@ -77,6 +77,19 @@ public class WashAndSleepTests {
 	}
 
 	[Fact]
+	public void TheSoapIsInTheWcAndAFoamSphereCountsItsTouch () {
+		Game.Boot ();
+		Host.Run (1f);
+		Assert.Null (GameObject.Find ("Soap"));
+		Managers.Room.goToWC ();
+		GameObject soap = GameObject.Find ("Soap");
+		Host.MouseDown (soap);
+		Host.Trigger (Spheres ()[0], soap, "OnTriggerEnter");
+		Assert.Equal (1, Soap.KOlkoBalonceta);
+		Game.NoErrors ();
+	}
+
+	[Fact]
 	public void SoapReleasedWithoutABubbleHidesTheFoamAgain () {
 		Soaped (0);
 		Assert.Equal (0, Soap.KOlkoBalonceta);
@@ -179,8 +192,7 @@ public class WashAndSleepTests {
 		if (!firstLaunchDone) PlayerPrefs.DeleteKey ("firstLaunch");
 		Managers.Player.sleep.value = sleep;
 		// The sleeping animation's event checks the level; the wake animation's event presses the switch.
-		CharacterSoundPlayer character = Scenes.Obj ("Character", null, typeof(CharacterSoundPlayer)).GetComponent<CharacterSoundPlayer> ();
-		character.Click = lamp.Prekidac;
+		CharacterSoundPlayer character = Managers.Room.Character.GetComponent<CharacterSoundPlayer> ();
 		character.ProveriSpavanje ();
 		Assert.Equal (wakes, Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("BudiSeLampa"));
 		if (wakes) {
