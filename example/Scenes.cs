@@ -478,11 +478,17 @@ public static class Scenes {
 
 	static void Sound (GameObject managers) {
 		// The talk-back records into and plays back through its own AudioSource; AudioVisualizer
-		// listens between takes. The settings room's sound toggle and link buttons.
+		// listens between takes. The link buttons, and the settings room's sound toggle, whose
+		// change calls ToogleSound.
 		GameObject mik = Obj ("MikControl", null, typeof(MikControl));
 		mik.GetComponent<MikControl> ().aud = mik.GetComponent<AudioSource> ();
 		Obj ("AudioVisualizer", null, typeof(AudioVisualizer));
-		Obj ("SettingsButtons", null, typeof(MicControlC), typeof(Settings));
+		MicControlC settings = Obj ("SettingsButtons", null, typeof(MicControlC), typeof(Settings)).GetComponent<MicControlC> ();
+		RoomManager room = managers.GetComponent<RoomManager> ();
+		room.SettingsSoba = Obj ("SettingsSoba");
+		settings.isSoundOn = Obj ("SoundToggle", room.SettingsSoba, typeof(Toggle)).GetComponent<Toggle> ();
+		settings.isSoundOn.onValueChanged.AddListener (on => settings.ToogleSound ());
+		room.SettingsSoba.SetActive (false);
 	}
 
 	static void Props (GameObject managers) {

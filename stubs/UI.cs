@@ -1,5 +1,6 @@
 // Stand-in for the engine's UI components (UnityEngine.UI) and its event system
 // (UnityEngine.EventSystems): plain holders of their values; ExecuteEvents calls handlers directly.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.EventSystems;
 
@@ -14,7 +15,23 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, ISubmitHandler
     {
-        public bool isOn { get; set; }
+        public class ToggleEvent : Events.UnityEvent<bool> { }
+
+        bool on;
+
+        // The scene wires its listeners; a change of isOn raises it.
+        public ToggleEvent onValueChanged { get; } = new ToggleEvent();
+
+        public bool isOn
+        {
+            get => on;
+            set
+            {
+                if (on == value) return;
+                on = value;
+                onValueChanged.Invoke(on);
+            }
+        }
 
         // A submit flips the toggle, as a press does.
         public void OnSubmit(BaseEventData eventData)
@@ -44,6 +61,24 @@ namespace UnityEngine.UI
     {
         public string text { get; set; } = "";
         public Font font { get; set; }
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    // Calls its listeners in the order they were added.
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in listeners.ToList()) call(arg0);
+        }
     }
 }
 
