@@ -209,6 +209,7 @@ public class SpecialClothes : MonoBehaviour
                 Managers.Arrangement.BuyNowButton.SetActive(false);
                 Managers.Arrangement.watchToUnlock.SetActive(true);
                 Managers.Arrangement.SetDisplayText(SpecialList[Number].Name, SpecialList[Number].CoinNumber, 1);
+                Managers.Arrangement.selectButton.SetActive(false);
             }
             else
             {
@@ -287,6 +288,7 @@ public class SpecialClothes : MonoBehaviour
                 Managers.Arrangement.BuyNowButton.SetActive(false);
                 Managers.Arrangement.watchToUnlock.SetActive(true);
                 Managers.Arrangement.SetDisplayText(SpecialList[Number].Name, SpecialList[Number].CoinNumber, 1);
+                Managers.Arrangement.selectButton.SetActive(false);
             }
             else
             {

@@ -205,6 +205,24 @@ public class FurnitureTests {
 	}
 
 	[Fact]
+	public void AnUnboughtSpecialCannotBeSelectedWhicheverWayItIsReached () {
+		OpenWardrobe ();
+		ArrangementManager a = Managers.Arrangement;
+		SpecialClothes.instance.ChangeSpecialIcon ();
+		a.CallPreviousItem ();
+		Assert.True (a.selectButton.activeSelf);
+		a.CallPreviousItem ();
+		Assert.Equal (2, SpecialClothes.instance.Number);
+		Assert.False (a.selectButton.activeSelf);
+		a.CallNextItem ();
+		Assert.True (a.selectButton.activeSelf);
+		a.CallNextItem ();
+		Assert.Equal (1, SpecialClothes.instance.Number);
+		Assert.False (a.selectButton.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Fact]
 	public void AnUnboughtMaskOffersTheVideoAndCannotBeSelected () {
 		OpenWardrobe ();
 		ArrangementManager a = Managers.Arrangement;
