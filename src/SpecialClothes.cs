@@ -114,9 +114,8 @@ public class SpecialClothes : MonoBehaviour
 
     public void CheckBuyed()
     {
-        // Reads the bought flag for every entry except the last, keyed by the entry index as a
-        // string; the last entry's Kupljeno keeps its serialized value.
-        for (int i = 0; i <= SpecialList.Count - 2; i++)
+        // Reads the bought flag for every entry, keyed by the entry index as a string.
+        for (int i = 0; i <= SpecialList.Count - 1; i++)
         {
             SpecialList[i].Kupljeno = PlayerPrefs.GetInt(i.ToString());   
         }

@@ -28,8 +28,8 @@ public class FurnitureTests {
 		Host.Step ();
 	}
 
-	static void OpenWardrobe () {
-		Game.Boot ();
+	static void OpenWardrobe (bool restart = false) {
+		if (restart) Program.Boot (); else Game.Boot ();
 		Host.Run (1f);
 		Managers.Room.goToPresvlacenje ();
 		Managers.Wardrobe.JebiSe ();
@@ -182,7 +182,7 @@ public class FurnitureTests {
 	}
 
 	[Fact]
-	public void ASpecialOutfitIsUnlockedUnderItsIndexAndTakesOffTheHat () {
+	public void ASpecialOutfitIsUnlockedUnderItsIndexTakesOffTheHatAndStaysBought () {
 		OpenWardrobe ();
 		ArrangementManager a = Managers.Arrangement;
 		InstantiateItems hats = Cycle ("hats", 1);
@@ -190,17 +190,25 @@ public class FurnitureTests {
 		SpecialClothes.instance.ChangeSpecialIcon ();
 		Host.Step ();
 		Assert.Equal (0, hats.transform.childCount);
-		Assert.Equal (1, SpecialClothes.instance.Number);
+		a.CallNextItem ();
+		Assert.Equal (2, SpecialClothes.instance.Number);
 		Assert.True (a.watchToUnlock.activeSelf);
-		Assert.Equal ("200", a.itemPriceText.text);
+		Assert.Equal ("300", a.itemPriceText.text);
 		adsUnity.IMA_rewardVideo = true;
 		a.watchtounlock ();
 		Assert.Equal (new object[] { "Kupljeno3" }, AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 1].Args);
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "Kupljeno3");
-		Assert.Equal (1, PlayerPrefs.GetInt ("1"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("SelectedSpecial"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("2"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("SelectedSpecial"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("SpecialBroj"));
 		Assert.False (PlayerPrefs.HasKey ("wardrobe-hat-2"));
+
+		// After a new start the last special is still bought.
+		OpenWardrobe (true);
+		SpecialClothes.instance.ChangeSpecialIcon ();
+		Managers.Arrangement.CallNextItem ();
+		Assert.False (Managers.Arrangement.watchToUnlock.activeSelf);
+		Assert.True (Managers.Arrangement.selectButton.activeSelf);
 		Game.NoErrors ();
 	}
 
