@@ -417,6 +417,7 @@ public class LevelManager : MonoBehaviour, IGameManager {
   /// is active so its animation restarts. Only the first active room in this order is handled.
   /// </summary>
   public void ExitLevelUpSplash(){
+    StopCoroutine ("Sacekaj");
     for (int i = 0; i < _destroyOnExit.Count; i++){
       Destroy (_destroyOnExit [i]);
     }

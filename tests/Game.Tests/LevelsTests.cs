@@ -47,6 +47,23 @@ public class LevelsTests {
 	}
 
 	[Fact]
+	public void ClosingTheSplashEndsTheListOfUnlocks () {
+		Game.Boot ();
+		LevelManager level = Managers.Level;
+		level.addXp (50);
+		Host.Run (4f);
+		Assert.NotEqual (0, level.ItemsGroupe.transform.childCount);
+		Host.KeyDown (KeyCode.Escape);
+		Host.Run (10f);
+		Assert.Equal (0, level.ItemsGroupe.transform.childCount);
+		level.addXp (100);
+		Host.Run (10f);
+		Assert.Equal (3, level.level);
+		Assert.Equal (Managers.Database.GetLevelList ()[2].Items.Count, level.ItemsGroupe.transform.childCount);
+		Game.NoErrors ();
+	}
+
+	[Fact]
 	public void LevelUpWaitsWhileOnTheToiletAndXpStopsAtTheCap () {
 		Game.Boot ();
 		LevelManager level = Managers.Level;
