@@ -251,8 +251,12 @@ public class InventoryManager : MonoBehaviour, IGameManager {
 			// plates are outside _items, so they are saved with their key.
 			int count = item.Value;
 			foreach (FoodContainer plate in foodContainers)
+			{
 				if (plate.container.GetComponent<MeshRenderer>().enabled && plate.container.GetComponent<Renderer>().material.mainTexture.name == item.Key)
+				{
 					count++;
+				}
+			}
 			inventory += item.Key + "*" + count + "*";
 		}
 
@@ -274,8 +278,7 @@ public class InventoryManager : MonoBehaviour, IGameManager {
 			// the length minus one bound skips.
 			for (int i = 0; i < databaseItems.Length - 1; i += 2)
 			{
-				// A saved zero is loaded as one, restoring the unit that was on a plate when the
-				// game saved.
+				// A saved zero is loaded as one.
 				if (int.Parse(databaseItems[i + 1]) == 0)
 				{
 					_items.Add(databaseItems[i], int.Parse(databaseItems[i + 1]) + 1);

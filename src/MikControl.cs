@@ -169,7 +169,7 @@ public class MikControl : MonoBehaviour
             !Managers.Room.Halloween.activeInHierarchy)
             {
                 isSpeaking = true;
-                // Clearing IsRecording stops the first group from firing again next frame.
+                // Clearing IsRecording stops a take from starting again next frame.
                 AudioVisualizer.IsRecording = false;
                 StartCoroutine("save");
             }
