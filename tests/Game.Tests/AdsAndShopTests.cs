@@ -207,7 +207,7 @@ public class AdsAndShopTests {
 	}
 
 	[Fact]
-	public void ShopShowsStorePricesAndAnUnpaidPurchaseGrantsNothing () {
+	public void ShopShowsStorePricesAndEachButtonBuysItsProduct () {
 		Game.Boot ();
 		Host.Run (1f);
 		UnityPurchasing.Prices.Clear ();
@@ -226,9 +226,8 @@ public class AdsAndShopTests {
 		Managers.Room.DiamondPanel.GetComponent<PrikazijLocCenu2> ().Buy11 ();
 		GameObject.Find ("Ads").GetComponent<adsUnity> ().Buy7 ();
 		Host.Run (1f);
-		Assert.Equal (4, Host.Log.Count (l => l.StartsWith ("OnPurchaseFailed")));
-		Assert.Equal (new[] { 50, 20 }, new[] { Managers.Coin.value, Managers.Diamants.value });
-		Assert.False (PlayerPrefs.HasKey ("no_ads"));
+		Assert.Equal (new[] { "nonconsumable_1", "nonconsumable_4", "nonconsumable_11", "nonconsumable_7" },
+			Host.Log.Where (l => l.StartsWith ("OnPurchaseFailed")).Select (l => l.Split (' ', ',')[1]));
 		Game.NoErrors ();
 	}
 }

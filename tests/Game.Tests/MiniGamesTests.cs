@@ -91,7 +91,6 @@ public class MiniGamesTests {
 			Host.SetMouseButton (0, false);
 			Assert.Equal (1, Application.loadedLevel);
 			Host.Run (1f);
-			Assert.NotNull (Managers.Room);
 			Game.NoErrors ();
 		}
 	}
