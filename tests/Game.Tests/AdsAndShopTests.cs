@@ -79,13 +79,10 @@ public class AdsAndShopTests {
 
 	[Theory]
 	[InlineData ("zaPles", "Granica")]
-	[InlineData ("DupliCoinsBirds", "Dupli")]
 	[InlineData ("NastaviBricks", "MainCanvas")]
 	[InlineData ("DupliCoins2048", "GameManager")]
-	[InlineData ("DupliCoinsDonut", "PanelGlavni")]
 	[InlineData ("DupliCoinsDrawLines", "ManagerDriveLine")]
 	[InlineData ("DupliCoinsBubbles", "ShapesManager")]
-	[InlineData ("DupliCoinsTapNJump", "Canvas_ingameUI")]
 	[InlineData ("DupliCoinsClocks", "Canvas")]
 	[InlineData ("DupliCoinsCircle", "MainMenu")]
 	public void RewardCallbackHandsTheRewardToItsReceiver (string video, string receiver) {

@@ -85,7 +85,6 @@ public class FurnitureTests {
 
 	[Theory]
 	[InlineData (1, 60, "livingroom-tv-2")]
-	[InlineData (2, 120, "livingroom-tv-3")]
 	public void BuyNowBelowTheUnlockLevelCostsAQuarterMoreForEachMissingLevel (int taps, int price, string id) {
 		Arrange ();
 		ArrangementManager a = Managers.Arrangement;

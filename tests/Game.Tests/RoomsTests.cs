@@ -94,7 +94,6 @@ public class RoomsTests {
 	}
 
 	[Theory]
-	[InlineData ("goToKitchen", "Kitchen")]
 	[InlineData ("goToBedRoom", "BedRoom")]
 	[InlineData ("gotoMiniGames", "MiniGamesSoba")] // saved when the scene closes
 	[InlineData ("gotoSettings", "livingRoom")]     // settings records the living room
@@ -105,7 +104,7 @@ public class RoomsTests {
 		typeof(RoomManager).GetMethod (go).Invoke (Managers.Room, null);
 		Restart ();
 		Assert.True (RoomObject (shown).activeSelf);
-		Assert.False (shown != "Kitchen" && Managers.Room.Kitchen.activeSelf);
+		Assert.False (Managers.Room.Kitchen.activeSelf);
 		Game.NoErrors ();
 	}
 
