@@ -1,11 +1,11 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Audio;
 using Xunit;
 
 public class SoundTests {
 	static MikControl Mik => GameObject.Find ("MikControl").GetComponent<MikControl> ();
 	static MicControlC SoundToggle => GameObject.Find ("SettingsButtons").GetComponent<MicControlC> ();
+	static GameMiniMAnager Mini => Managers.Room.MiniGamesSoba.transform.Find ("GameMiniMAnager").GetComponent<GameMiniMAnager> ();
 
 	// Boots, waits out the boot's room-change lockout and puts the pet in the resting state the
 	// animator controller would be in (nothing in the scripts plays it).
@@ -84,10 +84,8 @@ public class SoundTests {
 		Assert.True (c.mixer.GetFloat ("MasterVolume", out float v) && v == -80f);
 
 		// A mini-game opened now keeps the sound off.
-		GameMiniMAnager mini = new GameObject ("Mini").AddComponent<GameMiniMAnager> ();
-		mini.mixer = new AudioMixer ();
-		mini.Zvuk ();
-		Assert.True (mini.mixer.GetFloat ("MasterVolume", out v) && v == -80f);
+		Mini.Zvuk ();
+		Assert.True (Mini.mixer.GetFloat ("MasterVolume", out v) && v == -80f);
 
 		Host.LoadScene (1);
 		Host.Step ();
@@ -96,8 +94,8 @@ public class SoundTests {
 		SoundToggle.ToogleSound ();
 		Assert.Equal (1f, PlayerPrefs.GetFloat ("Sound1"));
 		Assert.True (SoundToggle.mixer.GetFloat ("MasterVolume", out v) && v == -3.9f);
-		mini.Zvuk ();
-		Assert.True (mini.mixer.GetFloat ("MasterVolume", out v) && v == -3.9f);
+		Mini.Zvuk ();
+		Assert.True (Mini.mixer.GetFloat ("MasterVolume", out v) && v == -3.9f);
 		Game.NoErrors ();
 	}
 
