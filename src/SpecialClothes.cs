@@ -114,9 +114,8 @@ public class SpecialClothes : MonoBehaviour
 
     public void CheckBuyed()
     {
-        // Reads the bought flag for every entry except the last, keyed by the entry index as a
-        // string; the last entry's Kupljeno keeps its serialized value.
-        for (int i = 0; i <= SpecialList.Count - 2; i++)
+        // Reads the bought flag for every entry, keyed by the entry index as a string.
+        for (int i = 0; i <= SpecialList.Count - 1; i++)
         {
             SpecialList[i].Kupljeno = PlayerPrefs.GetInt(i.ToString());   
         }
@@ -209,6 +208,7 @@ public class SpecialClothes : MonoBehaviour
                 Managers.Arrangement.BuyNowButton.SetActive(false);
                 Managers.Arrangement.watchToUnlock.SetActive(true);
                 Managers.Arrangement.SetDisplayText(SpecialList[Number].Name, SpecialList[Number].CoinNumber, 1);
+                Managers.Arrangement.selectButton.SetActive(false);
             }
             else
             {
@@ -287,6 +287,7 @@ public class SpecialClothes : MonoBehaviour
                 Managers.Arrangement.BuyNowButton.SetActive(false);
                 Managers.Arrangement.watchToUnlock.SetActive(true);
                 Managers.Arrangement.SetDisplayText(SpecialList[Number].Name, SpecialList[Number].CoinNumber, 1);
+                Managers.Arrangement.selectButton.SetActive(false);
             }
             else
             {

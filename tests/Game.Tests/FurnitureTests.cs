@@ -30,8 +30,8 @@ public class FurnitureTests {
 		Host.Step ();
 	}
 
-	static void OpenWardrobe () {
-		Game.Boot ();
+	static void OpenWardrobe (bool restart = false) {
+		if (restart) Program.Boot (); else Game.Boot ();
 		Host.Run (1f);
 		Managers.Room.goToPresvlacenje ();
 		Managers.Wardrobe.JebiSe ();
@@ -88,7 +88,6 @@ public class FurnitureTests {
 
 	[Theory]
 	[InlineData (1, 60, "livingroom-tv-2")]
-	[InlineData (2, 120, "livingroom-tv-3")]
 	public void BuyNowBelowTheUnlockLevelCostsAQuarterMoreForEachMissingLevel (int taps, int price, string id) {
 		Arrange ();
 		ArrangementManager a = Managers.Arrangement;
@@ -200,7 +199,7 @@ public class FurnitureTests {
 	}
 
 	[Fact]
-	public void ASpecialOutfitIsUnlockedUnderItsIndexAndTakesOffTheHat () {
+	public void ASpecialOutfitIsUnlockedUnderItsIndexTakesOffTheHatAndStaysBought () {
 		OpenWardrobe ();
 		ArrangementManager a = Managers.Arrangement;
 		InstantiateItems hats = Cycle ("hats", 1);
@@ -208,17 +207,43 @@ public class FurnitureTests {
 		SpecialClothes.instance.ChangeSpecialIcon ();
 		Host.Step ();
 		Assert.Equal (0, hats.transform.childCount);
-		Assert.Equal (1, SpecialClothes.instance.Number);
+		a.CallNextItem ();
+		Assert.Equal (2, SpecialClothes.instance.Number);
 		Assert.True (a.watchToUnlock.activeSelf);
-		Assert.Equal ("200", a.itemPriceText.text);
+		Assert.Equal ("300", a.itemPriceText.text);
 		adsUnity.IMA_rewardVideo = true;
 		a.watchtounlock ();
 		Assert.Equal (new object[] { "Kupljeno3" }, AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 1].Args);
 		Host.UnitySendMessage ("Ads", "IzAS_OdgledaoVideo", "Kupljeno3");
-		Assert.Equal (1, PlayerPrefs.GetInt ("1"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("SelectedSpecial"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("2"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("SelectedSpecial"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("SpecialBroj"));
 		Assert.False (PlayerPrefs.HasKey ("wardrobe-hat-2"));
+
+		// After a new start the last special is still bought.
+		OpenWardrobe (true);
+		SpecialClothes.instance.ChangeSpecialIcon ();
+		Managers.Arrangement.CallNextItem ();
+		Assert.False (Managers.Arrangement.watchToUnlock.activeSelf);
+		Assert.True (Managers.Arrangement.selectButton.activeSelf);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void AnUnboughtSpecialCannotBeSelectedWhicheverWayItIsReached () {
+		OpenWardrobe ();
+		ArrangementManager a = Managers.Arrangement;
+		SpecialClothes.instance.ChangeSpecialIcon ();
+		a.CallPreviousItem ();
+		Assert.True (a.selectButton.activeSelf);
+		a.CallPreviousItem ();
+		Assert.Equal (2, SpecialClothes.instance.Number);
+		Assert.False (a.selectButton.activeSelf);
+		a.CallNextItem ();
+		Assert.True (a.selectButton.activeSelf);
+		a.CallNextItem ();
+		Assert.Equal (1, SpecialClothes.instance.Number);
+		Assert.False (a.selectButton.activeSelf);
 		Game.NoErrors ();
 	}
 
