@@ -78,8 +78,8 @@ public class SoundTests {
 	public void SoundToggleSavedAppliedAndRestored () {
 		Game.Boot ();
 		MicControlC c = SoundToggle;
+		// The toggle's change calls ToogleSound, as the scene wires it.
 		c.isSoundOn.isOn = true;
-		c.ToogleSound ();
 		Assert.Equal (2f, PlayerPrefs.GetFloat ("Sound1"));
 		Assert.True (c.mixer.GetFloat ("MasterVolume", out float v) && v == -80f);
 
@@ -87,11 +87,12 @@ public class SoundTests {
 		Mini.Zvuk ();
 		Assert.True (Mini.mixer.GetFloat ("MasterVolume", out v) && v == -80f);
 
+		// A new start restores the toggle, which mutes the new scene's mixer.
 		Host.LoadScene (1);
 		Host.Step ();
 		Assert.True (SoundToggle.isSoundOn.isOn);
+		Assert.True (SoundToggle.mixer.GetFloat ("MasterVolume", out v) && v == -80f);
 		SoundToggle.isSoundOn.isOn = false;
-		SoundToggle.ToogleSound ();
 		Assert.Equal (1f, PlayerPrefs.GetFloat ("Sound1"));
 		Assert.True (SoundToggle.mixer.GetFloat ("MasterVolume", out v) && v == -3.9f);
 		Mini.Zvuk ();
