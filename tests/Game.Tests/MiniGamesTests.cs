@@ -114,11 +114,8 @@ public class MiniGamesTests {
 	static CarControl Cars => Find ("MainManager").GetComponent<CarControl> ();
 	static MainManager1 Donut => Find ("PanelGlavni").GetComponent<MainManager1> ();
 
-	static GameObject Tagged (string tag) {
-		GameObject thing = Scenes.Obj (tag);
-		thing.tag = tag;
-		return thing;
-	}
+	// The game's coin (4) or diamond (5), spawned on the road.
+	static GameObject Spawn (int pickup) => Object.Instantiate (Cars.Protivnici[pickup]);
 
 	[Fact]
 	public void CarRunBanksCoinAndDiamondOnCrash () {
@@ -130,8 +127,8 @@ public class MiniGamesTests {
 		Assert.True (CarControl.CanPlay);
 		AudioSource music = Find ("audio").GetComponent<AudioSource> ();
 		Assert.True (music.isPlaying);
-		Host.Trigger (car, Tagged ("novac"));
-		Host.Trigger (car, Tagged ("Diamant"));
+		Host.Trigger (car, Spawn (4));
+		Host.Trigger (car, Spawn (5));
 		Assert.Equal ("1", car.GetComponent<dodaj> ().Diamanti.text);
 		Host.Trigger (car, GameObject.FindWithTag ("protivnik"));
 		Assert.Equal (0f, CarControl.SpeedPr);
@@ -177,7 +174,7 @@ public class MiniGamesTests {
 		dodaj d = car.GetComponent<dodaj> ();
 		Cars.StartPlay ();
 		adsUnity.IMA_rewardVideo = true;
-		Host.Trigger (car, Tagged ("Diamant"));
+		Host.Trigger (car, Spawn (5));
 		Host.Trigger (car, GameObject.FindWithTag ("protivnik"));
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (d.VideoReward.activeSelf);
