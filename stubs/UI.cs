@@ -15,12 +15,10 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, ISubmitHandler
     {
-        public class ToggleEvent : Events.UnityEvent<bool> { }
-
         bool on;
 
         // The scene wires its listeners; a change of isOn raises it.
-        public ToggleEvent onValueChanged { get; } = new ToggleEvent();
+        public Events.UnityEvent<bool> onValueChanged { get; } = new Events.UnityEvent<bool>();
 
         public bool isOn
         {
@@ -77,7 +75,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
-            foreach (var call in listeners.ToList()) call(arg0);
+            foreach (var call in listeners) call(arg0);
         }
     }
 }
