@@ -380,6 +380,8 @@ public static class Scenes {
 		LightToggle lamp = room.BedRoom.transform.Find ("lamp").GetComponent<LightToggle> ();
 		lamp.Prekidac = Obj ("Prekidac", null, typeof(Toggle)).GetComponent<Toggle> ();
 		room.PrekidacSpavaca = lamp.Prekidac;
+		// The switch's own change drives Toggle1.
+		lamp.Prekidac.onValueChanged.AddListener (on => lamp.Toggle1 ());
 		// The wake animation's event presses the switch.
 		room.Character.GetComponent<CharacterSoundPlayer> ().Click = lamp.Prekidac;
 		Obj ("Lights", null, typeof(LightsManager));

@@ -164,10 +164,11 @@ public class WashAndSleepTests {
 		Managers.Room.goToBedRoom ();
 		Host.Run (0.5f);
 		LightToggle lamp = Lamp ().GetComponent<LightToggle> ();
-		lamp.Prekidac.isOn = true;
-		lamp.Toggle1 ();
+		// A press on the switch.
+		lamp.Prekidac.OnSubmit (null);
 		Host.Step ();
 		Assert.False (Managers.Player.isAwake);
+		Assert.False (Lamp ().GetComponent<Light> ().enabled);
 		Managers.Room.gameObject.SendMessage (room);
 		Host.Step ();
 		Assert.True (Managers.Player.isAwake);
@@ -195,10 +196,7 @@ public class WashAndSleepTests {
 		CharacterSoundPlayer character = Managers.Room.Character.GetComponent<CharacterSoundPlayer> ();
 		character.ProveriSpavanje ();
 		Assert.Equal (wakes, Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("BudiSeLampa"));
-		if (wakes) {
-			character.PaliLampu ();
-			lamp.Toggle1 ();
-		}
+		if (wakes) character.PaliLampu ();
 		Host.Step ();
 		Assert.Equal (wakes, Managers.Player.isAwake);
 		Game.NoErrors ();
