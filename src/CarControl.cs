@@ -50,7 +50,7 @@ public class CarControl : MonoBehaviour {
    /// </summary>
    void Start () {
         CanPlay = false;
-       
+        dodajNovac = PlayerPrefs.GetInt("dodajNovac", 0);
     }
 
     /// <summary>

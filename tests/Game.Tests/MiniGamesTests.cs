@@ -143,6 +143,15 @@ public class MiniGamesTests {
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Equal (coins + 1, Managers.Coin.value);
 		Assert.Equal (diamonds + 1, Managers.Diamants.value);
+		// Opened from the list again and left before Play, the game pays nothing more.
+		Host.Tap (Find ("MiniGames"));
+		Host.Step ();
+		Find ("GameMiniMAnager").SendMessage ("OpenKola");
+		for (int frame = 0; frame < 15 && Application.loadedLevel != 8; frame++) Host.Step ();
+		Cars.Exit ();
+		Host.Run (1f);
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (coins + 1, Managers.Coin.value);
 		Game.NoErrors ();
 	}
 
