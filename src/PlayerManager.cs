@@ -89,13 +89,14 @@ public class PlayerManager : MonoBehaviour, IGameManager
         if(!focus)
         {
             DeInit();
-            // With push reminders on, each need is reminded of when it will have drained to 20.
+            // With push reminders on, each need is reminded of when it will have drained to 20; sleep
+            // only while awake, as it refills during sleep.
             if (Managers.Room.PushNotif == "true")
             {
                 Managers.Notification.QueueNotification((long)((play.value - 20) * play.decSpeed), "play");
                 Managers.Notification.QueueNotification((long)((eat.value - 20) * eat.decSpeed), "eat");
                 Managers.Notification.QueueNotification((long)((wc.value - 20) * wc.decSpeed), "wc");
-                Managers.Notification.QueueNotification((long)((sleep.value - 20) * sleep.decSpeed), "sleep");
+                if (isAwake) Managers.Notification.QueueNotification((long)((sleep.value - 20) * sleep.decSpeed), "sleep");
                 Managers.Notification.SendQueuedNotification();
             }
         }

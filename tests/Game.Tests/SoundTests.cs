@@ -132,9 +132,10 @@ public class SoundTests {
 	}
 
 	[Theory]
-	[InlineData (true)]
-	[InlineData (false)]
-	public void LeavingTheAppSendsAReminderOfTheFirstNeedToFallWhenRemindersAreOn (bool on) {
+	[InlineData (true, true)]
+	[InlineData (true, false)]
+	[InlineData (false, true)]
+	public void LeavingTheAppSendsAReminderOfTheFirstNeedToFallWhenRemindersAreOn (bool on, bool awake) {
 		Game.Boot ();
 		Host.Run (0.3f);
 		if (!on) {
@@ -142,11 +143,13 @@ public class SoundTests {
 			Managers.Room.TogglePushNotif ();
 		}
 		PlayerManager p = Managers.Player;
-		// Seconds until each need drains to 20: play 6 (under the 15 s threshold), eat 3600, wc 2700, sleep 8400.
+		// Seconds until each need drains to 20: play 6 (under the 15 s threshold), eat 3600, wc 2700,
+		// sleep 8400 awake; asleep, sleep at 25 (600 s) refills and is not reminded of.
 		p.play.value = 20.1f;
 		p.eat.value = 80f;
 		p.wc.value = 50f;
-		p.sleep.value = 90f;
+		p.sleep.value = awake ? 90f : 25f;
+		p.isAwake = awake;
 		Host.Focus (false);
 		var sent = AndroidJavaObject.Calls.Where (c => c.Name == "SandNotification").Select (c => (string)c.Args[0]).ToList ();
 		if (on) Assert.Contains (sent.Single (), new[] { "2700-I need the toilet!", "2700-Time for a bath!" });
