@@ -24,8 +24,8 @@ public class PlayManager : MonoBehaviour
     public float addHapienesGame;
 
     /// <summary>
-    /// The stored bonus is read, then WaithforHapp resets it to 0 in both the field and
-    /// PlayerPrefs.
+    /// The stored bonus is read; after the wait WaithforHapp adds it to the meter and resets it to
+    /// 0 in both the field and PlayerPrefs.
     /// </summary>
     private void Start() {
         addHapienesGame = PlayerPrefs.GetFloat("valuePlay",addHapienesGame);
@@ -115,9 +115,10 @@ public class PlayManager : MonoBehaviour
 
 public IEnumerator WaithforHapp(float time)
 {
+        yield return new WaitForSeconds(time);   
+    value += addHapienesGame;
     addHapienesGame = 0;
     PlayerPrefs.SetFloat("valuePlay",addHapienesGame);
-        yield return new WaitForSeconds(time);   
 }
 
    

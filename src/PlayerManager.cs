@@ -180,13 +180,12 @@ public class PlayerManager : MonoBehaviour, IGameManager
     }
  
     /// <summary>
-    /// Counts seconds from day-of-month, hour, minute and second only, so month and year are
-    /// ignored.
+    /// Counts seconds since the start of 2000, so a save and a resume in different months or
+    /// years still differ by the time between them.
     /// </summary>
     int DateTimeNowInSec()
     {
-        return DateTime.Now.Second + DateTime.Now.Minute * 60 +
-                DateTime.Now.Hour * 3600 + DateTime.Now.Day * 3600 * 24;
+        return (int)(DateTime.Now - new DateTime(2000, 1, 1)).TotalSeconds;
     }
  
     IEnumerator InitCo(float Time)

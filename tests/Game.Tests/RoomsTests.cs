@@ -5,8 +5,7 @@ using Xunit;
 public class RoomsTests {
 	/// <summary>The clock of PlayerManager.DateTimeNowInSec.</summary>
 	static int Now () {
-		DateTime n = DateTime.Now;
-		return n.Second + n.Minute * 60 + n.Hour * 3600 + n.Day * 3600 * 24;
+		return (int)(DateTime.Now - new DateTime (2000, 1, 1)).TotalSeconds;
 	}
 
 	/// <summary>The app closes (the scene goes) and starts again on the same PlayerPrefs.</summary>
@@ -65,6 +64,38 @@ public class RoomsTests {
 		Assert.Equal (0f, p.eat.value);
 		Assert.Equal (59f, p.wc.value, 0);   // 80 - 20, then the first point
 		Assert.Equal (sleepAfter, p.sleep.value, 0);
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void AMonthAwayDrainsEveryNeed () {
+		Game.Clear ();
+		PlayerPrefs.SetInt ("firstLaunch", 1);
+		PlayerPrefs.SetInt ("timeOnSave", Now () - 31 * 24 * 3600);
+		PlayerPrefs.SetFloat ("playValue", 80);
+		PlayerPrefs.SetFloat ("eatValue", 80);
+		PlayerPrefs.SetFloat ("wcValue", 80);
+		PlayerPrefs.SetFloat ("sleepValue", 80);
+		PrefsManager.SetBool ("isAwake", true);
+		Program.Boot ();
+		Host.Run (1f);
+		PlayerManager p = Managers.Player;
+		Assert.Equal (new[] { 0f, 0f, 0f, 0f }, new[] { p.play.value, p.eat.value, p.wc.value, p.sleep.value });
+		Game.NoErrors ();
+	}
+
+	[Fact]
+	public void APlayBonusStoredByAnotherSceneReachesTheFunMeterOnce () {
+		Game.Clear ();
+		PlayerPrefs.SetInt ("firstLaunch", 1);
+		PlayerPrefs.SetInt ("timeOnSave", Now ());
+		PlayerPrefs.SetFloat ("playValue", 40);
+		PlayerPrefs.SetFloat ("valuePlay", 10);
+		PrefsManager.SetBool ("isAwake", true);
+		Program.Boot ();
+		Host.Run (1f);
+		Assert.Equal (50f, Managers.Player.play.value); // the saved 40, loaded again after the first drain point, + 10
+		Assert.Equal (0f, PlayerPrefs.GetFloat ("valuePlay"));
 		Game.NoErrors ();
 	}
 
