@@ -82,18 +82,14 @@ public class Managers : MonoBehaviour {
     int numModules = _startSequence.Count;
     int numReady = 0;
     while (numReady < numModules){
-      int lastReady = numReady;
       numReady = 0;
       foreach (IGameManager manager in _startSequence){
         if (manager.status == ManagerStatus.Started){
           numReady++;
         }
       }
-      // When no new manager reaches Started, the loop goes round again without yielding. A manager
-      // that never reaches Started would then hang the frame.
-      if (numReady > lastReady){
-        yield return null;
-      }
+      // Yields on every pass, so a manager that is still starting is waited for across frames.
+      yield return null;
     }
   }
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 [RequireComponent(typeof(AudioSource))]
@@ -8,14 +9,14 @@ public class mik2 : MonoBehaviour
     public float loudness;
     public float sensitivity = 100.0f;
 
-    void Start()
+    IEnumerator Start()
     {
         // A null device means the default microphone.
         GetComponent<AudioSource>().clip = Microphone.Start(null, true, 10, 44100);
         GetComponent<AudioSource>().loop = true;
-        // This busy-waits on the main thread until the microphone has written at least one sample,
-        // so playback never starts on an empty clip.
-        while (!(Microphone.GetPosition(null) > 0)) { }
+        // This waits frame by frame until the microphone has written at least one sample, so
+        // playback never starts on an empty clip.
+        while (!(Microphone.GetPosition(null) > 0)) { yield return null; }
         GetComponent<AudioSource>().Play();
 
     }
