@@ -941,8 +941,10 @@ public class ArrangementManager : MonoBehaviour, IGameManager
 
         exitArrangementButton.SetActive(isActive);
         // Moves the character aside for both entering and leaving; the room branches below then
-        // put it back in place when leaving.
-        character.transform.position = Managers.Room.PausePosition;
+        // put it back in place when leaving. In the WC during number two or the exit animation it
+        // stays where it is.
+        if (isActive || !Managers.Room.WC.activeInHierarchy || !Managers.Player.wc.numberTwo && !Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("WcIzlazi"))
+            character.transform.position = Managers.Room.PausePosition;
         shower.SetActive(!isActive);
         foodCanvas.SetActive(!isActive);
         Hrana1.SetActive(!isActive);

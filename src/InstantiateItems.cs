@@ -1389,11 +1389,13 @@ public class InstantiateItems : MonoBehaviour
 	/// </summary>
 	public void InstantiateSelectedItem()
 		{
-        // Forcing item 0 also resets _selectedItem, so the next SaveItemsUsed stores 0.
+        // Forcing item 0 also resets _selectedItem and _currentItem, so the next SaveItemsUsed
+        // stores 0 and the panel acts on the item shown.
         if (SpecialClothes.instance.ChangeSpecialBuyNow)
         {
             InstantiateItem(0);
             _selectedItem = 0;
+            _currentItem = 0;
             return;
         }
         if (SpecialClothes.instance.DalJeSpecial != 1)

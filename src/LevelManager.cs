@@ -131,6 +131,8 @@ public class LevelManager : MonoBehaviour, IGameManager {
     StartCoroutine ("Stop");
     _xp = 0;
     PlayerPrefs.SetFloat ("xp", _xp);
+    // The level reached is saved now, with the XP reset; OpenCanvas raises the field later.
+    PlayerPrefs.SetInt ("level", level + 1);
     xpSlid.value = 0;
     StartCoroutine ("Stop");
     Managers.Coin.AddCoins(_levels [level].Coins);
@@ -208,7 +210,7 @@ public class LevelManager : MonoBehaviour, IGameManager {
           SpIcon.text = StvariSpavaca.ToString ();
           SpavacaCetka.SetActive (true);
           ZidBed.SetActive (true);
-          WcIcon.text         = StvariSpavaca.ToString ();
+          SpIcon.text         = StvariSpavaca.ToString ();
           break;
 
           case "wall1":

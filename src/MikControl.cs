@@ -51,8 +51,8 @@ public class MikControl : MonoBehaviour
         Recodring();
         TimeMuzika();
 
-        // Only Cekaj21 clears udarac, so after Presvlacenje1 opens, recording stays blocked until
-        // a completed take runs Cekaj21.
+        // udarac stays set while Presvlacenje1 is open; the Stop coroutine that leaving the room
+        // starts (ArrangementMode) clears it a few seconds later.
         if (Managers.Room.Presvlacenje1.activeInHierarchy)
         {
             udarac = true;

@@ -2154,9 +2154,10 @@ public class RoomManager : MonoBehaviour,IGameManager
     }
 
     /// <summary>
-    /// Input.GetKey is true on every frame the key is held, so the delayed coroutines below can be
-    /// started several times per press. The first branch excludes every overlay, so the order of
-    /// the later branches decides which overlay closes.
+    /// Input.GetKey is true on every frame the key is held, so the quit coroutine below can be
+    /// started several times per press; the egg game reads GetKeyDown, so a press closes its shop
+    /// or leaves once. The first branch excludes every overlay, so the order of the later branches
+    /// decides which overlay closes.
     /// </summary>
     public void ButtonFunctions()
     {
@@ -2177,7 +2178,7 @@ public class RoomManager : MonoBehaviour,IGameManager
             QuitPanel.SetActive(true);
             MikControl.settingsOpen = true;
         }
-        else if (Input.GetKey(KeyCode.Escape) && easterRoom.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && easterRoom.activeInHierarchy)
         {
             // In the egg game, Escape closes the shop and restarts the round if the shop is open.
             // Otherwise it leaves to the living room.

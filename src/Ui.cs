@@ -10,7 +10,7 @@ public class Ui : MonoBehaviour
 {
     /// <summary>
     /// Static, so the last tab survives closing the shop: 0 shows coins and 1 shows diamonds.
-    /// GoToCoins and GoToDiamonds leave it unchanged.
+    /// GoToCoins and GoToDiamonds set it to the tab they show.
     /// </summary>
     public static int DiamondsSwitch;
 
@@ -209,12 +209,14 @@ public class Ui : MonoBehaviour
 
     public void GoToDiamonds()
     {
+        DiamondsSwitch = 1;
         Managers.Room.CoinPanle.SetActive(false);
         Managers.Room.DiamondPanel.SetActive(true);
     }
 
     public void GoToCoins()
     {
+        DiamondsSwitch = 0;
         Managers.Room.CoinPanle.SetActive(true);
         Managers.Room.DiamondPanel.SetActive(false);
     }

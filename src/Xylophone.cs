@@ -21,9 +21,8 @@ public class Xylophone : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true on every held frame, so several Exit coroutines can start and Quit may
-        // run more than once.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame of the press, so one press starts one Exit.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (IsOpenXyl)
             {
