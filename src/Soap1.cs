@@ -83,6 +83,7 @@ public class Soap1 : MonoBehaviour
                             // Local scale under EmptySapun, so the final size also depends on that
                             // parent's scale.
                             _tmpObj.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+                            _sopeSpheres.Add(_tmpObj);
 
                             _isSoap = true;
                         }
@@ -123,6 +124,8 @@ public class Soap1 : MonoBehaviour
         playCollider.SetActive(true);
         eatCollider.SetActive(true);
         HeadCollider.SetActive(true);
+        // The next stroke may lather up to 10 spheres again.
+        RestSphereList();
     }
     
     public IEnumerator ReturnToStartPostion()

@@ -107,21 +107,24 @@ public class WashAndSleepTests {
 		GameObject soap = GameObject.Find ("Soap1"), foam = GameObject.Find ("EmptySapun");
 		Vector3 start = soap.transform.position;
 		Host.MouseDown (soap);
-		// Off the pet no foam; over it about 6 frames in 10 leave a sphere.
+		// Off the pet no foam; over it about 6 frames in 10 leave a sphere, 10 at most a stroke.
 		for (int i = 0; i < 60; i++) {
 			Host.MousePosition = Camera.main.WorldToScreenPoint (i < 10 ? new Vector3 (-2, 3, 0) : Managers.Room.Character.transform.position);
 			Host.MouseDrag (soap);
 			Host.Step ();
 			if (i == 9) Assert.Equal (0, foam.transform.childCount);
 		}
-		int spheres = foam.transform.childCount;
-		Assert.InRange (spheres, 10, 50);
+		Assert.Equal (10, foam.transform.childCount);
 		Assert.True (Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("SapunjaSe"));
 		Host.MouseUp (soap);
 		Host.Run (5f);
 		Assert.Equal (start, soap.transform.position);
 		Assert.False (Managers.Room.soapCollider.activeSelf);
-		Assert.Equal (spheres, foam.transform.childCount);
+		Assert.Equal (10, foam.transform.childCount);
+		// The next stroke lathers again.
+		Host.MouseDown (soap);
+		for (int i = 0; i < 30; i++) { Host.MouseDrag (soap); Host.Step (); }
+		Assert.True (foam.transform.childCount > 10);
 		Game.NoErrors ();
 	}
 
