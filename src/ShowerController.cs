@@ -56,6 +56,8 @@ public class ShowerController : MonoBehaviour
         // Cancels a pending delayed check from the previous release so it cannot act while the
         // shower is held.
         StopCoroutine("Brojac");
+        if (_retrunToStart != null)
+            StopCoroutine(_retrunToStart);
 
         _showerSound.Play();
 

@@ -46,6 +46,8 @@ public class Soap : MonoBehaviour
 
     void OnMouseDown()
     {
+        if (_retrunToStart != null)
+            StopCoroutine(_retrunToStart);
         if (!Managers.Player.wc.numberTwo && !Managers.Room.QuitPanel.activeInHierarchy)
         {
             Managers.Room.Tus.SetActive(true);

@@ -44,6 +44,8 @@ public class Soap1 : MonoBehaviour
         {
              _soapSound.Play();
         }
+        if (_retrunToStart != null)
+            StopCoroutine(_retrunToStart);
         _screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
         _offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z));
         soapCollider.SetActive(true);

@@ -22,6 +22,8 @@ public class ToPomeranje : MonoBehaviour
     private void OnMouseDown()
     {
         Managers.Room.ZvukKolajder.SetActive(true);
+        if (_retrunToStart != null)
+            StopCoroutine(_retrunToStart);
     }
 
     public void OnMouseDrag()

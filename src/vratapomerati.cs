@@ -23,6 +23,8 @@ public class vratapomerati : MonoBehaviour
     private void OnMouseDown()
     {
         Managers.Room.ZvukKolajder.SetActive(true);
+        if (_retrunToStart != null)
+            StopCoroutine(_retrunToStart);
     }
 
     private void OnMouseDrag()

@@ -128,6 +128,30 @@ public class WashAndSleepTests {
 		Game.NoErrors ();
 	}
 
+	[Theory]
+	[InlineData ("Soap", false)]
+	[InlineData ("Soap1", true)]
+	public void ASoapGrabbedAgainOnItsWayBackFollowsThePointer (string name, bool sink) {
+		Game.Boot ();
+		Host.Run (1f);
+		Managers.Room.goToWC ();
+		if (sink) Managers.Room.gotoWcPranje ();
+		Host.Run (0.5f);
+		GameObject soap = GameObject.Find (name);
+		Host.MouseDown (soap);
+		Host.MousePosition = Camera.main.WorldToScreenPoint (new Vector3 (3, 3, 0));
+		Host.MouseDrag (soap);
+		Host.MouseUp (soap);
+		Host.Step ();
+		Host.MouseDown (soap);
+		Host.MousePosition = Camera.main.WorldToScreenPoint (new Vector3 (-2, 3, 0));
+		Host.MouseDrag (soap);
+		Host.Step ();
+		Assert.Equal (-2f, soap.transform.position.x, 3);
+		Assert.Equal (3f, soap.transform.position.y, 3);
+		Game.NoErrors ();
+	}
+
 	[Fact]
 	public void LampTapPutsThePetToSleepRefillingAPointAMinuteAndTheNextTapWakesIt () {
 		Game.Boot ();
