@@ -24,19 +24,20 @@ public class ToPomeranje : MonoBehaviour
         Managers.Room.ZvukKolajder.SetActive(true);
         if (_retrunToStart != null)
             StopCoroutine(_retrunToStart);
+        _screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
     }
 
     public void OnMouseDrag()
     {
         if (!Managers.Player.wc.numberTwo && !Managers.Room.OpenPause && Managers.Player.isAwake)
         {
-            // Only the pointer's x is taken. The object's current y and z fill the other two
-            // coordinates.
-            Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            // Only the pointer's x is taken. The object's screen height and depth at the press fill
+            // the other two coordinates.
+            Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, _screenPoint.y, _screenPoint.z);
             Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + _offset;
 
 
-            Vector3 curScreenPoint1 = new Vector3(Input.mousePosition.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            Vector3 curScreenPoint1 = new Vector3(Input.mousePosition.x, _screenPoint.y, _screenPoint.z);
             Vector3 curPosition1 = Camera.main.ScreenToWorldPoint(curScreenPoint1);
 
             transform.position = curPosition1;

@@ -25,18 +25,20 @@ public class vratapomerati : MonoBehaviour
         Managers.Room.ZvukKolajder.SetActive(true);
         if (_retrunToStart != null)
             StopCoroutine(_retrunToStart);
+        _screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
     }
 
     private void OnMouseDrag()
     {
         if (!Managers.Player.wc.numberTwo && !Managers.Room.OpenPause && Managers.Player.isAwake)
         {
-            // Only the pointer's x is used. The door's own y and z supply the rest of the point.
-            Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            // Only the pointer's x is used. The door's screen height and depth at the press supply
+            // the rest of the point.
+            Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, _screenPoint.y, _screenPoint.z);
             Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + _offset;
 
 
-            Vector3 curScreenPoint1 = new Vector3(Input.mousePosition.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            Vector3 curScreenPoint1 = new Vector3(Input.mousePosition.x, _screenPoint.y, _screenPoint.z);
             Vector3 curPosition1 = Camera.main.ScreenToWorldPoint(curScreenPoint1);
 
             transform.position = curPosition1;

@@ -53,6 +53,7 @@ public class PlayTests {
 			Host.MousePosition = new Vector3 (100f, 0f, 0f);
 			Host.MouseDrag (prop);
 			Assert.NotEqual (start.x, prop.transform.position.x);
+			Assert.Equal (start.y, prop.transform.position.y, 3);
 			Host.MouseUp (prop);
 			Host.Run (5f);
 			Assert.Equal (start, prop.transform.position);
