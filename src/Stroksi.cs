@@ -75,12 +75,14 @@ public class Stroksi : MonoBehaviour
     }
 
     /// <summary>
-    /// Called each frame; the running flags keep one coroutine of each kind.
+    /// Called each frame; the running flags keep one coroutine of each kind, and the increase
+    /// starts only once the decrease has run out.
     /// </summary>
     void INcDec()
     {
         DecWCValue();
-        IncStrokaValue();
+        if (!decValueRunning)
+            IncStrokaValue();
     }
     void StrokaLevelFunc()
     {

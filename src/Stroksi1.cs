@@ -74,12 +74,13 @@ public class Stroksi1 : MonoBehaviour
 
     /// <summary>
     /// Both are called every frame and guarded by their running flags, so each runs as at most one
-    /// coroutine.
+    /// coroutine; the increase starts only once the decrease has run out.
     /// </summary>
     void INcDec()
     {
         DecWCValue();
-        IncStrokaValue();
+        if (!decValueRunning)
+            IncStrokaValue();
     }
     void StrokaLevelFunc()
     {
