@@ -52,7 +52,7 @@ public class ZoomInLead : MonoBehaviour {
     private void CameraMove()
     {
         Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float left = Screen.width / 0.2f;
+        float left = Screen.width * 0.2f;
         float right = Screen.width - Screen.width * 0.2f;
         if (mousePosition.x < left)
         {
@@ -79,7 +79,7 @@ public class ZoomInLead : MonoBehaviour {
                 // Y is read but plays no part in the move.
                 Vector2 difference = new Vector2(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"));
                 Vector3 move = new Vector3(difference.x * dragSpeed, 0, 0);
-                if (Input.GetMouseButtonUp(0))
+                if (Input.GetMouseButton(0))
                 {
                     Debug.Log("podignuto");
                     // Bounds are checked before the move, so a single step may cross outerLeft or

@@ -57,7 +57,7 @@ public class zoomin : MonoBehaviour
     private void CameraMove()
     {
         Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float left = Screen.width / 0.2f;
+        float left = Screen.width * 0.2f;
         float right = Screen.width - Screen.width * 0.2f;
 
         if (mousePosition.x < left)
@@ -80,7 +80,7 @@ public class zoomin : MonoBehaviour
             }
             else
             {
-                if (!Input.GetMouseButton(0)) return;
+                if (!Input.GetMouseButton(0) && !Input.GetMouseButtonUp(0)) return;
 
                 // Viewport units, so a swipe across the whole screen gives a move of dragSpeed (2)
                 // world units.

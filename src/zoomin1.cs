@@ -53,7 +53,7 @@ public class zoomin1 : MonoBehaviour
     private void CameraMove()
     {
         Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float left = Screen.width / 0.2f;
+        float left = Screen.width * 0.2f;
         float right = Screen.width - Screen.width * 0.2f;
         if (mousePosition.x < left)
         {
@@ -74,7 +74,7 @@ public class zoomin1 : MonoBehaviour
             }
             else
             {
-                if (!Input.GetMouseButton(0)) return;
+                if (!Input.GetMouseButton(0) && !Input.GetMouseButtonUp(0)) return;
 
                 // The drag is measured in viewport units, so a full-width swipe moves dragSpeed
                 // (2) world units.
