@@ -159,19 +159,19 @@ public class Swipe4 : MonoBehaviour
                     // kod za swipovanje desno
 
                     tmp = (fingerStart_X - fingerEnd) / Screen.width;
-                    // Example: dragging left by half a screen gives tmp 0.5, so the target moves
-                    // 13.2 units right of the camera.
+                    // Example: dragging left by half a screen gives tmp 0.5, so the target is 13.2
+                    // units left of where the camera stood when the touch began.
                     cameraTarget_X =
-                        transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+                        cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
                 }
                 else if (CurrentSwipe > 0)
                 {
                     // kod za swipovanje levo
                     tmp = (fingerStart_X - fingerEnd) / Screen.width;
                     // Same formula as the left branch; tmp is negative here so the target moves
-                    // left.
+                    // right.
                     cameraTarget_X =
-                        transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+                        cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
                 }
 
             }
