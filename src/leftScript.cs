@@ -47,7 +47,7 @@ public class leftScript : MonoBehaviour
 			niz[i] = 0;
 		}
 
-		for (int j = 0; j < BirdMove.nivo; j++)
+		for (int j = 0; j < Math.Min(BirdMove.nivo, 50); j++)
 		{
 			niz[j] = 1;
 		}

@@ -41,7 +41,7 @@ public class rightScript : MonoBehaviour
 			niz[i] = 0;
 		}
 
-		for (int j = 0; j < BirdMove.nivo; j++)
+		for (int j = 0; j < Math.Min(BirdMove.nivo, 50); j++)
 		{
 			niz[j] = 1;
 		}

@@ -100,6 +100,19 @@ public class BirdAndJumpTests {
 	}
 
 	[Fact]
+	public void BirdsWallsKeepWorkingPastFiftySpikeLevels () {
+		// Level score / 4 + 1 passes the walls' 50 slots at a score of 200.
+		GameObject bird = Play ();
+		Tap ();
+		for (int walls = 0; walls < 204; walls++) {
+			Host.Trigger (Find (walls % 2 == 0 ? "RightWall" : "LeftWall"), bird);
+			Host.Step ();
+		}
+		Assert.Equal ("204", Find ("Score").GetComponent<TextMesh> ().text);
+		Game.NoErrors ();
+	}
+
+	[Fact]
 	public void BirdsGameOverWithoutOfferEscapeAndMenuButtons () {
 		// No video ready: the spikes open the game-over panel, whose replay button shows the ad and restarts.
 		GameObject bird = Play ();
