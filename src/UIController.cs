@@ -39,8 +39,8 @@ public class UIController : MonoBehaviour
     {
         // Coins persist between sessions; OnEnable rereads them after every reload.
         CoinsNumber = PlayerPrefs.GetInt("CircleCoinsTap");
-        // A missing key reads as 0, which maps to false.
-        prviUlaz = (PlayerPrefs.GetInt("prviUlaz") == 0) ? false : true;
+        // A missing key reads as 1, so a first entry shows the tutorial.
+        prviUlaz = (PlayerPrefs.GetInt("prviUlaz", 1) == 0) ? false : true;
        
        
         // These events are static, so every subscription here must be removed in OnDisable, or a

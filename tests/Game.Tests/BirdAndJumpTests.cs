@@ -228,6 +228,8 @@ public class BirdAndJumpTests {
 		AudioSource sound = Find ("SoundController").GetComponent<AudioSource> ();
 		Assert.Equal (playerController.playerStates.idle, playerController.currentState);
 		Assert.True (ui.MainMenuContainer.activeSelf);
+		// Loaded straight (as minigameList opens it) on a first entry, the tutorial shows.
+		Assert.True (ui.Tutorial.activeSelf);
 		// A jump resets the fall speed; on the menu a tap does nothing.
 		body.velocity = new Vector2 (0f, -5f);
 		Tap ();
@@ -260,6 +262,7 @@ public class BirdAndJumpTests {
 		Host.Step ();
 		Assert.Equal (playerController.playerStates.alive, playerController.currentState);
 		Assert.False (Find ("Canvas_ingameUI").GetComponent<UIController> ().MainMenuContainer.activeSelf);
+		Assert.False (Find ("Canvas_ingameUI").GetComponent<UIController> ().Tutorial.activeSelf);
 		Hit ();
 		Assert.Equal (3, PlayerPrefs.GetInt ("CircleCoinsTap"));
 		Host.SetKey (KeyCode.Escape, true);
