@@ -74,22 +74,24 @@ public class TouchKorpa: MonoBehaviour {
 
             } else { 
                 Managers.Room.EasterPoints++;
-                if(Managers.Room.EasterPoints > 4) {
+                // Eggs caught this round: ten for each coin paid, as the count restarts at ten.
+                int caught = Managers.Room.sumCoins * 10 + Managers.Room.EasterPoints;
+                if(caught > 4) {
 
                     StartCoroutine("PaliDrugo");
 
                 }
-                if(Managers.Room.EasterPoints > 9) {
+                if(caught > 9) {
 
                     StartCoroutine("PaliTrece");
 
                 }
-                if(Managers.Room.EasterPoints > 12) {
+                if(caught > 12) {
 
                     StartCoroutine("PaliCetvrto");
 
                 }
-                if(Managers.Room.EasterPoints > 15) {
+                if(caught > 15) {
 
                     StartCoroutine("PaliPeto");
 

@@ -111,6 +111,20 @@ public class MiniGamesTests {
 		Game.NoErrors ();
 	}
 
+	[Fact]
+	public void EasterEggsFourAndFiveJoinAfterThirteenAndSixteenCatches () {
+		Boot ();
+		Managers.Room.GoToEasterRoom ();
+		Find ("easterManager").GetComponent<easterManager> ().StartEggs ();
+		for (int caught = 1; caught <= 16; caught++) {
+			Host.Trigger (Find ("jaje"), Find ("KorpaEnd"));
+			Host.Run (1.1f);
+			Assert.Equal (caught > 12, Managers.Room.CetvrtoJaje.activeSelf);
+			Assert.Equal (caught > 15, Managers.Room.PetoJaje.activeSelf);
+		}
+		Game.NoErrors ();
+	}
+
 	static CarControl Cars => Find ("MainManager").GetComponent<CarControl> ();
 	static MainManager1 Donut => Find ("PanelGlavni").GetComponent<MainManager1> ();
 
