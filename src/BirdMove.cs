@@ -80,6 +80,34 @@ public class BirdMove : MonoBehaviour {
     }
 
 	void Update () {
+        // Key presses are read here, once a frame, not in FixedUpdate, which can run zero or
+        // several times in a frame.
+        if (Input.GetKeyDown(KeyCode.R))
+        {
+            Reset();
+
+        }
+        if (Input.GetKeyDown(KeyCode.M))
+        {
+            Application.LoadLevel(0);
+
+        }
+
+        
+        // After the first flap, Escape restarts Scene; if the game-over panel is showing, an
+        // interstitial is requested and the panel is hidden first.
+        if (!ka_mainMenu && Input.GetKeyDown(KeyCode.Escape))
+        {
+            if (GameOverObject.activeInHierarchy) {
+                adsUnity.ShowInterstitial("AdvBirds");//prikazi reklamu dok si u gameoveru pri povratku u menu
+                GameOverObject.SetActive(false);
+            }
+            
+            StartTime = Time.realtimeSinceStartup;
+            rightScript.brBombonica = 0;
+            pravacPticeDesno = true;
+            Application.LoadLevel("Scene");
+        }
 
         // Mirrors the sprite to face the direction of travel; zero horizontal velocity counts as
         // facing right.
@@ -137,32 +165,6 @@ public class BirdMove : MonoBehaviour {
     }
     }
     void FixedUpdate() {
-        if (Input.GetKeyDown(KeyCode.R))
-        {
-            Reset();
-
-        }
-        if (Input.GetKeyDown(KeyCode.M))
-        {
-            Application.LoadLevel(0);
-
-        }
-
-        
-        // After the first flap, Escape restarts Scene; if the game-over panel is showing, an
-        // interstitial is requested and the panel is hidden first.
-        if (!ka_mainMenu && Input.GetKeyDown(KeyCode.Escape))
-        {
-            if (GameOverObject.activeInHierarchy) {
-                adsUnity.ShowInterstitial("AdvBirds");//prikazi reklamu dok si u gameoveru pri povratku u menu
-                GameOverObject.SetActive(false);
-            }
-            
-            StartTime = Time.realtimeSinceStartup;
-            rightScript.brBombonica = 0;
-            pravacPticeDesno = true;
-            Application.LoadLevel("Scene");
-        }
         if (dead)
         {
             return;
@@ -179,12 +181,12 @@ public class BirdMove : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hitting a triggerWalls collider kills the bird, sends DajPare1 to the object named "Dupli"
+    /// Hitting a triggerWalls collider kills the bird once, sends DajPare1 to the object named "Dupli"
     /// to pick the game-over panel, and destroys the bird after 1.5 s.
     /// </summary>
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (collider.tag == "triggerWalls")
+        if (collider.tag == "triggerWalls" && !dead)
         {
             animator.SetTrigger("Death");
             dead = true;
