@@ -56,7 +56,8 @@ public class CandyScore : MonoBehaviour {
 
         // scoreCandy is static and would otherwise carry over from the previous run.
         scoreCandy = 0;
-        candy = occurrence.GetComponent<CandyScript>();
+        if (occurrence != null)
+            candy = occurrence.GetComponent<CandyScript>();
     }
 
     public void OnDestroy()
