@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PutSkripta : MonoBehaviour {
     public static float Speed;
+    float pomak;
     // Use this for initialization
     void Start () {
         Speed = 0.5f;
@@ -14,9 +15,10 @@ public class PutSkripta : MonoBehaviour {
 	void Update () {
         if (CarControl.CanPlay )
         {
-            // The offset comes from Time.time, not an accumulated value, so a change in Speed
-            // jumps the texture position.
-            Vector2 offset = new Vector2(0, Time.time * -Speed);
+            // The offset is accumulated frame by frame, so a change in Speed keeps the texture
+            // scrolling from where it is.
+            pomak -= Speed * Time.deltaTime;
+            Vector2 offset = new Vector2(0, pomak);
             GetComponent<Renderer>().material.mainTextureOffset = offset;
         }
 
