@@ -44,8 +44,8 @@ public class mainUp : MonoBehaviour
         	_mainUp.transform.position = startPosition + MoveVector * (MoveRange * (float)Math.Sin((Time.timeSinceLevelLoad - time) * MoveSpeed));
 
 		}
-		// This check is not scaled by MoveSpeed; it stops the move about 1.37 s after it starts.
-		if (Math.Sin(Time.timeSinceLevelLoad - time) > 0.98)
+		// Stops the move near the top of its range, at the same angle as the move above.
+		if (Math.Sin((Time.timeSinceLevelLoad - time) * MoveSpeed) > 0.98)
 		{
 			Expand = false;
 			work = false;
