@@ -46,9 +46,8 @@ public class mainLeft : MonoBehaviour
         	_mainLeft.transform.position = startPosition + MoveVector * (MoveRange * (float)Math.Sin((Time.timeSinceLevelLoad - time) * MoveSpeed));
 
 		}
-		// Sine of the raw elapsed time, scaled by MoveSpeed, so at the 0.9 default it never passes
-		// 0.97 and Expand stays set until Retract.
-		if (Math.Sin(Time.timeSinceLevelLoad - time) * MoveSpeed > 0.97)
+		// Stops the move near the end of its range, at the same angle as the move above.
+		if (Math.Sin((Time.timeSinceLevelLoad - time) * MoveSpeed) > 0.97)
 		{
 			Expand = false;
 			work = false;

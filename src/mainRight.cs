@@ -45,8 +45,8 @@ public class mainRight : MonoBehaviour
 
 		}
 
-		// At the 0.5 default the check peaks at 0.5, so it never stops the move.
-		if (Math.Sin(Time.timeSinceLevelLoad - time) * MoveSpeed > 0.97)
+		// Stops the move near the end of its range, at the same angle as the move above.
+		if (Math.Sin((Time.timeSinceLevelLoad - time) * MoveSpeed) > 0.97)
 		{
 			Expand = false;
 			work = false;
