@@ -140,8 +140,8 @@ public class InitBuyNewBird : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Escape)){
 			Application.LoadLevel("MainMenu");
 		}
-		// Set from elsewhere to rebuild the list after an unlock; the rows already built are not
-		// removed first.
+		// Set by SelectGFX to rebuild the list after an unlock, once it has destroyed the six rows
+		// already built.
 		if (osvezi) {
 			osvezi=false;
 			iscrtajListu();
