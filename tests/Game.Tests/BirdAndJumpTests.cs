@@ -100,6 +100,19 @@ public class BirdAndJumpTests {
 	}
 
 	[Fact]
+	public void BirdsWallsKeepWorkingPastFiftySpikeLevels () {
+		// Level score / 4 + 1 passes the walls' 50 slots at a score of 200.
+		GameObject bird = Play ();
+		Tap ();
+		for (int walls = 0; walls < 204; walls++) {
+			Host.Trigger (Find (walls % 2 == 0 ? "RightWall" : "LeftWall"), bird);
+			Host.Step ();
+		}
+		Assert.Equal ("204", Find ("Score").GetComponent<TextMesh> ().text);
+		Game.NoErrors ();
+	}
+
+	[Fact]
 	public void BirdsGameOverWithoutOfferEscapeAndMenuButtons () {
 		// No video ready: the spikes open the game-over panel, whose replay button shows the ad and restarts.
 		GameObject bird = Play ();
@@ -215,6 +228,8 @@ public class BirdAndJumpTests {
 		AudioSource sound = Find ("SoundController").GetComponent<AudioSource> ();
 		Assert.Equal (playerController.playerStates.idle, playerController.currentState);
 		Assert.True (ui.MainMenuContainer.activeSelf);
+		// Loaded straight (as minigameList opens it) on a first entry, the tutorial shows.
+		Assert.True (ui.Tutorial.activeSelf);
 		// A jump resets the fall speed; on the menu a tap does nothing.
 		body.velocity = new Vector2 (0f, -5f);
 		Tap ();
@@ -247,6 +262,7 @@ public class BirdAndJumpTests {
 		Host.Step ();
 		Assert.Equal (playerController.playerStates.alive, playerController.currentState);
 		Assert.False (Find ("Canvas_ingameUI").GetComponent<UIController> ().MainMenuContainer.activeSelf);
+		Assert.False (Find ("Canvas_ingameUI").GetComponent<UIController> ().Tutorial.activeSelf);
 		Hit ();
 		Assert.Equal (3, PlayerPrefs.GetInt ("CircleCoinsTap"));
 		Host.SetKey (KeyCode.Escape, true);
