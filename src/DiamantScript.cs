@@ -31,7 +31,7 @@ public class DiamantScript : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (collider.tag == "Player")
+        if (collider.tag == "Player" && !candy)
         {
             particle.SetActive(true);
             animator.Play("CandyR");

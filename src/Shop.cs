@@ -32,8 +32,9 @@ public class Shop : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Escape is also the Android back key; GetKey fires every frame while it is held.
-        if (Input.GetKey("escape"))
+        // Escape is also the Android back key; GetKeyDown fires once per press, so a key still held
+        // from the previous scene does not leave this one.
+        if (Input.GetKeyDown(KeyCode.Escape))
             Application.LoadLevel("MainMenu");
 
 	

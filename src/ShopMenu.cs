@@ -29,7 +29,7 @@ public class ShopMenu : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey("escape"))
+        if (Input.GetKeyDown(KeyCode.Escape))
             Application.LoadLevel("Shop");
 
     }

@@ -56,6 +56,7 @@ public class ShowerController : MonoBehaviour
         // Cancels a pending delayed check from the previous release so it cannot act while the
         // shower is held.
         StopCoroutine("Brojac");
+        StopCoroutine("ProveriJosJednom");
         if (_retrunToStart != null)
             StopCoroutine(_retrunToStart);
 

@@ -38,6 +38,7 @@ public class StartScreenScript : MonoBehaviour
             {
                 GetComponent<SpriteRenderer>().enabled = false;
                 player.GetComponent<Rigidbody2D>().gravityScale = 1;
+                sawOnce = true;
             }
         }
 

@@ -131,7 +131,7 @@ public class TouchKorpa: MonoBehaviour {
                 transform.localPosition = new Vector3(Random.Range(-6.65f, 6.65f), 2.76f, 0);
                 GetComponent<Rigidbody2D>().velocity = new Vector3(0, UnityEngine.Random.Range(0f, -12f), 0);
                 Managers.Room.blackEgg.SetActive(false);
-            } else {
+            } else if (Managers.Room.LifePoints > 0) {
                 Managers.Room.GlobalAudioSource.clip = Managers.Room.ErrorZvuk;
                 Managers.Room.GlobalAudioSource.Play();
                 Managers.Room.LifePoints--;

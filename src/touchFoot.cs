@@ -34,6 +34,7 @@ public class touchFoot : MonoBehaviour
                             }
                             Managers.Player.anim.Play("UdaracNogaLeva");
                             Managers.Player.anim.SetInteger("Udarci", Brojac);
+                            StopCoroutine("Stop");
                             StartCoroutine("Stop");
                         }
                     }
@@ -51,8 +52,8 @@ public class touchFoot : MonoBehaviour
      
     }
     /// <summary>
-    /// Keeps MikControl.udarac true for five seconds. Each kick starts its own coroutine, so the
-    /// first one to finish clears the flag.
+    /// Keeps MikControl.udarac true for five seconds. Each kick stops the previous run first, so
+    /// the flag is cleared five seconds after the last kick.
     /// </summary>
     IEnumerator Stop()
     {
