@@ -369,8 +369,7 @@ public class GameMiniMAnager : MonoBehaviour
         }
         // "pareBreak" is stored as a float, unlike the int counters of the other games. Reading it
         // with GetInt returns the default instead.
-        float laze = 0f;
-        PlayerPrefs.SetFloat("pareBreak",laze);
+        PlayerPrefs.SetFloat("pareBreak",0f);
         Managers.Player.AutoSavePlayerPrefs();
         Managers.Room.SaveLastRoom();
         PlayerPrefs.Save();

@@ -1864,8 +1864,7 @@ public class RoomManager : MonoBehaviour,IGameManager
             MiniGamesSoba.SetActive(true);
             // The scroll list is reset to the top by name lookup. An object named "Content" must
             // exist when this runs.
-            RectTransform rt = GameObject.Find("Content").GetComponent<RectTransform>();
-            rt.anchoredPosition = position;
+            GameObject.Find("Content").GetComponent<RectTransform>().anchoredPosition = position;
             ButonsMain.SetActive(false);
             lastLoadedRoom = Rooms.MiniGames;
             Character.transform.localScale = CharacterPresvlacenjeScala;
