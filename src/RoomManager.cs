@@ -1636,7 +1636,7 @@ public class RoomManager : MonoBehaviour,IGameManager
     {
         Senka1.SetActive(false);
         Senka2.SetActive(false);
-        for (int i = Managers.Room.eggsFallObject.transform.childCount, j = 0; j < i; j++)
+        for (int eggCount = Managers.Room.eggsFallObject.transform.childCount, j = 0; j < eggCount; j++)
         {
             if (j > 0)
             {
