@@ -167,7 +167,7 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
     /// </summary>
     public List<Item> GetItemList(string JLevel0, string JLevel1)
     {
-        List<Item> GetItems = new List<Item>();
+        List<Item> itemList = new List<Item>();
 
         switch (JLevel0)
         {
@@ -175,25 +175,25 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
                 switch (JLevel1)
                 {
                     case "tv":
-                        GetItems = livingTvList;
+                        itemList = livingTvList;
                         break;
                     case "carpet":
-                        GetItems = livingCarpetList;
+                        itemList = livingCarpetList;
                         break;
                     case "wall":
-                        GetItems = livingWallList;
+                        itemList = livingWallList;
                         break;
                     case "floor":
-                        GetItems = livingFloorList;
+                        itemList = livingFloorList;
                         break;
                     case "ukrasi":
-                        GetItems = livingUkrasiList;
+                        itemList = livingUkrasiList;
                         break;
                     case "vrata":
-                        GetItems = livingVrataList;
+                        itemList = livingVrataList;
                         break;
                     case "picture":
-                        GetItems = livingPictureList;
+                        itemList = livingPictureList;
                         break;
                     default:
                         print("Item list does not exist!!!");
@@ -204,16 +204,16 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
                 switch (JLevel1)
                 {
                     case "table":
-                        GetItems = kitchenTableList;
+                        itemList = kitchenTableList;
                         break;
                     case "fridge1":
-                        GetItems = kitchenFridge1List;
+                        itemList = kitchenFridge1List;
                         break;
                     case "fridge2":
-                        GetItems = kitchenFridge2List;
+                        itemList = kitchenFridge2List;
                         break;
                     case "window1":
-                        GetItems = kitchenWindowList;
+                        itemList = kitchenWindowList;
                         break;
                     default:
                         print("Item list does not exist!!!");
@@ -225,28 +225,28 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
                 switch (JLevel1)
                 {
                     case "plocke":
-                        GetItems = wcPlockeList;
+                        itemList = wcPlockeList;
                         break;
                     case "wall1":
-                        GetItems = wcWallList;
+                        itemList = wcWallList;
                         break;
                     case "carpetwc":
-                        GetItems = wcCarpetList;
+                        itemList = wcCarpetList;
                         break;
                     case "curtain":
-                        GetItems = wcCurtainList;
+                        itemList = wcCurtainList;
                         break;
                     case "kofa":
-                        GetItems = wcKofaList;
+                        itemList = wcKofaList;
                         break;
                     case "kada":
-                        GetItems = wckadaList;
+                        itemList = wckadaList;
                         break;
                     case "tile":
-                        GetItems = wcTileList;
+                        itemList = wcTileList;
                         break;
                     case "toilet":
-                        GetItems = wcToiletList;
+                        itemList = wcToiletList;
                         break;
                     default:
                         print("Item list does not exist!!!");
@@ -257,19 +257,19 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
                 switch (JLevel1)
                 {
                     case "bedclothes":
-                        GetItems = bedClothesList;
+                        itemList = bedClothesList;
                         break;
                     case "posteljina":
-                        GetItems = Posteljina;
+                        itemList = Posteljina;
                         break;
                     case "wallspavaca":
-                        GetItems = bedWallList;
+                        itemList = bedWallList;
                         break;
                     case "lamp":
-                        GetItems = bedLampList;
+                        itemList = bedLampList;
                         break;
                     case "wallpictures":
-                        GetItems = WallPictures;
+                        itemList = WallPictures;
                         break;
                     default:
                         print("Item list does not exist!!!");
@@ -280,22 +280,22 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
                 switch (JLevel1)
                 {
                     case "hats":
-                        GetItems = hatsList;
+                        itemList = hatsList;
                         break;
                     case "glasses":
-                        GetItems = glassesList;
+                        itemList = glassesList;
                         break;
                     case "eyes":
-                        GetItems = eyesList;
+                        itemList = eyesList;
                         break;
                     case "clothes":
-                        GetItems = clothesList;
+                        itemList = clothesList;
                         break;
                     case "maske":
-                        GetItems = maskeList;
+                        itemList = maskeList;
                         break;
                     case "fur":
-                        GetItems = furList;
+                        itemList = furList;
                         break;
                     default:
                         print("Item list does not exist!!!");
@@ -303,7 +303,7 @@ public class DatabaseManager : MonoBehaviour,  IGameManager
                 }
                 break;
         }
-        return GetItems;
+        return itemList;
     }
 
     /// <summary>
