@@ -169,9 +169,9 @@ public class LevelManager : MonoBehaviour, IGameManager {
       // After the increment, level - 1 is the index of the row whose reward was just paid, so its
       // Items are the unlocks for the level reached.
       for (int i = 0; i < _levels [level - 1].Items.Count; i++){
-        GameObject tmp         = Instantiate (UIItem);
-        _UIItemText            = tmp.transform.Find ("Text").GetComponent < Text > ();
-        _UIItemImage           = tmp.transform.Find ("Image").GetComponent < Image > ();
+        GameObject tile        = Instantiate (UIItem);
+        _UIItemText            = tile.transform.Find ("Text").GetComponent < Text > ();
+        _UIItemImage           = tile.transform.Find ("Image").GetComponent < Image > ();
         _UIItemText.text       = _levels [level - 1].Items [i].Title + "";
 
         // The key is the text after the first '-' in the item ID. An ID with no '-' throws
@@ -405,10 +405,10 @@ public class LevelManager : MonoBehaviour, IGameManager {
           print ("Missing image for: " + _levels [level - 1].Items [i].ID.Split ('-') [1]);
           break;
         }
-        tmp.transform.SetParent(ItemsGroupe.transform, false);
+        tile.transform.SetParent(ItemsGroupe.transform, false);
         // Tiles are kept so ExitLevelUpSplash can destroy them. _destroyOnExit is created fresh in
         // levelUP, so this list exists only after a level-up has started.
-        _destroyOnExit.Add (tmp);
+        _destroyOnExit.Add (tile);
         yield return new WaitForSeconds(0.5f);
       }
     }
