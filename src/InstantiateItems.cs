@@ -1158,7 +1158,7 @@ public class InstantiateItems : MonoBehaviour
                 {
                     GameObject.Destroy(child.gameObject);
                 }
-                _item = Instantiate(Prefabs1[itemFromJSON]) as GameObject;
+                _item = Instantiate(Prefabs1[itemFromJSON]);
                 // Passing false keeps the prefab's local position, rotation and scale relative to
                 // this object instead of its world placement.
                 _item.transform.SetParent(this.gameObject.transform, false);
@@ -1170,7 +1170,7 @@ public class InstantiateItems : MonoBehaviour
             {
                 GameObject.Destroy(child.gameObject);
             }
-            _item = Instantiate(Prefabs1[itemFromJSON]) as GameObject;
+            _item = Instantiate(Prefabs1[itemFromJSON]);
             _item.transform.SetParent(this.gameObject.transform, false);
 
         }
