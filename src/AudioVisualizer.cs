@@ -36,12 +36,12 @@ public class AudioVisualizer : MonoBehaviour {
 			aud.Play ();
 		}
 
-		float a = 0;
+		float sum = 0;
 		aud.GetOutputData (samples, 0);
 		foreach (float s in samples) {
-			a += Mathf.Abs (s);
+			sum += Mathf.Abs (s);
 		}
-		JacinaOk = a / sampleCount > threshold;
+		JacinaOk = sum / sampleCount > threshold;
 
 		if (JacinaOk) {
 			Timer += Time.deltaTime;

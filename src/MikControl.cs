@@ -187,14 +187,14 @@ public class MikControl : MonoBehaviour
         float[] data = new float[735];
         aud.GetOutputData(data, 0);
 
-        ArrayList tempArray = new ArrayList();
-        foreach (float abc in data)
+        ArrayList absSamples = new ArrayList();
+        foreach (float sample in data)
         {
-            tempArray.Add(Mathf.Abs(abc));
+            absSamples.Add(Mathf.Abs(sample));
         }
 
-        tempArray.Sort();
-        Volume = (float)tempArray[367];
+        absSamples.Sort();
+        Volume = (float)absSamples[367];
     }
 
     /// <summary>

@@ -32,12 +32,12 @@ public class mik2 : MonoBehaviour
     float GetAveragedVolume()
     {
         float[] data = new float[256];
-        float a = 0;
+        float sum = 0;
         GetComponent<AudioSource>().GetOutputData(data, 0);
         foreach (float s in data)
         {
-            a += Mathf.Abs(s);
+            sum += Mathf.Abs(s);
         }
-        return a / 256;
+        return sum / 256;
     }
 }
