@@ -35,13 +35,11 @@ public class NotificationManager : MonoBehaviour, IGameManager{
     // queue is then cleared, so the rest are dropped.
     foreach (long delay in sortedKeys){
       if (delay > timeThreshold){
-        long _delay = delay;
-
         // The stored message is a key used to look up a list of text variants, and one variant is
         // picked at random. An empty list would make Range(0, 0) return 0 and the index throw.
-        var list = Managers.Database.GetStringValue("notification", _notifications [delay]);
-        var random = list[Random.Range(0, list.Count)];
-        SandNotification(_delay, random);
+        var variants = Managers.Database.GetStringValue("notification", _notifications [delay]);
+        var variant = variants[Random.Range(0, variants.Count)];
+        SandNotification(delay, variant);
         _notifications.Clear();
         break;
 
@@ -51,11 +49,11 @@ public class NotificationManager : MonoBehaviour, IGameManager{
 
   public void SandNotification(long delay, string message){
     // Passed to Java as "delay-message", e.g. "3600-Feed me".
-    var _newString = delay + "-" + message; 
+    var delayAndMessage = delay + "-" + message; 
     if (!Application.isEditor){
        using (var class_player = new AndroidJavaClass("com.unity3d.player.UnityPlayer")){
               using (var object_currentActivity = class_player.GetStatic<AndroidJavaObject> ("currentActivity")){
-              object_currentActivity.Call("SandNotification", _newString);
+              object_currentActivity.Call("SandNotification", delayAndMessage);
           }
       }
     }
