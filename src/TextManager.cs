@@ -67,8 +67,7 @@ Destroy(gameObject);
 			// scene.
 			if(instance == null)
 			{
-				GameObject obj = new GameObject("_LNG");
-				instance = (TextManager)obj.AddComponent( typeof(TextManager) );
+				instance = (TextManager)new GameObject("_LNG").AddComponent( typeof(TextManager) );
 			}
 			return instance;
 		}
@@ -93,7 +92,7 @@ Destroy(gameObject);
 			
 			isRussian = true;
 			Debug.Log ("Detektovan - Ucitan ruski");
-			s_russianFont = (Font)Resources.Load("Vegur-Bold") as Font;
+			s_russianFont = (Font)Resources.Load("Vegur-Bold");
 			
 			
 			
@@ -130,10 +129,10 @@ Destroy(gameObject);
 		
 		
 		
-		var text = (TextAsset)Resources.Load(path, typeof(TextAsset));
+		var languageAsset = (TextAsset)Resources.Load(path, typeof(TextAsset));
 		
 		// A missing file returns false and leaves the previous table loaded.
-		if(text == null)
+		if(languageAsset == null)
 		{
 			
 			return false;
@@ -146,7 +145,7 @@ Destroy(gameObject);
 		textTable.Clear();
 		
 		
-		StringReader textReader = new StringReader(text.text);
+		StringReader textReader = new StringReader(languageAsset.text);
 		
 		string linebuffer = null;
 		string originaltext = null ;
@@ -224,10 +223,10 @@ Destroy(gameObject);
 		
 		// Toggling each label's parent off and on re-runs tx_LOC.OnEnable, so visible labels pick
 		// up the new language at once.
-		tx_LOC[] myArray = FindObjectsOfType( typeof( tx_LOC ) ) as tx_LOC[];
-		foreach( tx_LOC thing in myArray) {
-			thing.transform.parent.gameObject.SetActive(false);
-			thing.transform.parent.gameObject.SetActive(true);
+		tx_LOC[] labels = FindObjectsOfType( typeof( tx_LOC ) ) as tx_LOC[];
+		foreach( tx_LOC label in labels) {
+			label.transform.parent.gameObject.SetActive(false);
+			label.transform.parent.gameObject.SetActive(true);
 			
 		}
 		
@@ -249,10 +248,10 @@ Destroy(gameObject);
 		
 		if( key != null && textTable != null && textTable.ContainsKey(key))
 		{
-			string tmpstring = ((string)textTable[key]);
-			if (tmpstring.Length > 0) 
+			string translation = ((string)textTable[key]);
+			if (translation.Length > 0) 
 			{
-				key = tmpstring ;
+				key = translation ;
 			}
 		}
 		
