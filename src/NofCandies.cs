@@ -11,6 +11,6 @@ public class NofCandies : MonoBehaviour
 	{
 		Vector2 topLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
 
-		 Transform s=(Transform)Instantiate(CandyS, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2,0,0)).x, topLeft.y - 1* CandyS.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
+		 Instantiate(CandyS, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2,0,0)).x, topLeft.y - 1* CandyS.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
 	}
 }

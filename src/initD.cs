@@ -13,22 +13,19 @@ public class initD : MonoBehaviour
 
 	private void Start()
 	{
-		Vector2 topLeft = Camera.main.ScreenToWorldPoint(new Vector2(0,0));
+		Vector2 bottomLeft = Camera.main.ScreenToWorldPoint(new Vector2(0,0));
 		// 23 slots are filled, index 0 plus 2i and 2i+1 for i from 1 to 11; the last two stay
 		// null.
 		spikes_down = new Transform[25];
-		Transform s = (Transform)Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x, topLeft.y + 1.6f + spike.GetComponent<Renderer>().bounds.size.y * 0.52f, 0), Quaternion.identity);
-		spikes_down[0] = s;
+		spikes_down[0] = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x, bottomLeft.y + 1.6f + spike.GetComponent<Renderer>().bounds.size.y * 0.52f, 0), Quaternion.identity);
 		spikes_down[0].parent = spikeParent.transform;
 		for (int i = 1; i < 12; i++)
 		{
 			// Neighbours are spaced 1.2 spike widths apart, so spike 11 sits 13.2 widths from the
 			// centre.
-			Transform s2 = (Transform)Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x - i * 1.2f*spike.GetComponent<Renderer>().bounds.size.x, topLeft.y + 1.6f + spike.GetComponent<Renderer>().bounds.size.y * 0.52f, 0), Quaternion.identity);
-			spikes_down[i * 2] = s2;
+			spikes_down[i * 2] = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x - i * 1.2f*spike.GetComponent<Renderer>().bounds.size.x, bottomLeft.y + 1.6f + spike.GetComponent<Renderer>().bounds.size.y * 0.52f, 0), Quaternion.identity);
 			spikes_down[i * 2].parent = spikeParent.transform;
-			Transform s3 = (Transform)Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x + i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x, topLeft.y + 1.6f + spike.GetComponent<Renderer>().bounds.size.y * 0.52f, 0), Quaternion.identity);
-            spikes_down[i * 2 + 1] = s3;
+			spikes_down[i * 2 + 1] = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x + i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x, bottomLeft.y + 1.6f + spike.GetComponent<Renderer>().bounds.size.y * 0.52f, 0), Quaternion.identity);
 			spikes_down[i * 2 + 1].parent = spikeParent.transform;
 		}
 	}

@@ -17,16 +17,13 @@ public class initU : MonoBehaviour
 		spikes_up = new Transform[25];
 
 		// Placed 0.85 spike heights below the top edge.
-		Transform s = (Transform)Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x, topLeft.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f, 0), Quaternion.identity);
-		spikes_up[0] = s;
+		spikes_up[0] = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x, topLeft.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f, 0), Quaternion.identity);
 		spikes_up[0].parent = spikeParent.transform;
 		for (int i = 1; i < 12; i++)
 		{
-			Transform s2 = (Transform)Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x - i * 1.2f*spike.GetComponent<Renderer>().bounds.size.x, topLeft.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f, 0), Quaternion.identity);
-			spikes_up[i * 2] = s2;
+			spikes_up[i * 2] = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x - i * 1.2f*spike.GetComponent<Renderer>().bounds.size.x, topLeft.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f, 0), Quaternion.identity);
 			spikes_up[i * 2].parent = spikeParent.transform;
-			Transform s3 = (Transform)Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x + i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x, topLeft.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f, 0), Quaternion.identity);
-            spikes_up[i * 2 + 1] = s3;
+			spikes_up[i * 2 + 1] = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f,0,0)).x + i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x, topLeft.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f, 0), Quaternion.identity);
 			spikes_up[i * 2 + 1].parent = spikeParent.transform;
 		}
 	}
