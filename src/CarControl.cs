@@ -83,7 +83,7 @@ public class CarControl : MonoBehaviour {
         // index 4.
         Protivnik = Random.Range(0, 4);
 
-        GameObject protivnik = Instantiate(Protivnici[Protivnik], ProtivniciPozicija[PozProtivnik], Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
+        Instantiate(Protivnici[Protivnik], ProtivniciPozicija[PozProtivnik], Quaternion.Euler(new Vector3(0, 0, 0)));
         MainCar.transform.position = Pozicija[PozMain];
         StartPanel.SetActive(false);
         GameObject.Find("audio").SendMessage("CallSound");
@@ -168,7 +168,7 @@ public class CarControl : MonoBehaviour {
             else { Protivnik = Random.Range(0, 5); }
         }
 
-        GameObject protivnik = Instantiate(Protivnici[Protivnik], ProtivniciPozicija[PozProtivnik], Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
+        Instantiate(Protivnici[Protivnik], ProtivniciPozicija[PozProtivnik], Quaternion.Euler(new Vector3(0, 0, 0)));
     }
 
     /// <summary>
@@ -190,7 +190,7 @@ public class CarControl : MonoBehaviour {
         Eksplodiren.SetActive(true);
         yield return new WaitForSeconds(1f);
         Ekslplozijabroj = Random.Range(0, 4);
-        GameObject bum = Instantiate(Eskplozija[Ekslplozijabroj], MainCar.transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
+        GameObject bum = Instantiate(Eskplozija[Ekslplozijabroj], MainCar.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
         bum.transform.parent = MainCar.transform;
         yield return new WaitForSeconds(2f);
         GameOverPanel.SetActive(true);

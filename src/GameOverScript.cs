@@ -48,8 +48,7 @@ public class GameOverScript : MonoBehaviour
 	private void Update()
 	{
 		// Held-key check, so this fires every frame the key stays down.
-		bool key = Input.GetKey("escape");
-		if (key)
+		if (Input.GetKey("escape"))
 		{
 			rightScript.brBombonica = 0;
 			BirdMove.pravacPticeDesno = true;

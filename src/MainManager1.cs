@@ -230,7 +230,7 @@ public class MainManager1 : MonoBehaviour {
 
     public void InstantiatePrefab()
     {
-        GameObject obstacle = Instantiate(Prepreka) as GameObject;
+        GameObject obstacle = Instantiate(Prepreka);
         // Spawns off-screen at x = 10 with a random gap height from -2.7 to 3.34.
         obstacle.transform.position = new Vector3 (10, Random.Range(-2.7f, 3.34f), 0);
     }

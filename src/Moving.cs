@@ -26,7 +26,6 @@ public class Moving : MonoBehaviour
         gameObject.GetComponent<Rigidbody>().AddForce(0f,-1f, 0f);
 
         yield return new WaitForSeconds(Time);
-        Rigidbody NovaSnaga = gameObject.GetComponent<Rigidbody>();
         gameObject.GetComponent<Rigidbody>().AddForce(0f,1f, 0f);
         
     }
