@@ -12,7 +12,7 @@ public class InitBuyNewBird : MonoBehaviour
 
 	public GameObject Cube;
 
-	private GameObject tmp;
+	private GameObject row;
 
 	public GameObject TransO;
 
@@ -54,50 +54,50 @@ public class InitBuyNewBird : MonoBehaviour
 	}
 	private void iscrtajListu(){
 		// Only x is used, giving the horizontal screen centre for every row.
-		Vector2 topLeft = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width * 0.5f, 0.2f));
+		Vector2 bottomCentre = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width * 0.5f, 0.2f));
 		for (int i = 0; i < 6; i++)
 		{
 			// A missing key reads as 0, meaning locked.
-			int v=UnityEngine.PlayerPrefs.GetInt("Unlocked"+string.Empty+i,0);
-			Debug.Log("Unlocked"+string.Empty+i+"="+v);
-			if (v>0) {
+			int unlocked=UnityEngine.PlayerPrefs.GetInt("Unlocked"+string.Empty+i,0);
+			Debug.Log("Unlocked"+string.Empty+i+"="+unlocked);
+			if (unlocked>0) {
 				// These spawn positions are overwritten at the end of the loop.
-				tmp = (GameObject)Instantiate(TransO, new Vector3(0, 2f - i * Cube.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
+				row = Instantiate(TransO, new Vector3(0, 2f - i * Cube.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
 			}
             else {
-				tmp = (GameObject)Instantiate(Cube, new Vector3(1, 2f - i * Cube.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
+				row = Instantiate(Cube, new Vector3(1, 2f - i * Cube.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
 			}
-			int val=0;
+			int price=0;
 				// Unlock price per slot; the number is shown only on locked rows, which have a
 				// Value child.
 				switch (i+string.Empty)
 				{
 					case "0":
-						val = 0;
+						price = 0;
 						break;
 					case "1":
-						val = 5;
+						price = 5;
 						break;
 					case "2":
-						val = 30;
+						price = 30;
 						break;
 					case "3":
-						val = 100;
+						price = 100;
 						break;
 					case "4":
-						val = 120;
+						price = 120;
 						break;
 					case "5":
-						val = 150;
+						price = 150;
 						break;
 				}
 				
-				Transform tText= tmp.transform.Find("Value");
+				Transform tText= row.transform.Find("Value");
 				if (tText) {
-					tText.GetComponent<TextMesh>().text = string.Empty+val;		
+					tText.GetComponent<TextMesh>().text = string.Empty+price;		
 				}
 				else {
-					Transform tImage= tmp.transform.Find("BirdSprite");
+					Transform tImage= row.transform.Find("BirdSprite");
 					
 					if (tImage) {
 					
@@ -127,11 +127,11 @@ public class InitBuyNewBird : MonoBehaviour
 					}	
 				}
 				// The row's name is its index, so other code can tell which slot it is.
-				tmp.name = string.Empty + i;
-				birds[i] = tmp;
+				row.name = string.Empty + i;
+				birds[i] = row;
 				birds[i].transform.parent = birdParent.transform;
 				// Row spacing is 1.18 cube heights, counting down from y = 3.
-				birds[i].transform.position = new Vector3(topLeft.x, 3 -i * Cube.GetComponent<Renderer>().bounds.size.y * 1.18f, -1.5f);
+				birds[i].transform.position = new Vector3(bottomCentre.x, 3 -i * Cube.GetComponent<Renderer>().bounds.size.y * 1.18f, -1.5f);
 			}
 	}
 	

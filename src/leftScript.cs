@@ -9,7 +9,7 @@ public class leftScript : MonoBehaviour
 {
 	public GameObject candy;
 
-	private GameObject tmp;
+	private GameObject pickup;
 	public GameObject Diamant;
 
 	private Vector3 pos;
@@ -90,18 +90,18 @@ public class leftScript : MonoBehaviour
 				KojBroj = UnityEngine.Random.Range(0, 6);
 				if (KojBroj == 3) {
 					Debug.Log("CATCHhhhhhhhhh0");
-					pos = new Vector3((float)(x = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.3f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.4f)), (float)(y = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y - 1.1f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y + 2.8f)), 0f);
-					tmp = (GameObject)Instantiate(Diamant, pos, Quaternion.identity);
+					pos = new Vector3((x = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.3f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.4f)), (y = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y - 1.1f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y + 2.8f)), 0f);
+					pickup = Instantiate(Diamant, pos, Quaternion.identity);
 					rightScript.brBombonica = 1;
-					tmp.transform.parent = candyP.transform;
+					pickup.transform.parent = candyP.transform;
 					// Places the pickup again after 0.5 s, at the position saved in pos.
 					StartCoroutine(setCandyPos());
 				}
 				else {
-					pos = new Vector3((float)(x = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.3f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.4f)), (float)(y = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y - 1.1f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y + 2.8f)), 0f);
-					tmp = (GameObject)Instantiate(candy, pos, Quaternion.identity);
+					pos = new Vector3((x = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.3f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x + 1.4f)), (y = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y - 1.1f,  Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y + 2.8f)), 0f);
+					pickup = Instantiate(candy, pos, Quaternion.identity);
 					rightScript.brBombonica = 1;
-					tmp.transform.parent = candyP.transform;
+					pickup.transform.parent = candyP.transform;
 					StartCoroutine(setCandyPos());
 				}
 			}
@@ -117,6 +117,6 @@ public class leftScript : MonoBehaviour
 
 	System.Collections.IEnumerator setCandyPos(){
 		yield return new WaitForSeconds(0.5f);
-		tmp.transform.position = pos;
+		pickup.transform.position = pos;
 	}
 }

@@ -9,7 +9,7 @@ public class rightScript : MonoBehaviour
 {
 	public GameObject candy;
 
-	private GameObject tmp;
+	private GameObject pickup;
 
 	private Vector3 pos;
 
@@ -81,10 +81,10 @@ public class rightScript : MonoBehaviour
 			{
                         // x falls 1.3 to 1.4 units inside the right edge; y runs from 1.7 below
                         // the top to 2.8 above the bottom.
-                        pos = new Vector3((float)(x = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x - 1.3f, Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x - 1.4f)), (float)(y = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y - 1.7f, Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y + 2.8f)), 0f);
-                        tmp = (GameObject)Instantiate(candy, pos, Quaternion.identity);
+                        pos = new Vector3((x = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x - 1.3f, Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x - 1.4f)), (y = UnityEngine.Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y - 1.7f, Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y + 2.8f)), 0f);
+                        pickup = Instantiate(candy, pos, Quaternion.identity);
 						brBombonica = 1;
-                        tmp.transform.parent = candyP.transform;
+                        pickup.transform.parent = candyP.transform;
                         StartCoroutine(setCandyPos());
 
             }
@@ -100,6 +100,6 @@ public class rightScript : MonoBehaviour
 
 	System.Collections.IEnumerator setCandyPos(){
 		yield return new WaitForSeconds(0.5f);
-		tmp.transform.position = pos;
+		pickup.transform.position = pos;
 	}
 }
