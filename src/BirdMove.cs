@@ -111,9 +111,9 @@ public class BirdMove : MonoBehaviour {
 
         // Mirrors the sprite to face the direction of travel; zero horizontal velocity counts as
         // facing right.
-        float ver = GetComponent<Rigidbody2D>().velocity.x;
+        float velocityX = GetComponent<Rigidbody2D>().velocity.x;
         Vector3 localScale = gameObject.transform.localScale;
-        if (ver < 0)
+        if (velocityX < 0)
         {
             localScale.x = -1;
             gameObject.transform.localScale = localScale;

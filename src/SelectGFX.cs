@@ -19,7 +19,7 @@ public class SelectGFX : MonoBehaviour
 
     void OnMouseUpAsButton()
     {
-        int t = PlayerPrefs.GetInt("scoreCandy", 0);
+        int candies = PlayerPrefs.GetInt("scoreCandy", 0);
         int prc = 0;
         // Price depends on the parent's name; any other name leaves the price at 0, so the
         // purchase always succeeds.
@@ -45,11 +45,11 @@ public class SelectGFX : MonoBehaviour
 
         // Spends the sweets and marks this character unlocked; both are saved under keys built
         // from the parent's name.
-        if (t >= prc)
+        if (candies >= prc)
         {
             GameObject objInit = GameObject.FindGameObjectWithTag("init");
             objInit.GetComponent<AudioSource>().Play();
-            PlayerPrefs.SetInt("scoreCandy", t - prc);
+            PlayerPrefs.SetInt("scoreCandy", candies - prc);
             PlayerPrefs.SetInt("Unlocked" + transform.parent.name, 1);
             Debug.Log("Unlocked" + transform.parent.name + "=" + PlayerPrefs.GetInt("Unlocked" + transform.parent.name, 0));
             // Clears the six shop entries and raises the refresh flag so the shop rebuilds with

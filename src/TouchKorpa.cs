@@ -118,8 +118,8 @@ public class TouchKorpa: MonoBehaviour {
                 // The float range gives a random downward speed between 0 and 12.
                 GetComponent<Rigidbody2D>().velocity = new Vector3(0, UnityEngine.Random.Range(0f, -12f), 0);
                 // The index is 0 to 8, so Eggs needs at least nine sprites.
-                int Change = UnityEngine.Random.Range(0, 9);
-                GetComponent<SpriteRenderer>().sprite=Managers.Room.Eggs[Change];
+                int eggIndex = UnityEngine.Random.Range(0, 9);
+                GetComponent<SpriteRenderer>().sprite=Managers.Room.Eggs[eggIndex];
             }
 
 
@@ -158,8 +158,8 @@ public class TouchKorpa: MonoBehaviour {
                 }
                 transform.localPosition = new Vector3(Random.Range(-6.65f, 6.65f), 2.76f, 0);
                 GetComponent<Rigidbody2D>().velocity = new Vector3(0, UnityEngine.Random.Range(0f, -12f), 0);
-                int Change = UnityEngine.Random.Range(0, 9);
-                GetComponent<SpriteRenderer>().sprite=Managers.Room.Eggs[Change];
+                int eggIndex = UnityEngine.Random.Range(0, 9);
+                GetComponent<SpriteRenderer>().sprite=Managers.Room.Eggs[eggIndex];
             }
 
         }

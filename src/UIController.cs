@@ -163,7 +163,7 @@ public class UIController : MonoBehaviour
 
     }
 
-    void OnScoreIncrease(object obj, System.EventArgs args)
+    void OnScoreIncrease(object sender, System.EventArgs args)
     {
         inGameScore += 1;
         // Each point also earns one coin, saved at once so coins are kept if the app closes
@@ -180,7 +180,7 @@ public class UIController : MonoBehaviour
        
     }
 
-    void OnPlayerDead(object obj, System.EventArgs args)
+    void OnPlayerDead(object sender, System.EventArgs args)
     {
         CoinNumber();
         hudmenu.SetActive(false);
