@@ -10,7 +10,7 @@ public class UnistyTrigger : MonoBehaviour
 {
     private bool OnObject;
     private float decaySpeed;
-    private bool deca;
+    private bool decaying;
 
     public void OnEnable()
     {
@@ -52,20 +52,20 @@ public class UnistyTrigger : MonoBehaviour
                 if (tag.Equals("sope-sphere") && !Soap.SapunicaRuka && Managers.Room.WC.activeInHierarchy && gameObject.GetComponent<MeshRenderer>().enabled ==true  && gameObject.GetComponent<SphereCollider>().enabled ==true && !Managers.Room.InterStitial.activeInHierarchy)
                 {
                     gameObject.GetComponent<Animator>().enabled = false;
-                    deca = true;
+                    decaying = true;
                     Managers.Player.anim.Play("kupanjac");
                     Managers.Room.KapljiceStart.Play("kapljice");
                     StartCoroutine("UnistyKollajder");
                 }
             }
         }
-        if (deca)
+        if (decaying)
         {
             transform.localScale = Vector3.MoveTowards(transform.localScale, Vector3.zero, decaySpeed * Time.deltaTime);
             // Below 0.05 scale the mesh is hidden and the animator is re-enabled on "normalno".
             if (transform.localScale.x < 0.05f)
             {
-                deca = false;
+                decaying = false;
                 gameObject.GetComponent<MeshRenderer>().enabled = false;
                 reset();
             }
