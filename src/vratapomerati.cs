@@ -39,9 +39,8 @@ public class vratapomerati : MonoBehaviour
 
 
             Vector3 curScreenPoint1 = new Vector3(Input.mousePosition.x, _screenPoint.y, _screenPoint.z);
-            Vector3 curPosition1 = Camera.main.ScreenToWorldPoint(curScreenPoint1);
 
-            transform.position = curPosition1;
+            transform.position = Camera.main.ScreenToWorldPoint(curScreenPoint1);
         }
     }
 
