@@ -111,7 +111,7 @@ public class Soap : MonoBehaviour
 
             Vector3 newPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + _offset;
             var posX = newPosition.x;
-            var posZ = newPosition.y;
+            var posY = newPosition.y;
 
             curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
             // The offset computed above is discarded; the soap centre follows the pointer

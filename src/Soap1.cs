@@ -102,7 +102,7 @@ public class Soap1 : MonoBehaviour
 
                 Vector3 newPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + _offset;
                 var posX = newPosition.x;
-                var posZ = newPosition.y;
+                var posY = newPosition.y;
 
                 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
                 // The grab offset is not used; the soap centre snaps to the pointer.
